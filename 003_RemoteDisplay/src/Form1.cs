@@ -713,7 +713,7 @@ namespace RemoteDisplay
 		{
 			SimulateKey(sender);
 
-			if(StatusBox.Text == "Password Accepted")
+			if(OnLine)
 				DisConnectButton_Click(sender,e);
 
 			this.Close();
@@ -745,21 +745,24 @@ namespace RemoteDisplay
 			if(dr != DialogResult.Yes)
 				return;
 
+			// Mono clears the lists' linked selection when the selected item is removed, so the
+			// index chosen is kept for all three.
+			int Sel = DescList.SelectedIndex;
 			try
 			{
-				DescList.Items.RemoveAt(DescList.SelectedIndex);
+				DescList.Items.RemoveAt(Sel);
 			}
 			catch
 			{}
 			try
 			{
-				IpList.Items.RemoveAt(IpList.SelectedIndex);
+				IpList.Items.RemoveAt(Sel);
 			}
 			catch
 			{}
 			try
 			{
-				UserIdListBox.Items.RemoveAt(UserIdListBox.SelectedIndex);
+				UserIdListBox.Items.RemoveAt(Sel);
 			}
 			catch
 			{}

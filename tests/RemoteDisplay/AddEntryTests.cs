@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Tests.RemoteDisplay
 {
+	[Collection("RemoteDisplay")]
 	public class AddEntryTests : IDisposable
 	{
 		readonly string oldDir = Environment.CurrentDirectory;
