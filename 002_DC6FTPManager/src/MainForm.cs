@@ -1313,7 +1313,7 @@ namespace DC6FTPManager
         /// </summary>
         private static bool IsInsideFolder(string baseDir, string path)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(path);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
@@ -1896,7 +1896,7 @@ namespace DC6FTPManager
                     {
                         if (DeleteFileFTP(fileName))
                         {
-                            filetreeView.Nodes.Remove(filetreeView.SelectedNode);
+                            filetreeView.SelectedNode.Remove();
                         }
                         else
                         {
@@ -1909,7 +1909,7 @@ namespace DC6FTPManager
                         string tempS = filetreeView.SelectedNode.Text;
                         if (DeleteDirecotryFTP(m_SourceFile))
                         {
-                            filetreeView.Nodes.Remove(filetreeView.SelectedNode);
+                            filetreeView.SelectedNode.Remove();
                         }
 
                     }
@@ -2396,7 +2396,16 @@ namespace DC6FTPManager
             }
             catch
             {
-                MessageBox.Show("No Document to view.");
+                try
+                {
+                    // Mono on Linux hands no document to the desktop's opener: xdg-open is asked.
+                    if (!File.Exists(m_AppInitFilePath + @"\FTP Manager.doc")) throw new FileNotFoundException();
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Path.GetFullPath(m_AppInitFilePath + @"\FTP Manager.doc") + "\"");
+                }
+                catch
+                {
+                    MessageBox.Show("No Document to view.");
+                }
             }
         }
 

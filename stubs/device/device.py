@@ -187,6 +187,7 @@ def main():
     shutil.copytree(os.path.join(HERE, "root"), root)
     for folder in FOLDERS:
         os.makedirs(os.path.join(root, folder), exist_ok=True)
+    os.chdir(root)   # pyftpdlib reads the working folder; the starter's may go away
     servers = [Server((HOST, 502), Modbus), Server((HOST, 505), Login), Server((HOST, 506), Disconnect)]
     ftp = ftp_server(root)
     for s in servers:
