@@ -1,3 +1,4 @@
+extern alias ftpmanager;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -14,7 +15,7 @@ namespace Tests.DC6FTPManager
 	public sealed class Installed : IDisposable
 	{
 		public readonly string Dir = Path.Combine(Path.GetTempPath(), "dc6-" + Guid.NewGuid().ToString("N"), "DC6FTPManager");
-		public global::DC6FTPManager.MainForm Form;
+		public ftpmanager::DC6FTPManager.MainForm Form;
 
 		public Installed(params string[] devicesIni)
 		{
@@ -27,7 +28,7 @@ namespace Tests.DC6FTPManager
 		/// host's folder; for the load, argv[0] is the exe in Dir, as when the program is started.</summary>
 		public System.Collections.Generic.List<string> Start()
 		{
-			Form = new global::DC6FTPManager.MainForm();
+			Form = new ftpmanager::DC6FTPManager.MainForm();
 			string[] args = Environment.GetCommandLineArgs();
 			mono_runtime_set_main_args(1, new[] { Path.Combine(Dir, "DC6FTPManager.exe") });
 			try { return Ui.Answering(() => Form.Show()); }

@@ -1,3 +1,4 @@
+extern alias ftpmanager;
 using System;
 using System.IO;
 using System.Linq;
@@ -133,7 +134,7 @@ namespace Tests.DC6FTPManager
 		{
 			app.Connect("admin", "admin");
 			var timer = Ui.Get<System.Windows.Forms.Timer>(app.Form, "ftpkeepalivetimer");
-			var client = Ui.Get<FTPClient>(app.Form, "m_FTPClient");
+			var client = Ui.Get<ftpmanager::FTPClient>(app.Form, "m_FTPClient");
 			Ui.Call(app.Form, "ftpkeepalivetimer_Tick", timer, EventArgs.Empty);
 			Assert.True(client.IsConnected);
 			Assert.True(timer.Enabled);
@@ -157,7 +158,7 @@ namespace Tests.DC6FTPManager
 			Ui.Get<ComboBox>(app.Form, "usercomboBox").Text = "admin";
 			Ui.Get<TextBox>(app.Form, "ftppasswordtextBox").Text = "admin";
 			Assert.Empty(Ui.Answering(() => Ui.Call(app.Form, "connectbtn_Click", null, EventArgs.Empty)));
-			Assert.False(Ui.Get<FTPClient>(app.Form, "m_FTPClient").IsConnected);
+			Assert.False(Ui.Get<ftpmanager::FTPClient>(app.Form, "m_FTPClient").IsConnected);
 			Assert.Empty(app.Remote.Nodes);
 			Assert.False(File.Exists(Path.Combine(app.Dir, "Devices.ini")));
 		}
@@ -190,7 +191,7 @@ namespace Tests.DC6FTPManager
 			Assert.Equal(3, boxes.Count);
 			Assert.EndsWith("|550 No such file or directory.", boxes[1]);
 			Assert.Contains("|Can not delete \\USB HD\\" + name + "\\x.txt\\.", boxes[2]);
-			Assert.True(Ui.Get<FTPClient>(app.Form, "m_FTPClient").IsConnected);
+			Assert.True(Ui.Get<ftpmanager::FTPClient>(app.Form, "m_FTPClient").IsConnected);
 		}
 
 		[Fact]
@@ -226,7 +227,7 @@ namespace Tests.DC6FTPManager
 			drop.Set();
 			server.Join();
 			Ui.Call(app.Form, "ftpkeepalivetimer_Tick", timer, EventArgs.Empty);
-			Assert.False(Ui.Get<FTPClient>(app.Form, "m_FTPClient").IsConnected);
+			Assert.False(Ui.Get<ftpmanager::FTPClient>(app.Form, "m_FTPClient").IsConnected);
 			Assert.False(timer.Enabled);
 			Assert.Empty(app.Remote.Nodes);
 			Assert.EndsWith("Disconnected\r\n", Ui.Get<TextBox>(app.Form, "ftpmanageractivitytextBox").Text);
