@@ -4,7 +4,6 @@ namespace Navigator6000
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Iocomp.Instrumentation.WF;
 
 	/// <summary>
 	/// Summary description for SearchDlg.

@@ -11,6 +11,7 @@ namespace Navigator6000
 	/// </summary>
 	public class LargeDigitalWidget : System.Windows.Forms.UserControl
 	{
+		public const int DigitalWidgetConfig = (int)WidgetConfigDlg.Widget.LargeDigital;
 		#region Properties
 		
 		/// <summary>

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Iocomp.Instrumentation.Plot;
 
 namespace Navigator6000
 {
@@ -27,6 +26,7 @@ namespace Navigator6000
 		Solid = 0,
 		Dot = 1,
 		Dash = 2,
+		Line_Solid = Solid, Line_Dot = Dot, Dotted = Dot, Line_Dash = Dash, Dashed = Dash,
 	}
 	public enum MarkerType
 	{
@@ -34,5 +34,7 @@ namespace Navigator6000
 		Circle = 1,
 		Square = 2,
 		Diamond = 3,
+		Triangle = 4,
+		Marker_None = None, Marker_Box = Square, Marker_Diamond = Diamond, Marker_Triangle = Triangle,
 	} 
 }

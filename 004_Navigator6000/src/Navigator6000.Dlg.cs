@@ -3,7 +3,6 @@ namespace Navigator6000 {
 	using System.Windows.Forms;
 	using System.Drawing;
 	using System.ComponentModel;
-	using SourceLibrary.Instrumentation.Widgets;
 	using SourceLibrary.Windows.Forms;
 	
 

@@ -11,6 +11,7 @@ namespace Navigator6000
 	/// </summary>
 	public class SmallBarWidget : System.Windows.Forms.UserControl
 	{
+		public const int BarWidgetConfig = (int)WidgetConfigDlg.Widget.SmallBar;
 		/// <summary>
 		/// Ten fixed slots; null means empty.
 		/// </summary>

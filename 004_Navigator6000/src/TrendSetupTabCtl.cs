@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SourceLibrary.Windows.Forms;
 using SourceLibrary;
-using Iocomp.Classes;
 
 namespace Navigator6000
 {

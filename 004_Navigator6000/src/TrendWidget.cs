@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Iocomp.Classes;
 using Iocomp.Types;
-using Iocomp.DataTypes;
 using Iocomp.Instrumentation.Plotting;
 using System.Threading;
 using System.Data.OleDb;
-using RALRIREL.Util;
 
 namespace Navigator6000 {
 public class TrendWidget : System.Windows.Forms.UserControl {
@@ -68,11 +66,11 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 	}
 	
 	/// <summary>
-	/// Copying this struct copies references: the ArrayList and the timers are shared with the
+	/// Copying this struct copies references: the channel list and the timers are shared with the
 	/// original.
 	/// </summary>
 	public struct Trend_Struct {
-		public System.Collections.ArrayList	Channel_S;
+		public List<Channel_Struct>	Channel_S;
 		public string	DisplayName;
 		/// <summary>
 		/// The values match the TrendStyle ordinals. Any value other than 0 or 1 is sized as large
@@ -172,7 +170,7 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 
 		// initialize trend structure
 		Trend_S = new Trend_Struct();
-		Trend_S.Channel_S = new System.Collections.ArrayList();
+		Trend_S.Channel_S = new List<Channel_Struct>();
 		Trend_S.DisplayName = "Plot";
 		Trend_S.DisplayStyle = 0;	// small
 		// update rate of plot
@@ -620,7 +618,7 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 				TrendWidget tWidget = new TrendWidget(m_apppath, m_LanguageSelected);
 				WidgetConfigDlg m_widgetDlg = new WidgetConfigDlg(this);
 				m_widgetDlg.m_clientused = m_clientused;
-				m_widgetDlg.WidgetType = (int) WidgetTypes.TREND;
+				m_widgetDlg.WidgetType = (int) WidgetConfigDlg.Widget.Trend;
 				DialogResult result = m_widgetDlg.ShowDialog();
 
 				// Save changes made to channel object?

@@ -29,7 +29,7 @@ namespace Navigator6000
 			try {
 				string[] wgtFiles = System.IO.Directory.GetFiles(m_apppath, "*.wgt");
 				for (int i=0; i<wgtFiles.Length; i++) {
-					wgtFiles[i] = wgtFiles[i].Substring(wgtFiles[i].LastIndexOf('\\')+1);
+					wgtFiles[i] = wgtFiles[i].Substring(wgtFiles[i].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 				}
 
 				string fileName = (string)widgetscomboBox.SelectedItem;

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using Iocomp.Instrumentation.WF.Common;
-using Iocomp.Instrumentation.WF.Std;
-using Iocomp.Instrumentation.WF.Plot;
 
 namespace Navigator6000
 {
@@ -114,6 +111,23 @@ namespace Navigator6000
 		private void scaleIDtextBox_TextChanged(object sender, EventArgs e)
 		{
 			this.scaleIDtextBox.Select(this.scaleIDtextBox.Text.Length, 0);//so big strings are displayed from the end
+		}
+	}
+}
+
+namespace WidgetsControlLibrary
+{
+	/// <summary>
+	/// The widget kind codes under the names MainForm reads; the values are those of
+	/// WidgetConfigDlg.Widget.
+	/// </summary>
+	public class PubFunClass
+	{
+		public enum WidgetType
+		{
+			SMALL_THERMOMETER = (int)Navigator6000.WidgetConfigDlg.Widget.SmallThermometer,
+			LARGE_THERMOMETER = (int)Navigator6000.WidgetConfigDlg.Widget.LargeThermometer,
+			SMALL_DIGITAL1 = (int)Navigator6000.WidgetConfigDlg.Widget.SmallDigital,
 		}
 	}
 }

@@ -1,112 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Iocomp;
 
 
 namespace Navigator6000
 {
     public partial class WidgetConfigDlg : Form
     {
-        /// <summary>
-        /// Builds an editable copy of a numeric readout widget, so the source widget stays
-        /// unchanged until the user keeps the changes.
-        /// </summary>
-        public WidgetConfigDlg(LargeDisplayDoubleWidget sourceWidget)
-        {
-            InitializeComponent();
-
-            m_apppath = sourceWidget.m_apppath;
-            m_LanguageSelected = sourceWidget.m_LanguageSelected;
-            ShowDeleteBtn = true;
-            m_TextString = new string[2];
-            WidgetType = 5;
-            m_doubleWidget = new LargeDisplayDoubleWidget();
-
-            int i, j, k;
-            // Digital_Struct is copied by value here, so edits to destDigital_S only reach the
-            // copy when it is assigned back below.
-            LargeDisplayDoubleWidget.Digital_Struct sourceDigital_S = sourceWidget.Digital_S;
-            LargeDisplayDoubleWidget.Digital_Struct destDigital_S = m_doubleWidget.Digital_S;
-
-            m_doubleWidget.displayDoubleCtl.BackColor = sourceWidget.displayDoubleCtl.BackColor;
-            m_doubleWidget.displayDoubleCtl.Border.Color = sourceWidget.displayDoubleCtl.Border.Color;
-            m_doubleWidget.displayDoubleCtl.ForeColor = sourceWidget.displayDoubleCtl.ForeColor;
-            m_doubleWidget.displayDoubleCtl.Font = sourceWidget.displayDoubleCtl.Font;
-
-            destDigital_S.id = sourceDigital_S.id;
-            destDigital_S.name = sourceDigital_S.name;
-            destDigital_S.useInternalAlarm = sourceDigital_S.useInternalAlarm;
-            destDigital_S.HAlarmSP = sourceDigital_S.HAlarmSP;
-            destDigital_S.LAlarmSP = sourceDigital_S.LAlarmSP;
-            destDigital_S.overangeMsg = sourceDigital_S.overangeMsg;
-
-            // Writes the edited struct back; without this assignment the id, name and alarm set
-            // points copied above would be lost.
-            m_doubleWidget.Digital_S = destDigital_S;
-
-            m_doubleWidget.overrangeLabel.BackColor = sourceWidget.overrangeLabel.BackColor;
-            m_doubleWidget.overrangeLabel.ForeColor = sourceWidget.overrangeLabel.ForeColor;
-            m_doubleWidget.overrangeLabel.Font = sourceWidget.overrangeLabel.Font;
-
-            // Labels is walked by the source length and indexed into the copy, so the copy's
-            // Labels array must be at least as long as the source's.
-            for (i = 0; i < sourceWidget.Labels.Length; i++)
-            {
-                // Empty label slots in the source are skipped, so the copy keeps whatever the new
-                // widget already holds at that index.
-                if (sourceWidget.Labels[i] != null)
-                {
-                    // The label object is created only when the new widget has none at this slot,
-                    // so an existing one is reused rather than replaced.
-                    if (m_doubleWidget.Labels[i] == null)
-                    {
-                        m_doubleWidget.Labels[i] = new labelControl();
-                    }
-                    m_doubleWidget.Labels[i].m_Index = sourceWidget.Labels[i].m_Index;
-                    m_doubleWidget.Labels[i].m_Id = sourceWidget.Labels[i].m_Id;
-                    m_doubleWidget.Labels[i].m_Name = sourceWidget.Labels[i].m_Name;
-                    m_doubleWidget.Labels[i].m_Precision = sourceWidget.Labels[i].m_Precision;
-                    m_doubleWidget.Labels[i].Location = sourceWidget.Labels[i].Location;
-                    m_doubleWidget.Labels[i].label.Font = sourceWidget.Labels[i].label.Font;
-                    m_doubleWidget.Labels[i].label.Text = sourceWidget.Labels[i].label.Text;
-                    m_doubleWidget.Labels[i].label.ForeColor = sourceWidget.Labels[i].label.ForeColor;
-                    m_doubleWidget.Labels[i].Size = sourceWidget.Labels[i].Size;
-                    // Points the label back at this dialog so that label changes are reported
-                    // here.
-                    m_doubleWidget.Labels[i].m_wgtCfgDlg = this; //subscribe to labelControl changes
-                    // Adds the label to the copy's display panel so it is shown and positioned
-                    // like the source label.
-                    m_doubleWidget.panelDisplay.Controls.Add(m_doubleWidget.Labels[i]);
-                }
-            }
-            m_doubleWidget.IsActivated = sourceWidget.IsActivated;
-            m_doubleWidget.IsDeleted = sourceWidget.IsDeleted;
-            m_doubleWidget.AutoPrecision = sourceWidget.AutoPrecision;
-            // The precision is copied as well as AutoPrecision, so the readout shows the same
-            // number of decimals before any new value arrives.
-            m_doubleWidget.displayDoubleCtl.TextFormatting.Precision = sourceWidget.displayDoubleCtl.TextFormatting.Precision;
-
-            // Rebuilds the data-source tree by node text only, three levels deep; tags, images and
-            // any deeper levels are not carried over.
-            for (i = 0; i < sourceWidget.m_serverTV.Nodes.Count; i++)
-            {
-                // Nodes are added in source order, so the index i used in the next line refers to
-                // the node just added. This holds only while serverTreeView starts out empty.
-                serverTreeView.Nodes.Add(sourceWidget.m_serverTV.Nodes[i].Text);
-                for (j = 0; j < sourceWidget.m_serverTV.Nodes[i].Nodes.Count; j++)
-                {
-                    // Relies on the same ordering: the index j refers to the node just added under
-                    // node i.
-                    serverTreeView.Nodes[i].Nodes.Add(sourceWidget.m_serverTV.Nodes[i].Nodes[j].Text);
-                    for (k = 0; k < sourceWidget.m_serverTV.Nodes[i].Nodes[j].Nodes.Count; k++)
-                    {
-                        serverTreeView.Nodes[i].Nodes[j].Nodes.Add(sourceWidget.m_serverTV.Nodes[i].Nodes[j].Nodes[k].Text);
-                    }
-                }
-            }
-        }
-
         /// <summary>
         /// Builds an editable copy of a small bar gauge, so the source widget stays unchanged until
         /// the user keeps the changes.

@@ -1,17 +1,12 @@
 #region Using directives
 
 using Iocomp.Classes;
-using Iocomp.Instrumentation;
-using Iocomp.Instrumentation.WF;
-using Iocomp.Instrumentation.WF.Gauges;
-using Iocomp.Instrumentation.WF.Plot;
 using Iocomp.Types;
 using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using Common;
 using System.ComponentModel;
 
 #endregion

@@ -13,21 +13,21 @@ namespace Navigator6000 {
 			// SelectedIndex is -1 when nothing is selected. No inner case matches -1, so in that
 			// situation the editor keeps whatever the previous slot put there.
 			int index = labelscomboBox.SelectedIndex;
-			// WidgetType is read once. The outer switch compares it with WIDGET_TYPE values cast
+			// WidgetType is read once. The outer switch compares it with WidgetConfigDlg.Widget values cast
 			// to int, so a type outside the eight listed below leaves every control unchanged.
 			int type = WidgetType;
 
 			// Each widget type edits a different widget field, fixed by the case labels.
-			// MBAR_STYLE uses m_smallthermoWidget, THERMOCOUPLE uses m_thermoWidget, SQUARE_LED
-			// uses m_smalldigitalWidget, ROUND_LED uses m_digitalWidget, D_ROUND_LED uses
-			// m_smalldoubleWidget, BAR uses m_doubleWidget, BARGRAPH uses m_barWidget and
-			// SMALLBARGRAPH uses m_smallbarWidget. The eight blocks are otherwise line-for-line
+			// SmallThermometer uses m_smallthermoWidget, LargeThermometer uses m_thermoWidget, SmallDigital
+			// uses m_smalldigitalWidget, LargeDigital uses m_digitalWidget, SmallDisplayDouble uses
+			// m_smalldoubleWidget, LargeDisplayDouble uses m_doubleWidget, LargeBar uses m_barWidget and
+			// SmallBar uses m_smallbarWidget. The eight blocks are otherwise line-for-line
 			// the same, so a change to one has to be repeated in the other seven.
 			switch (type) {
-				// MBAR_STYLE reads m_smallthermoWidget. That field must be assigned while this
+				// SmallThermometer reads m_smallthermoWidget. That field must be assigned while this
 				// type is current, and its Labels must have at least ten entries. Otherwise a slot
 				// selection throws NullReferenceException or IndexOutOfRangeException.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_MBAR_STYLE:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 				// Combo indexes above 10 match no case. An eleventh combo entry would need its own
 				// case here and a Labels array of eleven entries.
 				switch (index) {
@@ -632,9 +632,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// THERMOCOUPLE reads m_thermoWidget. That field must be set while this type is
+				// LargeThermometer reads m_thermoWidget. That field must be set while this type is
 				// current, and its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_THERMOCOUPLE:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {
@@ -1201,9 +1201,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// SQUARE_LED reads m_smalldigitalWidget. That field must be set while this type is
+				// SmallDigital reads m_smalldigitalWidget. That field must be set while this type is
 				// current, and its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_SQUARE_LED:
+				case (int)WidgetConfigDlg.Widget.SmallDigital:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {
@@ -1768,9 +1768,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// ROUND_LED reads m_digitalWidget. That field must be set while this type is
+				// LargeDigital reads m_digitalWidget. That field must be set while this type is
 				// current, and its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_ROUND_LED:
+				case (int)WidgetConfigDlg.Widget.LargeDigital:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {
@@ -2335,9 +2335,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// D_ROUND_LED reads m_smalldoubleWidget. That field must be set while this type is
+				// SmallDisplayDouble reads m_smalldoubleWidget. That field must be set while this type is
 				// current, and its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_D_ROUND_LED:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {
@@ -2902,9 +2902,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// BAR reads m_doubleWidget. That field must be set while this type is current, and
+				// LargeDisplayDouble reads m_doubleWidget. That field must be set while this type is current, and
 				// its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_BAR:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {
@@ -3469,9 +3469,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// BARGRAPH reads m_barWidget. That field must be set while this type is current,
+				// LargeBar reads m_barWidget. That field must be set while this type is current,
 				// and its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_BARGRAPH:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {
@@ -4036,9 +4036,9 @@ namespace Navigator6000 {
 						break;
 				}
 				break;
-				// SMALLBARGRAPH reads m_smallbarWidget. That field must be set while this type is
+				// SmallBar reads m_smallbarWidget. That field must be set while this type is
 				// current, and its Labels must hold at least ten entries.
-				case (int)MapControl.Widget.WIDGET_TYPE.WIDG_TYPE_SMALLBARGRAPH:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 				// Index 0 is the no-label entry, and indexes 1 to 10 map to Labels[0] to
 				// Labels[9]; any other index changes nothing.
 				switch (index) {

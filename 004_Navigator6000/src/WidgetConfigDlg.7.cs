@@ -3,14 +3,8 @@ using System.Drawing;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
-using Iocomp.Drawing;
-using Iocomp.Collections;
 using Iocomp.Classes;
-using Iocomp.Classes.Scaling; 
-using Iocomp.Instrumentation;
-using Iocomp.Graphics.Renderers;
 
-using Iocomp.Instrumentation.Plot;
 using SourceLibrary.Windows.Forms;
 
 namespace Navigator6000

@@ -196,10 +196,10 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            // Only the part after the last backslash is kept, so the combo box
-                            // shows bare file names such as "tank1.wgt". If there is no backslash,
+                            // Only the part after the last folder separator is kept, so the combo box
+                            // shows bare file names such as "tank1.wgt". If there is no separator,
                             // LastIndexOf returns -1 and the whole string is kept.
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             // This is a linear search with exact, case-sensitive string equality.
                             // When nothing matches, the loop leaves i equal to Items.Count, which
                             // the next test relies on.
@@ -318,7 +318,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -421,7 +421,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -519,7 +519,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -627,7 +627,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -728,7 +728,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -856,7 +856,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -974,7 +974,7 @@ namespace Navigator6000
                             sw.Write(xmldata);
                             sw.Close();
 
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)
@@ -1133,7 +1133,7 @@ namespace Navigator6000
 
                             // This is the same combo-box update as in the other branches. It is
                             // reached only after the file has been written and closed.
-                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf('\\') + 1);
+                            CurWgtFileName = saveFileDlg1.FileName.Substring(saveFileDlg1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             for (i = 0; i < widgetscomboBox.Items.Count; i++)
                             {
                                 if (widgetscomboBox.Items[i].ToString() == CurWgtFileName)

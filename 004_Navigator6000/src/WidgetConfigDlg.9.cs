@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using Iocomp.Instrumentation.WF.Plot;
-using Iocomp.Instrumentation.WF;
-using Iocomp.Instrumentation.WF.Common;
 namespace Navigator6000
 {
     public partial class WidgetConfigDlg : System.Windows.Forms.Form
@@ -29,7 +26,7 @@ namespace Navigator6000
                 {
                     // Keeps only the file name, e.g. "C:\app\Gauge.wgt" gives "Gauge.wgt", which
                     // is what the list shows and compares.
-                    widgetNames[nX] = files[nX].Substring(files[nX].LastIndexOf('\\') + 1);
+                    widgetNames[nX] = files[nX].Substring(files[nX].LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     int nY;
                     // Compares against the items listed so far, the "(Select A Control)" entry
                     // included; only files that passed the type test are in it.

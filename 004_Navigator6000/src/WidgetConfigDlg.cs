@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Resources;
-using Iocomp.Instrumentation;
 using SourceLibrary;
 using SourceLibrary.Windows.Forms;
 

@@ -12,6 +12,7 @@ namespace Navigator6000
 	/// </summary>
 	public class SmallDigitalWidget : UserControl
 	{
+        public const int DigitalWidgetConfig = (int)WidgetConfigDlg.Widget.SmallDigital;
         public struct Digital_Struct
         {
             public string name;
@@ -370,6 +371,7 @@ namespace Navigator6000
     /// </summary>
     public class LargeThermometerWidget : UserControl
     {
+        public const int LargeThermometerWgtConfig = (int)WidgetConfigDlg.Widget.LargeThermometer;
         public struct Thermometer_struct
         {
             public bool useOPCItem;             // if false: use fields low+top else: use name/id

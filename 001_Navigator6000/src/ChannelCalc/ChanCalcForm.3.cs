@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Common;
 using Navigator6000;
 
 namespace ChannelCalc
@@ -72,8 +71,8 @@ namespace ChannelCalc
             this.Controls.Add(F0Text);
             // Each row has its own double-click and single-click handler. The handlers differ only
             // in the label they insert and the field they read.
-            F0Text.OnDoubleClick += new Navigator6000.FunctionText.DoubleClickEventHandler(F0Text_OnDoubleClick);
-            F0Text.onSingleClick += new Navigator6000.FunctionText.ClickEventHandler(F0Text_onSingleClick);
+            F0Text.OnDoubleClick += new FunctionText.DoubleClickEventHandler(F0Text_OnDoubleClick);
+            F0Text.onSingleClick += new FunctionText.ClickEventHandler(F0Text_onSingleClick);
             // Rows start hidden and are shown elsewhere.
             F0Text.Visible = false;
 
@@ -83,8 +82,8 @@ namespace ChannelCalc
             F1Text.Function.Text = "F2";
             F1Text.Location = pFunction;
             this.Controls.Add(F1Text);
-            F1Text.OnDoubleClick += new Navigator6000.FunctionText.DoubleClickEventHandler(F1Text_OnDoubleClick);
-            F1Text.onSingleClick += new Navigator6000.FunctionText.ClickEventHandler(F1Text_onSingleClick);
+            F1Text.OnDoubleClick += new FunctionText.DoubleClickEventHandler(F1Text_OnDoubleClick);
+            F1Text.onSingleClick += new FunctionText.ClickEventHandler(F1Text_onSingleClick);
             F1Text.Visible = false;
 
             pFunction.Y = F1Text.Location.Y + F1Text.Height + 5;
@@ -93,8 +92,8 @@ namespace ChannelCalc
             F2Text.Function.Text = "F3";
             F2Text.Location = pFunction;
             this.Controls.Add(F2Text);
-            F2Text.OnDoubleClick += new Navigator6000.FunctionText.DoubleClickEventHandler(F2Text_OnDoubleClick);
-            F2Text.onSingleClick += new Navigator6000.FunctionText.ClickEventHandler(F2Text_onSingleClick);
+            F2Text.OnDoubleClick += new FunctionText.DoubleClickEventHandler(F2Text_OnDoubleClick);
+            F2Text.onSingleClick += new FunctionText.ClickEventHandler(F2Text_onSingleClick);
             F2Text.Visible = false;
 
             pFunction.Y = F2Text.Location.Y + F2Text.Height + 5;
@@ -103,8 +102,8 @@ namespace ChannelCalc
             F3Text.Function.Text = "F4";
             F3Text.Location = pFunction;
             this.Controls.Add(F3Text);
-            F3Text.OnDoubleClick += new Navigator6000.FunctionText.DoubleClickEventHandler(F3Text_OnDoubleClick);
-            F3Text.onSingleClick += new Navigator6000.FunctionText.ClickEventHandler(F3Text_onSingleClick);
+            F3Text.OnDoubleClick += new FunctionText.DoubleClickEventHandler(F3Text_OnDoubleClick);
+            F3Text.onSingleClick += new FunctionText.ClickEventHandler(F3Text_onSingleClick);
             F3Text.Visible = false;
 
             pFunction.Y = F3Text.Location.Y + F3Text.Height + 5;
@@ -113,8 +112,8 @@ namespace ChannelCalc
             F4Text.Function.Text = "F5";
             F4Text.Location = pFunction;
             this.Controls.Add(F4Text);
-            F4Text.OnDoubleClick += new Navigator6000.FunctionText.DoubleClickEventHandler(F4Text_OnDoubleClick);
-            F4Text.onSingleClick += new Navigator6000.FunctionText.ClickEventHandler(F4Text_onSingleClick);
+            F4Text.OnDoubleClick += new FunctionText.DoubleClickEventHandler(F4Text_OnDoubleClick);
+            F4Text.onSingleClick += new FunctionText.ClickEventHandler(F4Text_onSingleClick);
             F4Text.Visible = false;
 
             pFunction.Y = F4Text.Location.Y + F4Text.Height + 5;
@@ -124,7 +123,7 @@ namespace ChannelCalc
             F5Text.Location = pFunction;
             this.Controls.Add(F5Text);
             F5Text.OnDoubleClick += new FunctionText.DoubleClickEventHandler(F5Text_OnDoubleClick);
-            F5Text.onSingleClick += new Navigator6000.FunctionText.ClickEventHandler(F5Text_onSingleClick);
+            F5Text.onSingleClick += new FunctionText.ClickEventHandler(F5Text_onSingleClick);
             F5Text.Visible = false;
 
             //

@@ -150,12 +150,6 @@ namespace ChannelCalc
     public FunctionText F4Text = new FunctionText();
     public FunctionText F5Text = new FunctionText();
 
-		public ChanCalcForm()
-		{
-      // Every control field declared above stays null until this call has run.
-      InitializeComponent();
-		}
-
 		/// <summary>
 		/// Only disposes the container when disposing is true, because on the finalizer path other
 		/// managed objects may already be gone. components stays null unless something assigns it,

@@ -1,6 +1,5 @@
 namespace ConditionalChanCalc
 {
-    using Iocomp.Instrumentation.WF.Plot;
     using Navigator6000;
     using System;
     using System.ComponentModel;

@@ -7,7 +7,6 @@ using ChannelSpace;
 using DigitalIoSpace;
 using DisplaySpace;
 using LanguageSpace;
-using MathSpace;
 using PasswordSpace;
 using ViewSpace;
 

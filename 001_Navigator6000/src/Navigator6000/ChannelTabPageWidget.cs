@@ -9,7 +9,6 @@ namespace Navigator6000
     using Iocomp.Instrumentation.Plotting;
     using Iocomp.Classes;
     using Iocomp.Types;
-    using Iocomp.Delegates;
 	#region Designer generated code
 	public class ChannelTabPageWidget : UserControl
 	{

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using DCconfigCompare;
-using DCConvEquations;
-using Software;
 
 namespace Navigator6000
 {

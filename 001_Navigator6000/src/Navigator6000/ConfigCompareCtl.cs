@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
-using TreeFlickerFree;
 
 
 using System.IO;
@@ -13,11 +12,9 @@ using System.IO;
 
 using System.Reflection.Emit ;
 
-using DCmath;
 
 using DCconfigCompare;
 
-using CustomControls;
 
 namespace Navigator6000
 {

@@ -31,11 +31,9 @@ namespace Navigator6000
                     MainForm.DataChart.Views.View[i].Name = "";
                     MainForm.OriginalDataChart.Views.View[i].Name = "";
                 }
-                // j is reused as the display count here, then as the channel index inside the
-                // nested loop. It is not read again as a display count after this point, so the
-                // outer loop runs on i alone.
-                j = MainForm.DataChart.MaxLimits.maxDisplays;
-                for (i = 0; i < j; i++)
+                // j is the channel index inside the nested loop, so the display count is read
+                // from MaxLimits on every pass rather than kept in j.
+                for (i = 0; i < MainForm.DataChart.MaxLimits.maxDisplays; i++)
                 {
                     MainForm.DataChart.Displays.Display[i].Name = "";
                     MainForm.OriginalDataChart.Displays.Display[i].Name = "";

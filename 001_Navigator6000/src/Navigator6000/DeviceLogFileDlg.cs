@@ -505,7 +505,7 @@ namespace Navigator6000
             string convertString = "";
             byte tempByte;
             string conval;
-            StreamWriter LogFile = new StreamWriter(MainForm.AppPath + "\\Log.dat", true);
+            StreamWriter LogFile = new StreamWriter(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat", true);
             DateTime tm = DateTime.Now;
             string datetime;
             // Stamp is MM/dd/yyyy HH:mm:ss plus a space, e.g. "03/07/2014 09:05:02 ".
@@ -530,7 +530,7 @@ namespace Navigator6000
 
             // The backup copy is written only when a separate location is set, so the same Log.dat
             // is not appended twice.
-            if (MainForm.m_ActivityLogLocation != "" && MainForm.m_ActivityLogLocation != MainForm.AppPath)
+            if (MainForm.m_ActivityLogLocation != "" && MainForm.m_ActivityLogLocation != MainForm.APPLICATIONDATAFOLDER)
             {
                 if (!Directory.Exists(MainForm.m_ActivityLogLocation))
                 {

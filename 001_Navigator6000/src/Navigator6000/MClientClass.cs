@@ -8,13 +8,14 @@ using NDI.SLIKDAC.Interop;
 namespace Navigator6000
 {
     /// <summary>
-    /// Each member holds an object from the OPC interop library as plain Object; every method casts
-    /// it to the concrete type only when the client in use is "NORDY", and otherwise does nothing.
+    /// Each member holds an object from the OPC interop library (all but the client control as plain
+    /// Object); every method casts it to the concrete type only when the client in use is "NORDY",
+    /// and otherwise does nothing.
     /// </summary>
     public class MClientClass
     {
         //! Reference object to the myclient class.
-        public Object m_MyClassClient;
+        public OPCServer m_MyClassClient;
 
         //! Reference object for the DA client OPC groups interface.
         public Object m_Groups;

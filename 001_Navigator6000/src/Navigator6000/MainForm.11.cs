@@ -8,11 +8,6 @@ namespace Navigator6000
     using System.Diagnostics;
 
     using Iocomp.Classes;
-    using Iocomp.Common;
-    using Iocomp.Controls;
-    using Iocomp.Instrumentation.WF;
-    using Iocomp.Instrumentation.WF.Plot;
-    using Iocomp.Instrumentation.WF.Description;
 
 
     public partial class MainForm : Form

@@ -160,12 +160,12 @@ namespace Navigator6000
 							
 							timeSt = dateSt.Substring(0, dateSt.LastIndexOf(' '));
 
-							GetCorrectDateFormat(timeSt, out year, out month, out day );
+							GetCorrectDateFormat(timeSt, out month, out day, out year );
 
-							// The date is rebuilt as dd/MM/yyyy from the parts
-							// GetCorrectDateFormat returns, so DefaultCulture can parse it
+							// The date is rebuilt as MM/dd/yyyy from the parts
+							// GetCorrectDateFormat returns, so DefaultCulture (en-US) can parse it
 							// whatever date order the file used.
-							dateTime = day.ToString("D2") + "/" + month.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
+							dateTime = month.ToString("D2") + "/" + day.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
 							dt = DateTime.Parse(dateTime, DefaultCulture);
 							
 							dt = dt.AddMilliseconds(ms);
@@ -187,9 +187,9 @@ namespace Navigator6000
 									
 									timeSt = dateSt.Substring(0, dateSt.LastIndexOf(' '));
 									
-									GetCorrectDateFormat(timeSt, out year, out month, out day );
+									GetCorrectDateFormat(timeSt, out month, out day, out year );
 
-									dateTime = day.ToString("D2") + "/" + month.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
+									dateTime = month.ToString("D2") + "/" + day.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
 									
 									dt = DateTime.Parse(dateTime, DefaultCulture);
 									dt = dt.AddMilliseconds(ms);
@@ -204,8 +204,8 @@ namespace Navigator6000
 									
 									timeSt = dateSt.Substring(0, dateSt.LastIndexOf(' '));
 
-									GetCorrectDateFormat(timeSt, out year, out month, out day );
-									dateTime = day.ToString("D2") + "/" + month.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
+									GetCorrectDateFormat(timeSt, out month, out day, out year );
+									dateTime = month.ToString("D2") + "/" + day.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
 									
 									dt = DateTime.Parse(dateTime, DefaultCulture);
 									dt = dt.AddMilliseconds(ms);
@@ -236,8 +236,8 @@ namespace Navigator6000
 									
 									timeSt = dateSt.Substring(0, dateSt.LastIndexOf(' '));
 
-									GetCorrectDateFormat(timeSt, out year, out month, out day );
-									dateTime = day.ToString("D2") + "/" + month.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
+									GetCorrectDateFormat(timeSt, out month, out day, out year );
+									dateTime = month.ToString("D2") + "/" + day.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
 									
 									dt = DateTime.Parse(dateTime, DefaultCulture );
 									dt = dt.AddMilliseconds(ms);
@@ -257,8 +257,8 @@ namespace Navigator6000
 								
 								timeSt = dateSt.Substring(0, dateSt.LastIndexOf(' '));
 
-								GetCorrectDateFormat(timeSt, out year, out month, out day );
-								dateTime = day.ToString("D2") + "/" + month.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
+								GetCorrectDateFormat(timeSt, out month, out day, out year );
+								dateTime = month.ToString("D2") + "/" + day.ToString("D2") + "/" + year.ToString() + " " + dateSt.Substring(dateSt.LastIndexOf(' ') + 1);
 								
 								dt = DateTime.Parse(dateTime, DefaultCulture );
 								dt = dt.AddMilliseconds(ms);

@@ -9,9 +9,6 @@ using System.DirectoryServices;
 using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
 using Iocomp.Types;
-using Widgets;
-using LJ.Controls;
-using Controls;
 
 namespace Navigator6000 {
 	public partial class MainForm : System.Windows.Forms.Form {

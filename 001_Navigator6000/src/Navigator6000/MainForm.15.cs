@@ -4,21 +4,15 @@ using System.Collections;
 using System.Windows.Forms;
 using System.IO;
 using System.Data;
-using NDISLIKDAC;
-using ImageComboBox;
 using System.Text;
 using Microsoft.Win32;
 using Iocomp.Classes;
-using Iocomp.Gauges;
-using Iocomp.Instrumentation.WF.Plot;
 using Iocomp.Types;
 using System.Security.Cryptography;
-using Excel;
-using Iocomp.Instrumentation.WF;
+using Excel = Microsoft.Office.Interop.Excel;
 using System.Media;
 using System.Threading;
 using System.DirectoryServices;
-using MyFtpClass;
 using System.Management;
 
 namespace Navigator6000

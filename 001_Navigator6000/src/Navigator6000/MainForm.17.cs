@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data;
 using System.Data.OleDb;
-using TimeConvertLibrary;
 using Microsoft.Win32;
 
-using Navigator6000Library;
 using Excel = Microsoft.Office.Interop.Excel;
-using PrintLogLibrary;
 
 namespace Navigator6000
 {
@@ -761,13 +758,13 @@ namespace Navigator6000
 						} // if solid
 						else if (ChannelsProperty[tempChanNum].lineType == LineType.Dashed)
 						{
-							sourceTrace.Trace.Style = Iocomp.Types.PlotPenStyle.Dot;
-							ChannelAlarmPen[tempChanNum].Style = Iocomp.Types.PlotPenStyle.Dot;
+							sourceTrace.Trace.Style = Iocomp.Types.PlotPenStyle.Dash;
+							ChannelAlarmPen[tempChanNum].Style = Iocomp.Types.PlotPenStyle.Dash;
 						} // if dashed
 						else if (ChannelsProperty[tempChanNum].lineType == LineType.Dotted)
 						{
-							sourceTrace.Trace.Style = Iocomp.Types.PlotPenStyle.Dash;
-							ChannelAlarmPen[tempChanNum].Style = Iocomp.Types.PlotPenStyle.Dash;
+							sourceTrace.Trace.Style = Iocomp.Types.PlotPenStyle.Dot;
+							ChannelAlarmPen[tempChanNum].Style = Iocomp.Types.PlotPenStyle.Dot;
 						} // if dotted
 
 						// update line thickness

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Widgets;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Iocomp.Instrumentation.WF.Common;
 using System.Collections;
 using System.Management;
 using System.DirectoryServices;

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using Navigator6000;
-using Classes;
-using Iocomp.Instrumentation.WF.Plot;
-using Iocomp.Instrumentation;
 using System.Management;
 
 namespace Navigator6000
@@ -323,11 +320,13 @@ namespace Navigator6000
             if (result == false) return result;
 
             // Searching MAC Address
+            string macAddress = string.Empty;
+            try
+            {
             ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
             // Takes the MAC address of the first IP-enabled adapter reported by WMI and ignores
             // the rest. If no adapter is IP-enabled, an empty string is passed to AddGroup.
             ManagementObjectCollection moc = mc.GetInstances();
-            string macAddress = string.Empty;
             foreach (ManagementObject mo in moc)
             {
                 if (macAddress == string.Empty)
@@ -338,6 +337,9 @@ namespace Navigator6000
                 // after the address has been found.
                 mo.Dispose();
             }
+            }
+            // Without WMI (Mono) no adapter is reported, as when none is IP-enabled.
+            catch (NotImplementedException) { }
             // Removes the separators. Example: "00:1A:2B:3C:4D:5E" becomes "001A2B3C4D5E".
             macAddress = macAddress.Replace(":", "");
 

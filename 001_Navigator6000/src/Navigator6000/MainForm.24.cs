@@ -8,23 +8,13 @@ namespace Navigator6000
 	using System.Drawing;
 	using System.Runtime.InteropServices;
 
-	using Iocomp.Instrumentation.Plotting;
 
-	using Iocomp.Instrumentation.ImagePanel;
-	using Iocomp.Instrumentation.Button;
-	using Iocomp.Instrumentation.Misc;
-    using Iocomp.Instrumentation.Thermometer;
 
-	using GobalVariables;
-	using ImageProcess;
 	using ChannelCalc;
 	using ConditionalChanCalc;
 	using NDI.SLIKDAC.Interop;
-    using DataExport;
-    using Escort;
 	using System.Windows.Forms;
     using System.Management;
-    using DataTransfer;
 
 
     /// <summary>
@@ -630,14 +620,14 @@ namespace Navigator6000
 
                 if (MainForm.m_userIndex >= 0 && MainForm.m_userIndex < MainForm.PasswordList.Count)
                 {
-                    MainForm.S_Password tmpass = (MainForm.S_Password)MainForm.PasswordList[MainForm.m_userIndex];
+                    S_Password tmpass = (S_Password)MainForm.PasswordList[MainForm.m_userIndex];
                     if (tmpass.Active)
                     {
                         tmpass.Login = false;
                         tmpass.Logout = true;
                         // S_Password is copied out, changed and stored back, so the change reaches
                         // the list.
-                        MainForm.PasswordList[MainForm.m_userIndex] = (MainForm.S_Password)tmpass;
+                        MainForm.PasswordList[MainForm.m_userIndex] = (S_Password)tmpass;
                     }
                 }
                 m_userIndex = -9999;

@@ -941,7 +941,7 @@ namespace Navigator6000
                     // Keeps only the part after the last backslash. For example,
                     // "C:\\Proj\\line1.prj" gives "line1.prj". A name with no backslash gives -1 +
                     // 1 = 0, so the whole string is kept.
-                    string fileNameExtracted = saveFileDialogPJ.FileName.Substring(saveFileDialogPJ.FileName.LastIndexOf('\\') + 1);
+                    string fileNameExtracted = saveFileDialogPJ.FileName.Substring(saveFileDialogPJ.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     // If no entry matches, the loop ends with i equal to Count, and the test below
                     // relies on that.
                     for (i = 0; i < filesComboBox.Items.Count; ++i)

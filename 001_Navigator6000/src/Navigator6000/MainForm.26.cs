@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Xml;
-using Excel;
-using Iocomp.Instrumentation;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Navigator6000
 {
@@ -32,7 +31,7 @@ namespace Navigator6000
                 {
                     // Keeps only the name after the last backslash, so "C:\\App\\a.prj" becomes
                     // "a.prj".
-                    file[i] = files[i].Substring(files[i].LastIndexOf('\\') + 1);
+                    file[i] = files[i].Substring(files[i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                     for (int j = 0; j < (sender as ComboBox).Items.Count; j++)
                     {
@@ -399,7 +398,7 @@ namespace Navigator6000
                 // Users at password level 0 get every widget disabled. This applies after either
                 // branch, including the placeholder. A negative m_userIndex means no logged-in
                 // user and skips this block.
-                if (m_userIndex >= 0 && (PasswordList[m_userIndex] as S_Password).Level == 0)
+                if (m_userIndex >= 0 && ((S_Password)PasswordList[m_userIndex]).Level == 0)
                 {
                     for (i = 0; i < TheSmallThermometerWidgets.Count; i++)
                         (TheSmallThermometerWidgets[i] as SmallThermometerWgt).Enabled = false;

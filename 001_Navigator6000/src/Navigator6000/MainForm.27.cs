@@ -8,12 +8,9 @@ using System.Management;
 using System.Reflection;
 using System.Diagnostics;
 
-using NDISLIKDAC;
-using Iocomp.Instrumentation;
 using Iocomp.Instrumentation.Standard;
 using System.Timers;
 
-using Iocomp;
 using Iocomp.Classes;
 using Iocomp.Types;
 

@@ -7,12 +7,7 @@ using System.Xml.Serialization;
 using System.Data.OleDb;
 using System.Management;
 using System.DirectoryServices;
-using Iocomp.Instrumentation.WF.Plot;
-using IocompUIControls;
-using ImageComboBoxControl;
-using ImageComboBox;
 using System.Runtime.InteropServices;
-using MessageBoxExControl;
 using System.Drawing.Printing;
 
 namespace Navigator6000
@@ -38,7 +33,7 @@ namespace Navigator6000
 			// falls through and may delete.
 			if ( m_userIndex >= 0 && 
 				 ((S_Password)PasswordList[ m_userIndex ]).Active && 
-				 ((S_Password)PasswordList[ m_userIndex ]).Level == (int)User.LEVEL.OPERATOR )
+				 ((S_Password)PasswordList[ m_userIndex ]).Level == (int)Password_Level.User )
 			{
 				string message = "No Access";
 				string caption = "User access is denied. Only Adminstrator and Manager have access.";
@@ -58,7 +53,7 @@ namespace Navigator6000
 
 				for(int i = 0; i < files.Length; i++)
 				{
-					files[i] = files[i].Substring(files[i].LastIndexOf('\\')+1);
+					files[i] = files[i].Substring(files[i].LastIndexOf(Path.DirectorySeparatorChar)+1);
 				}
 
 				string fileName = (string)projectscomboBox.SelectedItem;

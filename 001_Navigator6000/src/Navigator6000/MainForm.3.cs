@@ -194,7 +194,7 @@ namespace Navigator6000
 				{
 	                rdString = (string)rk.GetValue("PlotBackgroundColor");
 	                // Colors are stored as a signed ARGB integer, e.g. white is -1.
-	                m_PlotDefaultBkColor = Color.FromArgb(System.Convert.ToInt32(rdString));
+	                m_PlotDefaultBkColor = Color.FromArgb(int.Parse(rdString));
 	                regDataValidNum++;
 				}
                 catch
@@ -206,7 +206,7 @@ namespace Navigator6000
 				try
 				{
 	                rdString = (string)rk.GetValue("PlotXAxesColor");
-	                m_plotXAxesDefaultColor = Color.FromArgb(System.Convert.ToInt32(rdString));
+	                m_plotXAxesDefaultColor = Color.FromArgb(int.Parse(rdString));
 	                regDataValidNum++;
 				}
                 catch

@@ -5,8 +5,6 @@ using System.IO.Ports;
 
 using System.Diagnostics;
 
-using Iocomp.Classes;
-using NavigatorStructClass;
 namespace Navigator6000
 {
     public partial class MainForm : System.Windows.Forms.Form

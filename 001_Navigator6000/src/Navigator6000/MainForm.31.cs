@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
 using WidgetsControlLibrary;
-using Iocomp.Instrumentation;
 
 namespace Navigator6000
 {

@@ -7,7 +7,6 @@ using Iocomp.Instrumentation.Plotting;
 using System.Diagnostics;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Threading;
-using Iocomp.Instrumentation;
 
 namespace Navigator6000
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Data;
-using Iocomp.Instrumentation.Plotting;
 using System.Text;
 
 namespace Navigator6000
@@ -423,7 +422,7 @@ namespace Navigator6000
 				// even with no highlight.
 				double tempX = dataChartPlot.XAxes[0].PixelsToValue(e.X);
 				DateTime date = DateTime.FromOADate(tempX);
-				graphrealdatelabel.Text = this.ReturnCorrectDateFormat(date);
+				graphrealdatelabel.Text = ReturnCorrectDateFormat(date);
 			}
 			catch{}
 		}

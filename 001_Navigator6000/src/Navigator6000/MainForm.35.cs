@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
-using WF_Plot;
 using Iocomp.Classes;
-using Iocomp.Instrumentation;
-using Iocomp.Instrumentation.Plotting;
 
 namespace Navigator6000
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Iocomp.Instrumentation.WF.Common;
-using Iocomp.Instrumentation.WF.Std;
-using Iocomp.Instrumentation.WF.Plot;
 
 
 namespace Navigator6000

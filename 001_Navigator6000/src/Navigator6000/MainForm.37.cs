@@ -9,12 +9,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Management;
 using Excel=Microsoft.Office.Interop.Excel;
-using Widgets;
 using Iocomp.Classes;
-using Iocomp.Classes.PlotOptions;
-using Iocomp.Controls;
 using Microsoft.Win32;
-using ImageComboBox;
 
 #endregion
 
@@ -1114,10 +1110,13 @@ namespace Navigator6000
           // Access level is day - hour + minute. For the example above, that is 24 - 35 + 16 = 5,
           // which is rejected below.
           tempvalue = day - hour + minute;
+          if (tempvalue < 0 || tempvalue > 2)
+          {
+            MessageBox.Show("Incorrect serial number. Try again.", "Error", MessageBoxButtons.OK);
+            continue;
+          }
           AccessLevel = tempvalue;    // 0 = no access; 1 = limited access; 2 = unlimited access
 
-          // Menus are set from the level before the range check, so they are already changed when
-          // the retry message appears.
           if (AccessLevel == 0)
           {
             menuOpen.Enabled = false;
@@ -1147,12 +1146,6 @@ namespace Navigator6000
             optionsmenuItem.Enabled = true;
             passwordmenuItem.Enabled = true;
             toolItem.Enabled = true;
-          }
-
-          if (tempvalue > 2)
-          {
-            MessageBox.Show("Incorrect serial number. Try again.", "Error", MessageBoxButtons.OK);
-            continue;
           }
 
           registered = true;

@@ -10,9 +10,6 @@ namespace Navigator6000
 	using System.IO.Ports;
     using Microsoft.Win32;
     using Excel = Microsoft.Office.Interop.Excel;
-	using Widgets;
-	using Iocomp.Instrumentation.Plotting;
-	using Iocomp.Instrumentation.Plotting.Basic;
     
 
 	public partial class MainForm : System.Windows.Forms.Form 

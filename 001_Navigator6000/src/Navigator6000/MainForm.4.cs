@@ -6,9 +6,7 @@ using System.Net.Sockets;
 using System.Timers;
 using System.Windows.Forms;
 using ControlLibrary;
-using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
-using LJ.Controls;
 
 namespace Navigator6000
 {

@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 
-using LJ.Controls;
 using NDI.SLIKDAC.Interop;
 using System.Timers;
 using System.Resources;
 
-using Iocomp.Instrumentation;
-using DataPlot = Iocomp.Instrumentation.WF.Plot;
-using UISettings = Iocomp.Instrumentation.WF.Common;
 using System.DirectoryServices;
 using System.Management;
 using System.Net.Sockets;

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using System.Xml;
-using NavigatorStructClass;
 
 namespace Navigator6000
 {

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Runtime.Serialization.Formatters.Binary;
-using Iocomp.Instrumentation.WF.Common;
-using Iocomp.Instrumentation.WF.Plot;
-using Iocomp.Instrumentation.WF.Std;
 using System.Security.Cryptography;
 using System.Management;
 using System.DirectoryServices;
-using OPC_ChildItem;
+using static Navigator6000.OPC_ChildItem;
 
 namespace Navigator6000
 {

@@ -8,8 +8,6 @@ using System.Diagnostics;
 using Microsoft.Win32;
 using Excel = Microsoft.Office.Interop.Excel;
 using Iocomp.Classes;
-using Iocomp.StatusList;
-using Iocomp;
 
 namespace Navigator6000
 {
@@ -124,7 +122,7 @@ namespace Navigator6000
 				this.logactivitylistBox.Items.Clear();
 				m_FTPFileList.Clear();
                 livedisplaytimer.Enabled = false;
-                this.livedisplaystatustextBox.Text = this.LangCVT[49];
+                this.livedisplaystatustextBox.Text = LangCVT[49];
                 // Pauses before reconnecting after a disconnect.
                 Thread.Sleep(3000);
 			}
@@ -147,28 +145,28 @@ namespace Navigator6000
                 return;
             }
 
-			this.m_statuslable.Visible = true;
-			this.m_statuslable.Text = "Connect to " + ftpServerIP + "...";
+			m_statuslable.Visible = true;
+			m_statuslable.Text = "Connect to " + ftpServerIP + "...";
 			Application.DoEvents();
 
             m_FTPClient.Connect(ftpServerIP, ftpUserID, ftpPassword);
 
 			if( !m_FTPClient.IsConnected )
 			{
-				this.m_statuslable.Text = "Can't establish connection";
+				m_statuslable.Text = "Can't establish connection";
                 // A 530 reply means the login was refused; the text after the code is shown.
                 if (m_FTPClient.ResponseString != null && m_FTPClient.ResponseString.Contains("530"))
                 {
                     MessageBox.Show(m_FTPClient.ResponseString.Substring(m_FTPClient.ResponseString.IndexOf(" ") + 1));
                 }
-                this.m_statuslable.Visible = false;
+                m_statuslable.Visible = false;
 				this.Cursor = Cursors.Default;
 				return;
 			}
 
-			this.m_statuslable.Text = "Connected";
+			m_statuslable.Text = "Connected";
 			Application.DoEvents();
-			this.m_statuslable.Visible = false;
+			m_statuslable.Visible = false;
 
 			ArrayList fileInfo = new ArrayList();
 
@@ -406,7 +404,7 @@ namespace Navigator6000
 			this.configcancelbtn.Enabled = false;
 			this.configtabControl.Visible = false;
             this.livedisplaytimer.Enabled = false;
-            this.livedisplaystatustextBox.Text = this.LangCVT[49];
+            this.livedisplaystatustextBox.Text = LangCVT[49];
             uploadbtn.Enabled = false;
             downloadbtn.Enabled = false;
 		}
@@ -502,10 +500,10 @@ namespace Navigator6000
 					}
 					else
 					{
-						this.m_statuslable.Visible = true;
-						this.m_statuslable.Text = "Dowloading File ...";
-						this.m_statusprogressbar.Visible = true;
-						this.m_statusprogressbar.Value = 0;
+						m_statuslable.Visible = true;
+						m_statuslable.Text = "Dowloading File ...";
+						m_statusprogressbar.Visible = true;
+						m_statusprogressbar.Value = 0;
 						Application.DoEvents();
 						Int64 fileSize = 0;
 						// The size comes from the current listing, which holds the folder last
@@ -523,7 +521,7 @@ namespace Navigator6000
 						{
 							MessageBox.Show("Download failed.");
 						}
-						this.m_statusprogressbar.Value = 0;
+						m_statusprogressbar.Value = 0;
 
 						//check for display info file
 						string fn1 = str;
@@ -567,8 +565,8 @@ namespace Navigator6000
 
 						}
 
-						this.m_statuslable.Visible = false;
-						this.m_statusprogressbar.Visible = false;
+						m_statuslable.Visible = false;
+						m_statusprogressbar.Visible = false;
 
 						//validate if it is a configuration file
 						StreamReader sin = new StreamReader("c:\\" + fn);
@@ -797,7 +795,7 @@ namespace Navigator6000
 			}
 
 			DateTime fileDT;
-			fileDT = DateTime.Parse(dt, this.DefaultCulture);
+			fileDT = DateTime.Parse(dt, DefaultCulture);
 			return fileDT;
 		}
 
@@ -821,15 +819,15 @@ namespace Navigator6000
 				// bytes gives 25.
 				while (m_FTPClient.DoDownload() > 0)
 				{
-					if( this.m_statusprogressbar.Visible && m_FTPClient.BytesTotal <= fileSize
+					if( m_statusprogressbar.Visible && m_FTPClient.BytesTotal <= fileSize
 						&& fileSize > 0)
 					{
 						i = (int)(m_FTPClient.BytesTotal * 100 / fileSize);
-						this.m_statusprogressbar.Value = i;
+						m_statusprogressbar.Value = i;
 						Application.DoEvents();
 					}
 				}
-				this.m_statusprogressbar.Value = this.m_statusprogressbar.Maximum;
+				m_statusprogressbar.Value = m_statusprogressbar.Maximum;
 				Application.DoEvents();
 
 				return true;
@@ -871,10 +869,10 @@ namespace Navigator6000
 			OpenFileDialog opd = new OpenFileDialog();
 			if( opd.ShowDialog() == DialogResult.OK )
 			{
-				this.m_statuslable.Visible = true;
-				this.m_statuslable.Text = this.LangCVT[45] + " ...";
-				this.m_statusprogressbar.Visible = true;
-				this.m_statusprogressbar.Value = 0;
+				m_statuslable.Visible = true;
+				m_statuslable.Text = LangCVT[45] + " ...";
+				m_statusprogressbar.Visible = true;
+				m_statusprogressbar.Value = 0;
 				Application.DoEvents();
 
                 ftpkeepalivetimer.Enabled = false;
@@ -890,8 +888,8 @@ namespace Navigator6000
 
                 UploadFile(opd.FileName, str, fileSize);
 			}
-			this.m_statuslable.Visible = false;
-			this.m_statusprogressbar.Visible = false;
+			m_statuslable.Visible = false;
+			m_statusprogressbar.Visible = false;
 
 			this.Cursor = Cursors.Default;
 
@@ -911,15 +909,15 @@ namespace Navigator6000
 				this.m_FTPClient.OpenUpload(filename, destFileName);
 				while( this.m_FTPClient.DoUpload() > 0 )
 				{
-					if( this.m_statusprogressbar.Visible && m_FTPClient.BytesTotal <= fileSize
+					if( m_statusprogressbar.Visible && m_FTPClient.BytesTotal <= fileSize
 						&& fileSize > 0)
 					{
 						i = (int)(m_FTPClient.BytesTotal * 100 / fileSize);
-						this.m_statusprogressbar.Value = i;
+						m_statusprogressbar.Value = i;
 						Application.DoEvents();
 					}
 				}
-				this.m_statusprogressbar.Value = this.m_statusprogressbar.Maximum;
+				m_statusprogressbar.Value = m_statusprogressbar.Maximum;
 				Application.DoEvents();
 				return true;
 			}
@@ -1017,10 +1015,10 @@ namespace Navigator6000
 						
 					}
 
-					this.m_statuslable.Visible = true;
-					this.m_statuslable.Text = this.LangCVT[46] +" ...";
-					this.m_statusprogressbar.Visible = true;
-					this.m_statusprogressbar.Value = 0;
+					m_statuslable.Visible = true;
+					m_statuslable.Text = LangCVT[46] +" ...";
+					m_statusprogressbar.Visible = true;
+					m_statusprogressbar.Value = 0;
 					Application.DoEvents();
 
                     string ftpServerIP = ftpiptextBox.Text.Trim();
@@ -1049,8 +1047,8 @@ namespace Navigator6000
 						MessageBox.Show("Download failed.");
 					}
 			
-					this.m_statuslable.Visible = false;
-					this.m_statusprogressbar.Visible = false;
+					m_statuslable.Visible = false;
+					m_statusprogressbar.Visible = false;
 				}
 				fd.Dispose();
 				fd = null;
@@ -1167,9 +1165,9 @@ namespace Navigator6000
 					this.tempBM = (Bitmap)Bitmap.FromFile(AppPath + "\\Livedata_bk.bmp");
 					this.displaypictureBox.Image = this.tempBM;
 					this.displaypictureBox.Invalidate();
-                    if (this.livedisplaystatustextBox.Text != this.LangCVT[48])
+                    if (this.livedisplaystatustextBox.Text != LangCVT[48])
                     {
-                        this.livedisplaystatustextBox.Text = this.LangCVT[48];
+                        this.livedisplaystatustextBox.Text = LangCVT[48];
                     }
 				}
 				else
@@ -1181,7 +1179,7 @@ namespace Navigator6000
 						buttonsfd,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
 
                     this.startlivediplaybtn.Enabled = true;
-                    this.livedisplaystatustextBox.Text = this.LangCVT[49];
+                    this.livedisplaystatustextBox.Text = LangCVT[49];
 
                     if (m_FTPClient.IsConnected)
                     {

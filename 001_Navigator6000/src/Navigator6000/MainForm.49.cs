@@ -3,11 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO.Ports;
-using Iocomp.Instrumentation.WF.Plot;
-using Iocomp.Instrumentation.WF.Common;
-using Iocomp.Instrumentation.WF.Std;
 using System.Net.Mail;
-using IgPlotSecMod;
 using System.Net.NetworkInformation;
 using System.Management;
 

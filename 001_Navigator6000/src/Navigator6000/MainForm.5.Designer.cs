@@ -128,14 +128,14 @@ namespace Navigator6000
                     wc.filePath = sf.FileName;
 
                     string displayCfgPath = "";
-                    string displayCfgDir = sf.FileName.Substring(0, sf.FileName.LastIndexOf('\\'));
-                    string displayCfgName = sf.FileName.Substring(sf.FileName.LastIndexOf('\\') + 1);
+                    string displayCfgDir = System.IO.Path.GetDirectoryName(sf.FileName);
+                    string displayCfgName = System.IO.Path.GetFileName(sf.FileName);
                     int extLoc = displayCfgName.ToLower().IndexOf(".xml");
                     if (extLoc != -1)
                     {
                         displayCfgName = displayCfgName.Remove(extLoc, 4);
                         displayCfgName = displayCfgName + "_Displays.xml";
-                        displayCfgPath = displayCfgDir + "\\" + displayCfgName;
+                        displayCfgPath = System.IO.Path.Combine(displayCfgDir, displayCfgName);
                     }
 
                     m_statuslable.Visible = true;
@@ -286,7 +286,7 @@ namespace Navigator6000
                 while (m_FTPKeepAlive) { }
             }
             bool localfile = false;
-            if (startFile.Contains("\\"))
+            if (System.IO.Path.IsPathRooted(startFile))
             {
                 localfile = true;
             }

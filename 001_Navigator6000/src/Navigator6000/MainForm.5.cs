@@ -6,14 +6,10 @@ namespace Navigator6000
 	using System.Resources;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Controls;
-	using Iocomp.Instrumentation.WF.Common;
-	using Iocomp.Instrumentation.WF.Std;
 	using System.Drawing.Printing;
 	using System.IO;
 	using System.Management;
 	using Excel = Microsoft.Office.Interop.Excel;
-	using ImageComboBox;
 	using System.Collections.Generic;
 	using System.Security.Cryptography;
 	using System.Xml.XPath;

@@ -3,15 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
 using System.Security.Cryptography;
-using Iocomp.Drawing;
-using Iocomp.SerialPort;
-using Iocomp.Ethernet;
-using Iocomp.SerialPort.Modbus;
-using Iocomp.Instrumentation.Plot;
-using Iocomp.Encryption;
-using Iocomp.Instrumentation.Controls;
 using System.Runtime.Serialization.Formatters;
-using Excel;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Navigator6000
 {

@@ -8,23 +8,7 @@ using System.Diagnostics;
 using System.Threading;
 
 using Excel = Microsoft.Office.Interop.Excel; 
-using Widgets;
-using Iocomp.Instrumentation;
-using Iocomp.Instrumentation.WinForms.Chart;
-using Iocomp.Instrumentation.WinForms.Gauge;
-using Iocomp.Instrumentation.WinForms.Percent;
-using Iocomp.Instrumentation.WinForms.Meter;
-using Iocomp.Instrumentation.WinForms.Common;
-using Iocomp.Instrumentation.WinForms.Base;
-using Iocomp.Instrumentation.WinForms.Display;
-using Iocomp.Instrumentation.WinForms.Panels;
-using Iocomp.Instrumentation.WinForms.Dial;
-using Iocomp.Instrumentation.WinForms.Conversion;
-using Iocomp.Instrumentation.WinForms.Editors;
-using Iocomp.Instrumentation.WinForms.Annunciator;
-using Iocomp.Instrumentation.WinForms.Plot;
 
-using WindowComponents.Panel;
 
 using System.Runtime.InteropServices.ComTypes;
 using System.Diagnostics.Contracts;
@@ -49,12 +33,6 @@ namespace Navigator6000
             public string EndDisplayName;
             public DateTime EndConfigDT;
             public string EndConfigName;
-        }
-
-        public struct DeviceLogin_S
-        {
-            public string ip;
-            public ArrayList users;
         }
 
        

@@ -10,7 +10,6 @@ using System.Net.NetworkInformation;
 using System.Management;
 using System.Security;
 
-using Iocomp;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace Navigator6000

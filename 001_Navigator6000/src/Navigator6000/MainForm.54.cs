@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.IO.Ports;
 using System.IO.Compression;
-using Iocomp;
 using System.Net.Sockets;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
@@ -20,17 +19,6 @@ namespace Navigator6000
 {
     public partial class MainForm : System.Windows.Forms.Form
     {
-        public struct S_DailyReport
-       {
-            public DateTime startDT;
-            public DateTime endDT;
-            public float totalSampleValue;
-            public int totalSamples;
-            public float min;
-            public float max;
-            public float average;
-    }
-
         private bool ReadDBForDailyReport(string Fn, DataSet mDs, bool ResetRows, long filePosition)
         {
 

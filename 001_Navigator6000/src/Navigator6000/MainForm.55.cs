@@ -4,8 +4,7 @@ using System.IO;
 using System.Globalization;
 using System.Threading;
 
-using Excel;
-using Widgets;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Navigator6000
 {

@@ -7,20 +7,6 @@ using System.Runtime;
 using System.IO;
 using System.Data.SqlClient;
 using Iocomp.Classes;
-using Navigator6000.Server;
-using Navigator6000.Startup;
-using Navigator.Setup;
-using Navigator.Graph;
-using Navigator.Tag;
-using Navigator.Alarm;
-using Navigator.Device;
-using Navigator.Table;
-using Navigator6000.Help;
-using Navigator.Security;
-using Navigator.Custom;
-using ImageComboBoxForm;
-using ProductFunctions;
-using Navigator.Advanced;
 
 namespace Navigator6000
 {
@@ -269,9 +255,6 @@ namespace Navigator6000
 			Trend				= 8
 		};
 
-        private delegate void SetLocationDelegate(Control target, Point pt);
-        private delegate void SetSizeDelegate(Control target, Size sz);
-        private delegate void SetVisibleDelegate(Control target, bool visible);
 
 
         #region Modbus
@@ -683,18 +666,6 @@ namespace Navigator6000
             public PlotAnnotationLine graphLineAnnotation;
             public int chanNum;
         }
-
-        private struct S_LogActivity{
-            public string UserID;
-            public string StartConfigName;
-            public DateTime StartConfigDT;
-            public string StartDisplayName;
-            public DateTime StartDiaplyDT;
-            public string EndDisplayName;
-            public DateTime EndDisplayDT;
-            public string EndConfigName;
-            public DateTime EndConfigDT;
-        };
 
         #region FTPFile_S
 

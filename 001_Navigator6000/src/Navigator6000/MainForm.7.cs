@@ -11,19 +11,11 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Net.NetworkInformation;
-using NDISLIKDAC;
 
 using Microsoft.Win32;
-using Iocomp.Instrumentation.WF;
-using Iocomp.Instrumentation.WF.Common;
 using System.Management;
 using System.DirectoryServices;
-using ExButton = Widgets.Button;
-using ExWindow = Controls.Window;
-using ExPanel = Controls.Panel;
-using ExLabel = Widgets.Label;
 
-using Iocomp.Types;
 #endregion
 namespace Navigator6000 {
     /// <summary>

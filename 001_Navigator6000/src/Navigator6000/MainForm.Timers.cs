@@ -4,13 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Net.Sockets;
-using Iocomp.Terminals;
 using Iocomp.Classes;
-using Iocomp.Classes.Instrumentation;
-using Iocomp.DrawingObjects;
-using Iocomp.Instrumentation;
-using MyWidgets;
-using Modbus;
 
 namespace Navigator6000
 {

@@ -15,151 +15,15 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
-using Iocomp.Widgets;
-using WELROREN;
-using WELROREN.Controls;
 using NDI.SLIKDAC.Interop;
-using Navigator6000.ChannelCalc;
-using Navigator6000.ConditionalChanCalc;
-using Navigator6000.Navigator.OPC;
+using ChannelCalc;
+using ConditionalChanCalc;
 using Navigator6000.Properties;
-using Navigator6000.Utils;
-using Navigator6000.Utils.Power;
 
 namespace Navigator6000
 {
 	public partial class MainForm : Form
 	{
-		/// <summary>
-		/// A default PointH has Viewable false and DT equal to DateTime.MinValue. Unfilled slots in
-		/// PointHistory can therefore be told apart by Viewable.
-		/// </summary>
-		public struct PointH
-		{
-			public DateTime DT;
-
-			public double Item;
-
-			public bool Viewable;
-		}
-
-		/// <summary>
-		/// NeedReset marks that Max and Min no longer hold a valid range. Both start at 0, which
-		/// would otherwise look like a real reading.
-		/// </summary>
-		public struct MaxMinchannelStruct
-		{
-			public double Max;
-
-			public double Min;
-
-			public bool NeedReset;
-		}
-
-		public struct LanguageStruct
-		{
-			public int Languageindex;
-
-			public string Folder;
-		}
-
-		/// <summary>
-		/// A struct whose members are arrays. Copying a ChannelsStruct copies the array references,
-		/// not the arrays, so writes to data or FilterData through a copy change the shared array.
-		/// The S_TagValue members are copied only if S_TagValue is itself a struct.
-		/// </summary>
-		public struct ChannelsStruct
-		{
-			public double[] data;
-
-			public double[] MinH;
-
-			public double[] MinL;
-
-			public double[] FilterData;
-
-			public string LogData;
-
-			public S_TagValue MaxiumValue;
-
-			public S_TagValue MinimumValue;
-
-			public S_TagValue LastValue;
-		}
-
-		public struct S_ScaleSet
-		{
-			public double I_In;
-
-			public double I_Os;
-
-			public double I_On;
-
-			public double I_Oc;
-		}
-
-		/// <summary>
-		/// A value type: changes made through m_ChanTableSummary[i].Field persist. Changes made to
-		/// a local copy taken from the array do not, unless the copy is written back.
-		/// </summary>
-		public struct S_TableSummary
-		{
-			public S_TagValue StartValue;
-
-			public S_TagValue CurrentValue;
-
-			public S_TagValue MinimumValue;
-
-			public S_TagValue MaximumValue;
-
-			public S_TagValue AvageValue;
-
-			public double Average;
-
-			public long Secs;
-
-			public int Data;
-
-			public int OneSecData;
-		}
-
-		public struct S_PlotPrint
-		{
-			public int TableLeft;
-
-			public int TableRight;
-
-			public int TableTop;
-
-			public TableCell HTC;
-
-			public TableCell TimeTC;
-
-			public TableCell[] ValueTC;
-
-			public TableCell UnitTC;
-
-			public int RowHight;
-		}
-
-		public struct DeviceLogin_S
-		{
-			public string Host;
-
-			public string Username;
-
-			public string Password;
-		}
-
-		public struct File_S
-		{
-			public string Filename;
-
-			public string MachineName;
-
-			public string DeviceIP;
-		}
-
 		/// <summary>
 		/// The channel count the per-channel arrays and controls are built around:
 		/// m_ChanTableSummary holds 18 entries, and there are 18 daily-report lists, 18

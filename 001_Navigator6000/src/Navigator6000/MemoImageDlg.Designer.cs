@@ -319,7 +319,7 @@ namespace Navigator6000
             string sDate;
             DateTime t;
             
-            sw1 = new StreamWriter(MainForm.AppPath + "\\Log.dat", true);
+            sw1 = new StreamWriter(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat", true);
             t = System.DateTime.Now;
 
             sDate = t.Month.ToString("D2") + "/" + t.Day.ToString("D2") + "/" + t.Year.ToString("D4") + " " +
@@ -341,7 +341,7 @@ namespace Navigator6000
             sw1 = null;
 
             if (MainForm.m_ActivityLogLocation != "" &&
-                MainForm.m_ActivityLogLocation != MainForm.AppPath)
+                MainForm.m_ActivityLogLocation != MainForm.APPLICATIONDATAFOLDER)
             {
                 if (Directory.Exists(MainForm.m_ActivityLogLocation) == false)
                 {

@@ -4,17 +4,7 @@ using System;
 using System.Collections;
 using System.Data.SqlClient;
 using Navigator6000;
-using Navigator.Graph;
-using Navigator.Alarm;
-using Navigator.Device;
-using Navigator.Tag;
-using Navigator6000.Server;
-using Navigator6000.Help;
-using Navigator.Setup;
-using Navigator.Report;
 using System.Windows.Forms;
-using Navigator.Custom;
-using Iocomp.Classes;
 
 
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using DataChart_Packet;
 
 namespace Navigator6000
 {

@@ -2776,7 +2776,7 @@ namespace Navigator6000
 
 			StreamWriter LogFile;
 
-			LogFile = new System.IO.StreamWriter(MainForm.AppPath + "\\Log.dat", true);
+			LogFile = new System.IO.StreamWriter(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat", true);
 
 			DateTime Now = System.DateTime.Now;
 			// Prepend the date to the log event
@@ -2798,9 +2798,9 @@ namespace Navigator6000
 				LogFile.Dispose();
 				LogFile = null;
 
-			// A copy also goes to the backup location when one is set and it is not the program
+			// A copy also goes to the backup location when one is set and it is not the log
 			// folder.
-			if(MainForm.m_ActivityLogLocation != "" && MainForm.m_ActivityLogLocation != MainForm.AppPath)
+			if(MainForm.m_ActivityLogLocation != "" && MainForm.m_ActivityLogLocation != MainForm.APPLICATIONDATAFOLDER)
 			{
 				if(!System.IO.Directory.Exists(MainForm.m_ActivityLogLocation))
 				{

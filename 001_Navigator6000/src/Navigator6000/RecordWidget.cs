@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Iocomp.Instrumentation;
 using Navigator6000;
 
 namespace Navigator6000

@@ -164,9 +164,9 @@ namespace Navigator6000
 					string temp = "";
 					byte chr;
 					string hex;
-					// This export entry goes only to Log.dat under AppPath, not to the backup
+					// This export entry goes only to the Log.dat the viewer reads, not to the backup
 					// folder that WriteToLogFile also writes.
-					StreamWriter sw = new StreamWriter(MainForm.AppPath + "\\Log.dat", true);
+					StreamWriter sw = new StreamWriter(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat", true);
 					System.DateTime currentDT = System.DateTime.Now;
 					// The stamp is month/day/year hour:minute:second with a trailing space. Month
 					// 3 is written as "03".
@@ -212,13 +212,13 @@ namespace Navigator6000
 			try{
 				// No prompt is shown when Log.dat is absent. On Yes, the file is deleted and the
 				// list is cleared to match.
-				if(File.Exists(MainForm.AppPath + "\\Log.dat")){				
+				if(File.Exists(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat")){				
 					string title = "";
 					MessageBoxButtons buttons = MessageBoxButtons.YesNo;
 					DialogResult result;
 					result = MessageBox.Show("Are you sure that you want to delete the activity log?", title, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 					if(result == DialogResult.Yes){
-						File.Delete(MainForm.AppPath + "\\Log.dat");
+						File.Delete(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat");
 						loglistBox.Items.Clear();
 					}
 					else{
@@ -287,7 +287,7 @@ namespace Navigator6000
 			string temp = "";
 			byte chr;
 			string hex;
-			StreamWriter sw = new StreamWriter(MainForm.AppPath + "\\Log.dat", true);
+			StreamWriter sw = new StreamWriter(MainForm.APPLICATIONDATAFOLDER + "\\Log.dat", true);
 			System.DateTime currentDT = System.DateTime.Now;
 			string errorlog = currentDT.Month.ToString("D2") + "/" + currentDT.Day.ToString("D2") + "/" + currentDT.Year.ToString("D4") + " " + currentDT.Hour.ToString("D2") + ":" + currentDT.Minute.ToString("D2") +
 				":" + currentDT.Second.ToString("D2") + " ";
@@ -303,9 +303,9 @@ namespace Navigator6000
 			sw.Dispose();
 			sw = null;
 			// The backup copy is written only when a separate location is set. When it equals
-			// AppPath, skipping it avoids appending the same line twice to one file.
+			// the log folder, skipping it avoids appending the same line twice to one file.
 			if(MainForm.m_ActivityLogLocation != ""){
-                if (MainForm.m_ActivityLogLocation != MainForm.AppPath)
+                if (MainForm.m_ActivityLogLocation != MainForm.APPLICATIONDATAFOLDER)
                 {
                     if (!Directory.Exists(MainForm.m_ActivityLogLocation))
                     {

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using global::Navigator6000;
+using Xunit;
+
+namespace Tests.Navigator6000
+{
+	/// <summary>N25 save config as (WriteConfig, WriteDisplayCfg) and reading it back (ReadConfig,
+	/// ReadDisplayCfg); N26 the recorder change log (ConfigCompareCtl, ConfigDiffReport.txt).</summary>
+	[Collection("Navigator6000")]
+	public class ConfigTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), "cfg" + Guid.NewGuid().ToString("N"));
+
+		public ConfigTests()
+		{
+			Directory.CreateDirectory(dir);
+			if (MainForm.m_statuslable == null) MainForm.m_statuslable = new Label();
+			if (MainForm.m_statusprogressbar == null) MainForm.m_statusprogressbar = new ProgressBar();
+			MainForm.SetSP.ConfigSetup(true);
+		}
+
+		public void Dispose() { Directory.Delete(dir, true); }
+
+		/// <summary>Writes DataChart as the "save config as" button does: name.xml and name_Displays.xml.</summary>
+		string Save(string name)
+		{
+			string path = Path.Combine(dir, name + ".xml");
+			var boxes = Ui.Answering(() =>
+			{
+				// WriteConfig is internal: made as configsaveasbtn_Click makes it
+				object wc = Activator.CreateInstance(typeof(MainForm).Assembly.GetType("Navigator6000.WriteConfig"));
+				wc.GetType().GetField("filePath").SetValue(wc, path);
+				Assert.True((bool)Ui.Call(wc, "Write"));
+				var wd = new WriteDisplayCfg(); wd.FilePath = Path.Combine(dir, name + "_Displays.xml"); Assert.True(wd.Write());
+			});
+			Assert.Empty(boxes);
+			return path;
+		}
+
+		/// <summary>Opens a config pair as the FTP file tree does: defaults, then both files.</summary>
+		void Open(string name)
+		{
+			MainForm.SetSP.ConfigSetup(true);
+			var rc = new ReadConfig(); rc.filePath = Path.Combine(dir, name + ".xml"); Assert.True(rc.Read());
+			var rd = new ReadDisplayCfg(); rd.FilePath = Path.Combine(dir, name + "_Displays.xml"); Assert.True(rd.Read());
+		}
+
+		static void FillSample()
+		{
+			MainForm.DataChart.Channels.Channel[0].Number = 1;
+			MainForm.DataChart.Channels.Channel[0].Tag = "Boiler";
+			MainForm.DataChart.Channels.Channel[0].Point.Equation = "C02*2";
+			MainForm.DataChart.Alarms.Alarm[0].Number = 1;
+			MainForm.DataChart.Alarms.Alarm[0].Channel = 1;
+			MainForm.DataChart.Alarms.Alarm[0].SetPoint = 80;
+			MainForm.DataChart.Passwords.Password[0].Name = "Admin";
+			MainForm.DataChart.Displays.Display[0].Name = "Overview";
+			MainForm.DataChart.Displays.Display[0].Control[0].Number = 1;
+			MainForm.DataChart.Displays.Display[0].Control[0].Type = "Chart";
+		}
+
+		/// <summary>Runs action, answers the save dialog it opens with path and returns the
+		/// message boxes shown after it (answered OK).</summary>
+		static List<string> SavingAs(Action action, string path)
+		{
+			var boxes = new List<string>();
+			bool saved = false;
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+				if (dialog == null) return;
+				if (!saved)
+				{
+					saved = true;
+					dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+					dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+					return;
+				}
+				boxes.Add(dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(dialog) as string ?? dialog.Text);
+				dialog.DialogResult = DialogResult.OK;
+				dialog.Close();
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			Assert.True(saved, "no save dialog");
+			return boxes;
+		}
+
+		[Fact]
+		public void ConfigShownInTheTabsIsEditedAndSavedAs()
+		{
+			FillSample();
+			Save("recorder");
+			using (var form = new MainForm())
+			{
+				// the recorder's language table names the channel types and user levels
+				for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
+					if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
+				// as filetreeView_DoubleClick shows a config pair fetched from the recorder
+				Open("recorder");
+				Ui.Call(form, "CopyConfig", MainForm.DataChart, MainForm.OriginalDataChart);
+				Ui.Call(form, "LoadConfig");
+				TextBox tag = Ui.Get<TextBox>(form, "pttagtextBox");
+				Assert.Equal("Boiler", tag.Text);
+
+				tag.Text = "Boiler 2";
+				Assert.Empty(SavingAs(() => Ui.Call(form, "configsaveasbtn_Click", form, EventArgs.Empty), Path.Combine(dir, "saved.xml")));
+			}
+			Open("saved");
+			Assert.Equal("Boiler 2", MainForm.DataChart.Channels.Channel[0].Tag);
+			Assert.Equal("Overview", MainForm.DataChart.Displays.Display[0].Name);
+		}
+
+		[Fact]
+		public void SavedConfigReadsBackEqualAndSavesAgainUnchanged()
+		{
+			FillSample();
+			string first = Save("first");
+			Open("first");
+			Assert.Equal("Boiler", MainForm.DataChart.Channels.Channel[0].Tag);
+			Assert.Equal("C02*2", MainForm.DataChart.Channels.Channel[0].Point.Equation);
+			Assert.Equal(80f, MainForm.DataChart.Alarms.Alarm[0].SetPoint);
+			Assert.Equal("Admin", MainForm.DataChart.Passwords.Password[0].Name);
+			Assert.Equal("Overview", MainForm.DataChart.Displays.Display[0].Name);
+
+			string again = Save("again");
+			Assert.Equal(File.ReadAllText(first), File.ReadAllText(again));
+			Assert.Equal(File.ReadAllText(Path.Combine(dir, "first_Displays.xml")), File.ReadAllText(Path.Combine(dir, "again_Displays.xml")));
+		}
+
+		[Fact]
+		public void ChangeLogOfAnActivityIsShownAndReported()
+		{
+			FillSample();
+			string start = Save("start");
+			MainForm.DataChart.Channels.Channel[0].Tag = "Boiler 2";
+			string end = Save("end");
+			string oldAppPath = MainForm.AppPath;
+			using (var form = new MainForm())
+			{
+				MainForm.AppPath = dir;
+				try
+				{
+					// an activity as ProcessLogInfos makes it from the device log files on this PC
+					form.m_LogActivities.Add(new MainForm.S_LogActivity
+					{
+						UserID = "Admin",
+						StartConfigName = start, StartConfigDT = new DateTime(2026, 1, 5, 10, 0, 0),
+						EndConfigName = end, EndConfigDT = new DateTime(2026, 1, 5, 10, 30, 0),
+						StartDisplayName = Path.Combine(dir, "start_Displays.xml"),
+						EndDisplayName = Path.Combine(dir, "end_Displays.xml"),
+					});
+					ListBox activities = Ui.Get<ListBox>(form, "logactivitylistBox");
+					activities.Items.Add("01/05/2026 10:00   Admin");
+					activities.SelectedIndex = 0;
+					Assert.Empty(Ui.Answering(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
+
+					Assert.Single(Ui.Get<Panel>(form, "configactivitytoppanel").Controls.OfType<ConfigCompareCtl>());
+					Assert.Contains(File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt")),
+						l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*Tag\s+Boiler\s+Boiler 2\s+<<"));
+				}
+				finally { MainForm.AppPath = oldAppPath; }
+			}
+		}
+
+		[Fact]
+		public void ChangeLogListsRemovedAndAddedDisplaysAndNoUnchangedValue()
+		{
+			string oldAppPath = MainForm.AppPath;
+			MainForm.AppPath = dir;
+			try
+			{
+				FillSample();
+				string start = Save("start");
+				MainForm.DataChart.Displays.Display[0].Name = "";
+				MainForm.DataChart.Displays.Display[1].Name = "Trend";
+				MainForm.DataChart.Displays.Display[1].Control[0].Number = 1;
+				string end = Save("end");
+
+				var ctl = new ConfigCompareCtl();
+				ctl.m_UserLogin = "Admin";
+				ctl.m_StartFile = "start.xml";
+				ctl.m_EndFile = "end.xml";
+				ctl.m_StartDT = "01/05/2026 10:00";
+				ctl.m_EndDT = "01/06/2026 11:30";
+				var boxes = Ui.Answering(() => ctl.CompareConfigFiles(start, end,
+					Path.Combine(dir, "start_Displays.xml"), Path.Combine(dir, "end_Displays.xml")));
+				Assert.Empty(boxes);
+
+				string[] report = File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt"));
+				Assert.Contains(report, l => l.Contains("Overview") && l.Contains("(Display Missing)"));
+				Assert.Contains(report, l => l.Contains("Trend (New Added Display)"));
+				Assert.DoesNotContain(report, l => l.Contains("SetPoint") || l.Contains("Tag"));
+			}
+			finally { MainForm.AppPath = oldAppPath; }
+		}
+	}
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using global::Navigator6000;
+
+namespace Tests.Navigator6000
+{
+	/// <summary>Recorder data files made with the program's own writer (RecordInfoCtl.SaveDB,
+	/// 55 AA blocks), and the main window that reads them, started as Program.Main starts it.</summary>
+	public static class Recorded
+	{
+		public static readonly string Dir = Path.Combine(Path.GetTempPath(), "recorded-tests");
+
+		/// <summary>Writes channels 1..channels, one row a second from start; channel c's value at
+		/// row k is value(c, k). A password goes into an extra header block first; memos are
+		/// (row, channel, text) rows.</summary>
+		public static string Record(string name, DateTime start, int rows, int channels, Func<int, int, float> value,
+			string password = null, params (int row, int chan, string text)[] memos)
+		{
+			Directory.CreateDirectory(Dir);
+			string file = Path.Combine(Dir, name);
+			File.Delete(file);
+			File.Delete(file + "_Annotation.txt");
+			var ctl = new RecordInfoCtl();
+			RecordWidget w = ctl.m_recordWgt;
+			w.m_RecordChannels = new ArrayList();
+			ulong used = 0;
+			for (int c = 1; c <= channels; c++)
+			{
+				w.m_RecordChannels.Add(c.ToString());
+				w.m_RecordChannelVals[c - 1] = new RecordWidget.S_Channel { low = 0, mid = 50, high = 100, tag = "Tag" + c, engUnit = "C", chanColor = Color.Red };
+				used |= 1UL << (c - 1);
+			}
+			DataSet ds = ctl.ADOdb.MyDataSet;
+			if (password != null)
+			{
+				ds.Tables["Header"].Rows.Add((byte)0, (ushort)1, start, 15UL, 0, password, "user", "0");
+				using (var bw = new BinaryWriter(File.Open(file, FileMode.Create)))
+					ctl.SaveTABLE("Header", ds, bw);
+				ds.Tables["Header"].Rows.Clear();
+			}
+			for (int k = 0; k < rows; k++)
+			{
+				DataRow r = ds.Tables["Point"].NewRow();
+				r[0] = (byte)1; r[1] = (ushort)1; r[2] = start.AddSeconds(k); r[3] = (used << 18) + used;
+				for (int c = 1; c <= 18; c++)
+				{
+					r["Chan" + c] = c <= channels ? value(c, k) : 0f;
+					r["Status" + c] = (byte)0;
+				}
+				ds.Tables["Point"].Rows.Add(r);
+			}
+			foreach (var m in memos)
+				ds.Tables["Memo"].Rows.Add((byte)4, (ushort)1, start.AddSeconds(m.row), 3UL, m.text, (byte)m.chan);
+			ctl.m_HeadTrailerDT = start;
+			if (!ctl.SaveDB(file, ds))
+				throw new IOException("SaveDB failed");
+			ctl.Dispose();
+			return file;
+		}
+
+		public static MainForm Start()
+		{
+			typeof(MainForm).Assembly.GetType("Navigator6000.Program")
+				.GetMethod("RegisterDataPath", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			var form = new MainForm();
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>Runs action; each modal form it opens goes to the first handler for its type
+		/// (used once), other boxes get answer. Returns the texts of the other boxes.</summary>
+		public static List<string> Driving(Action action, DialogResult answer, params (Type type, Action<Form> handle)[] handlers)
+		{
+			var messages = new List<string>();
+			var queue = handlers.ToList();
+			var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
+					seen.Add(f);
+					var h = queue.FirstOrDefault(x => x.type.IsInstanceOfType(f));
+					if (h.handle != null)
+					{
+						queue.Remove(h);
+						h.handle(f);
+						continue;
+					}
+					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+					messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+					f.DialogResult = answer;
+					f.Close();
+				}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			return messages;
+		}
+
+		/// <summary>The Open button's path: AppOpenFileDlg gets the file typed in and OK.</summary>
+		public static List<string> Open(MainForm form, string file, params (Type type, Action<Form> handle)[] more)
+		{
+			var steps = new List<(Type, Action<Form>)> { (typeof(AppOpenFileDlg), f =>
+			{
+				((AppOpenFileDlg)f).initialFiletextBox.Text = file;
+				((AppOpenFileDlg)f).okbtn.PerformClick();
+			}) };
+			steps.AddRange(more);
+			return Driving(() => Ui.Call(form, "openButton_Click", form, EventArgs.Empty), DialogResult.OK, steps.ToArray());
+		}
+	}
+}
