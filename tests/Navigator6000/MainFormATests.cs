@@ -31,7 +31,7 @@ namespace Tests.Navigator6000
 				if (File.Exists(file)) File.Delete(file);
 			}
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
-				foreach (string value in new[] { "Language", "Decimals", "RememberDirectory", "Serial", "PasswordEnabled" })
+				foreach (string value in key.GetValueNames())
 					savedValues[value] = key.GetValue(value);
 		}
 
@@ -45,16 +45,20 @@ namespace Tests.Navigator6000
 				if (file.Value != null) File.WriteAllBytes(file.Key, file.Value);
 			}
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
+			{
+				foreach (string value in key.GetValueNames())
+					if (!savedValues.ContainsKey(value)) key.DeleteValue(value);
 				foreach (var value in savedValues)
-					if (value.Value == null) key.DeleteValue(value.Key, false);
-					else key.SetValue(value.Key, value.Value);
+					key.SetValue(value.Key, value.Value);
+			}
 		}
 
-		/// <summary>The main window as Program.Main makes it: data path registered, then shown.</summary>
+		/// <summary>The main window as Program.Main makes it, its data path (registered by the
+		/// start as the program's folder) being this test's folder, which holds the program's files.</summary>
 		MainForm Start()
 		{
-			typeof(MainForm).Assembly.GetType("Navigator6000.Program")
-				.GetMethod("RegisterDataPath", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
+				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
 			var form = new MainForm();
 			forms.Add(form);
 			form.Show();
@@ -72,6 +76,7 @@ namespace Tests.Navigator6000
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
+				seen.RemoveWhere(f => !f.Visible);	// a box shown again is handled again
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
 					if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
@@ -80,7 +85,7 @@ namespace Tests.Navigator6000
 					if (handler.handle != null)
 					{
 						queue.Remove(handler);
-						handler.handle(f);
+						f.BeginInvoke(handler.handle, f);	// after this tick, so the boxes it opens are seen too
 						continue;
 					}
 					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -103,8 +108,11 @@ namespace Tests.Navigator6000
 		{
 			Get<TextBox>(form, "usertextBox").Text = user;
 			Get<TextBox>(form, "passwordtextBox").Text = password;
-			Get<Button>(form, "okbtn").PerformClick();
+			Ui.Call(form, "okbtn_Click", form, EventArgs.Empty);
 		}
+
+		static void PasswordsOn() =>
+			Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName).SetValue("PasswordEnabled", "True");
 
 		static S_Password User(string id) => MainForm.PasswordList.Cast<S_Password>().Single(p => p.UserID == id);
 
@@ -147,7 +155,8 @@ namespace Tests.Navigator6000
 				dlg.Serial3().Text = serial[2];
 				dlg.Serial4().Text = serial[3];
 				dlg.DialogResult = DialogResult.OK;
-			}))).Append((typeof(UpdateDialogBox), f => f.DialogResult = DialogResult.Cancel)).ToArray();
+				dlg.Close();
+			}))).Append((typeof(UpdateDialogBox), f => { f.DialogResult = DialogResult.Cancel; f.Close(); })).ToArray();
 
 			List<string> messages = Driving(() => Click(form, "menuUpdate"), DialogResult.OK, steps);
 
@@ -163,10 +172,10 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void FirstStartWritesAdminAndLoginChecksThePassword()
 		{
+			PasswordsOn();
 			MainForm form = Start();
 			Assert.True(File.Exists(AppData + "\\UserList.lst"));
 			Assert.Equal("23287", User("Admin").Psword);
-			MainForm.m_MasterEnable = true;
 
 			List<string> messages = Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
 			Assert.Contains("don't match", Assert.Single(messages));
@@ -186,9 +195,9 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void WrongPasswordsDeactivateAUserAfterItsRetriesButNeverAdmin()
 		{
+			PasswordsOn();
 			MainForm form = Start();
-			MainForm.m_MasterEnable = true;
-			MainForm.PasswordList.Add(new S_Password { UserID = "oper", Psword = "opass", Active = true, Retries = 2, ExpDate = DateTime.Today.AddDays(5), OldPsword = "opass", FirstName = "O", LastName = "P" });
+			MainForm.PasswordList.Add(new S_Password { UserID = "oper", Psword = "opass", Active = true, Retries = 2, ExpDate = DateTime.Today.AddDays(5), OldPsword = "opass", FirstName = "O", LastName = "P", AutoLogoutTime = 600000 });
 
 			for (int i = 0; i < 4; i++)
 				Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
@@ -212,9 +221,9 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void PasswordChangedAtLoginIsKept()
 		{
+			PasswordsOn();
 			MainForm form = Start();
-			MainForm.m_MasterEnable = true;
-			MainForm.PasswordList.Add(new S_Password { UserID = "oper", Psword = "opass", Active = true, Level = 1, Retries = 3, ExpDate = DateTime.Today.AddDays(5), OldPsword = "opass", FirstName = "O", LastName = "P" });
+			MainForm.PasswordList.Add(new S_Password { UserID = "oper", Psword = "opass", Active = true, Level = 1, Retries = 3, ExpDate = DateTime.Today.AddDays(5), OldPsword = "opass", FirstName = "O", LastName = "P", AutoLogoutTime = 600000 });
 			Get<TextBox>(form, "usertextBox").Text = "oper";
 			Get<CheckBox>(form, "passwordchangecheckBox").Checked = true;
 
@@ -238,8 +247,8 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void AutoLogoutLogsTheUserOutAndBringsBackTheLoginPage()
 		{
+			PasswordsOn();
 			MainForm form = Start();
-			MainForm.m_MasterEnable = true;
 			Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
 			Assert.True(Get<System.Timers.Timer>(form, "AutoLogoutTimer").Enabled);
 
@@ -282,9 +291,9 @@ namespace Tests.Navigator6000
 
 			Assert.Equal(1, User("jdoe").Level);
 			MainForm.PasswordList.Clear();
+			PasswordsOn();
 			form = Start();
 			Assert.Equal("secret1", User("jdoe").Psword);
-			MainForm.m_MasterEnable = true;
 			Assert.Empty(Driving(() => Login(form, "jdoe", "secret1"), DialogResult.OK));
 			Assert.True(form.m_Loggedin);
 		}
@@ -303,22 +312,23 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void ActivityLogShowsTheLoginsAndIsDeleted()
 		{
+			PasswordsOn();
 			MainForm form = Start();
 			Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
 
-			Click(form, "logmenuItem");
+			Assert.Empty(Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
 			ViewLogDlg view = Application.OpenForms.OfType<ViewLogDlg>().Single();
 			Assert.EndsWith("Admin Login", (string)view.loglistBox.Items[0]);
 
 			Assert.Single(Driving(() => view.deletebtn.PerformClick(), DialogResult.Yes));
 			Assert.Empty(view.loglistBox.Items);
+			Assert.Contains("No activity log to print", Driving(() => view.printlogBtn.PerformClick(), DialogResult.OK).Single());
 			view.okbtn.PerformClick();
-			Assert.Contains("No activity log to print", Driving(() =>
-			{
-				Click(form, "logmenuItem");
-				view = Application.OpenForms.OfType<ViewLogDlg>().Single();
-				view.printlogBtn.PerformClick();
-			}, DialogResult.OK).Single());
+
+			// The log the view reads is the one deleted.
+			Assert.Empty(Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
+			view = Application.OpenForms.OfType<ViewLogDlg>().Single();
+			Assert.DoesNotContain(view.loglistBox.Items.Cast<string>(), line => line.EndsWith("Admin Login"));
 			view.okbtn.PerformClick();
 		}
 
@@ -361,7 +371,7 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
-		public void AboutShowsTheSerialAndHelpOpensTheManual()
+		public void AboutShowsTheRegisteredSerial()
 		{
 			MainForm form = Start();
 			Registry.CurrentUser.OpenSubKey(MainForm.m_ProductName, true).SetValue("Serial", "ab12-cd34");
@@ -369,21 +379,26 @@ namespace Tests.Navigator6000
 			Driving(() => Click(form, "menuAbout"), DialogResult.OK,
 				(typeof(AboutDialog), f => { serial = ((AboutDialog)f).serialNum.Text; f.Close(); }));
 			Assert.Equal("AB12-CD34", serial);
+		}
 
-			// The manual goes to the desktop's opener (xdg-open here), which records what it got.
+		[Fact]
+		public void HelpOpensTheManualFromTheProgramFolder()
+		{
+			MainForm form = Start();
+			// an xdg-open that notes the file it is asked to open
 			string bin = Path.Combine(Path.GetTempPath(), "mfa" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(bin);
 			string opened = Path.Combine(bin, "opened");
-			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf %s \"$1\" > \"" + opened + "\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
 			string path = Environment.GetEnvironmentVariable("PATH");
 			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
 			try
 			{
 				Assert.Empty(Driving(() => Click(form, "helpcontentmenuItem"), DialogResult.OK));
 				for (int i = 0; i < 100 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(50);
-				string manual = File.ReadAllText(opened).Trim();
-				Assert.EndsWith("exhibitorman.pdf", manual);
+				string manual = File.ReadAllText(opened);
+				Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "exhibitorman.pdf"), manual);
 				Assert.StartsWith("%PDF", File.ReadAllText(manual));
 			}
 			finally

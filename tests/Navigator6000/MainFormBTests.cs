@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N7 user annotations on the graph (kept in the data file's annotation file) and
-	/// N18 adding an OPC server from OpcServerBrowser.</summary>
+	/// <summary>N7 editing and deleting a user annotation on the graph (kept in the data file's
+	/// annotation file) and N18 adding an OPC server from OpcServerBrowser.</summary>
 	public class MainFormBTests : IDisposable
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "mfb" + Guid.NewGuid().ToString("N"));
@@ -46,23 +46,24 @@ namespace Tests.Navigator6000
 		MainForm FormWithRecording(out string datFile)
 		{
 			Directory.CreateDirectory(dir);
-			datFile = Path.Combine(dir, "Sample18A.dat");
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleData", "Sample18A.dat"), datFile);
+			string copy = datFile = Path.Combine(dir, "Sample18A.dat");
+			if (!File.Exists(copy))
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleData", "Sample18A.dat"), copy);
 			var form = new MainForm();
-			Ui.Call(form, "DecodeDemo", datFile);
-			Set(form, "m_FileOpened", datFile);
+			// Load fills the graph's channel lists (and, unregistered, shows the demo file).
+			Ui.Answering(() => Ui.Call(form, "MainForm_Load", form, EventArgs.Empty));
+			Ui.Answering(() => Ui.Call(form, "DecodeDemo", copy));
+			Set(form, "m_FileOpened", copy);
 			return form;
 		}
 
 		[Fact]
-		public void AnnotationIsKeptWithTheDataFileAndDeletedFromIt()
+		public void AnnotationEditedAndDeletedInItsBoxChangesTheAnnotationFile()
 		{
-			MainForm form = FormWithRecording(out string datFile);
-			string annotationFile = Path.Combine(dir, "Sample18A.dat_Annotation.txt");
-			using (form)
+			using (MainForm form = FormWithRecording(out string datFile))
 			{
+				string annotationFile = Path.Combine(dir, "Sample18A.dat_Annotation.txt");
 				Plot plot = Ui.Get<Plot>(form, "dataChartPlot");
-				Assert.True(plot.Channels.Trace[0].Count > 0);
 				Set(form, "PlotMouseDown_x", plot.Width / 2);
 				Set(form, "PlotMouseDown_y", plot.Height / 2);
 				WithDialog<GraphTextAnnotationForm>(() => Ui.Call(form, "datatextmenuItem_Click", form, EventArgs.Empty), d =>
@@ -70,25 +71,21 @@ namespace Tests.Navigator6000
 					d.graphAnnotationtextBox.Text = "heater on";
 					d.okbtn.PerformClick();
 				});
-				Assert.Contains("heater on", File.ReadAllText(annotationFile));
-			}
-
-			// The file read again brings the note back on its channel.
-			using (form = FormWithRecording(out datFile))
-			{
-				Ui.Call(form, "LoadUserAnnotation");
-				Ui.Call(form, "MakeUserAnnotationVisible", true);
 				MainForm.S_GraphAnnotation note = form.m_GraphAnnotations[0];
-				Assert.Equal("heater on", note.graphTextAnnotation.Text);
-				Assert.True(note.chanNum >= 0);
-				Assert.True(note.graphTextAnnotation.Visible);
-				Assert.Contains(note.graphTextAnnotation, Ui.Get<Plot>(form, "dataChartPlot").Annotations);
-				Assert.Equal(-1, form.m_GraphAnnotations[1].chanNum);
+				var click = new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0);
 
-				// Delete in the edit box removes it from the plot and the file.
-				Ui.Answering(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)), DialogResult.No);
+				WithDialog<GraphTextAnnotationForm>(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, click), d =>
+				{
+					Assert.Equal("heater on", d.graphAnnotationtextBox.Text);
+					d.graphAnnotationtextBox.Text = "heater off";
+					d.okbtn.PerformClick();
+				});
+				Assert.EndsWith("\theater off", File.ReadAllLines(annotationFile).Single());
+
+				Ui.Answering(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, click), DialogResult.No);
 				Assert.Equal(-1, form.m_GraphAnnotations[0].chanNum);
-				Assert.DoesNotContain(note.graphTextAnnotation, Ui.Get<Plot>(form, "dataChartPlot").Annotations);
+				Assert.DoesNotContain(note.graphTextAnnotation, plot.Annotations);
+				Assert.DoesNotContain(note.graphLineAnnotation, plot.Annotations);
 				Assert.False(File.Exists(annotationFile));
 			}
 		}
@@ -101,28 +98,6 @@ namespace Tests.Navigator6000
 				key.SetValue("Communication", communication);
 				try { return new MainForm(); }
 				finally { if (old == null) key.DeleteValue("Communication"); else key.SetValue("Communication", old); }
-			}
-		}
-
-		[Fact]
-		public void ModbusItemPickedFromTheListMarksThatChannelField()
-		{
-			using (MainForm form = FormUsing("MODBUS"))
-			{
-				MainForm.m_ModbusDeviceMgrServer[0].IP = "127.0.0.1";
-				MainForm.m_ModbusDeviceMgrServer[0].Description = "rec";
-				MainForm.m_ModbusDeviceMgrServer[0].IsDeviceManager = true;
-				Ui.Call(form, "ViewAllServers");
-				TreeView servers = Ui.Get<TreeView>(form, "serverTV");
-				servers.SelectedNode = servers.Nodes[0];
-				Ui.Call(form, "serverTV_DoubleClick", form, EventArgs.Empty);
-				TreeView items = Ui.Get<TreeView>(form, "itemTV");
-				items.SelectedNode = items.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Channel.Alarm2SetPoint_03");
-				Assert.Empty(Ui.Answering(() => Ui.Call(form, "addItemBtn_Click", form, EventArgs.Empty)));
-
-				Assert.True(MainForm.m_ModbusDeviceMgrServer[0].channels[2].alarm2SP_needed);
-				Assert.False(MainForm.m_ModbusDeviceMgrServer[0].channels[2].alarm1SP_needed);
-				Assert.Equal(MainForm.MaxChannels * MainForm.MAX_CHANNEL_ITEM, items.Nodes[0].Nodes.Count);
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using global::Navigator6000;
 using Iocomp.Instrumentation.Plotting;
@@ -46,6 +47,15 @@ namespace Tests.Navigator6000
 			}));
 			Assert.Equal(10, page.ChannelPlot().YAxes[0].Min);
 			Assert.Equal(40, page.ChannelPlot().YAxes[0].Span);
+
+			int pictures = 0;
+			Recorded.Driving(() => RecordedGraphTests.Press(form, "printPreviewbtn"), DialogResult.OK, (typeof(Form), f =>
+			{
+				pictures = f.Controls[0].Controls.OfType<PictureBox>().Count();
+				f.Close();
+			}));
+			Assert.Equal(1, pictures);
+			Assert.EndsWith("File:                     chan.dat", page.ChannelPlot().Labels[0].Text);
 		}
 
 		[Fact]

@@ -21,6 +21,10 @@ namespace Tests.Navigator6000
 		/// row k is value(c, k). A password goes into an extra header block first; memos are
 		/// (row, channel, text) rows.</summary>
 		public static string Record(string name, DateTime start, int rows, int channels, Func<int, int, float> value,
+			string password = null, params (int row, int chan, string text)[] memos) =>
+			Record(name, start, TimeSpan.FromSeconds(1), rows, channels, value, password, memos);
+
+		public static string Record(string name, DateTime start, TimeSpan step, int rows, int channels, Func<int, int, float> value,
 			string password = null, params (int row, int chan, string text)[] memos)
 		{
 			Directory.CreateDirectory(Dir);
@@ -48,7 +52,7 @@ namespace Tests.Navigator6000
 			for (int k = 0; k < rows; k++)
 			{
 				DataRow r = ds.Tables["Point"].NewRow();
-				r[0] = (byte)1; r[1] = (ushort)1; r[2] = start.AddSeconds(k); r[3] = (used << 18) + used;
+				r[0] = (byte)1; r[1] = (ushort)1; r[2] = start + TimeSpan.FromTicks(step.Ticks * k); r[3] = (used << 18) + used;
 				for (int c = 1; c <= 18; c++)
 				{
 					r["Chan" + c] = c <= channels ? value(c, k) : 0f;
@@ -57,7 +61,7 @@ namespace Tests.Navigator6000
 				ds.Tables["Point"].Rows.Add(r);
 			}
 			foreach (var m in memos)
-				ds.Tables["Memo"].Rows.Add((byte)4, (ushort)1, start.AddSeconds(m.row), 3UL, m.text, (byte)m.chan);
+				ds.Tables["Memo"].Rows.Add((byte)4, (ushort)1, start + TimeSpan.FromTicks(step.Ticks * m.row), 3UL, m.text, (byte)m.chan);
 			ctl.m_HeadTrailerDT = start;
 			if (!ctl.SaveDB(file, ds))
 				throw new IOException("SaveDB failed");
@@ -107,6 +111,15 @@ namespace Tests.Navigator6000
 			finally { timer.Stop(); timer.Dispose(); }
 			return messages;
 		}
+
+		/// <summary>Answers a (Mono) file dialog with path.</summary>
+		public static (Type, Action<Form>) FileDialogAnswer(string path) =>
+			(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), f =>
+			{
+				var dialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+				Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+				Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+			});
 
 		/// <summary>The Open button's path: AppOpenFileDlg gets the file typed in and OK.</summary>
 		public static List<string> Open(MainForm form, string file, params (Type type, Action<Form> handle)[] more)

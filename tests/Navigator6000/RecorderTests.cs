@@ -12,16 +12,52 @@ namespace Tests.Navigator6000
 {
 	/// <summary>Jobs against the recorder stand-in (stubs/device): device manager, Run/Stop,
 	/// real-time view, record to PC, files over FTP, live display, audit log, project IPs.</summary>
-	public class RecorderTests
+	public class RecorderTests : IDisposable
 	{
-		static MainForm ModbusForm()
+		/// <summary>The program's folder for these tests: its .dev/.prj files and downloads.</summary>
+		readonly string dir = Path.Combine(Path.GetTempPath(), "rec" + Guid.NewGuid().ToString("N"));
+
+		readonly System.Collections.Generic.List<MainForm> forms = new System.Collections.Generic.List<MainForm>();
+
+		public void Dispose()
+		{
+			// Closed as the user closes it: recording, polling, timers and hooks end.
+			foreach (MainForm form in forms)
+			{
+				Ui.Answering(form.Close);
+				form.Dispose();
+			}
+			// Pollers still running end before the next test replaces the devices.
+			foreach (var device in MainForm.m_ModbusDeviceMgrServer ?? new NavigatorStructClass.S_ModbusServre[0])
+				device.myModbus?.Modbus_ReceiveStop();
+			Until(() => false, 1);
+			if (Directory.Exists(dir)) Directory.Delete(dir, true);
+		}
+
+		MainForm ModbusForm()
+		{
+			MainForm form = Form("MODBUS");
+			Directory.CreateDirectory(dir);
+			foreach (string f in new[] { "blank.dev", "blank.prj" })
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(dir, f));
+			MainForm.AppPath = dir;
+			forms.Add(form);
+			return form;
+		}
+
+		static MainForm Form(string communication)
 		{
 			Device.Start();
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
 			{
 				object old = key.GetValue("Communication");
 				key.SetValue("Communication", "MODBUS");
-				try { return new MainForm(); }
+				try
+				{
+					var form = new MainForm();
+					Ui.Answering(() => { form.Show(); Application.DoEvents(); });
+					return form;
+				}
 				finally { if (old == null) key.DeleteValue("Communication"); else key.SetValue("Communication", old); }
 			}
 		}
@@ -81,22 +117,37 @@ namespace Tests.Navigator6000
 		/// <summary>Runs open and answers the (Mono) file dialog it shows with path.</summary>
 		static void FileDialogAnswer(string path, Action open)
 		{
-			WithDialog<Form>(open, f =>
+			const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += delegate
 			{
-				var dialog = (FileDialog)f.GetType().GetField("owner", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
-				Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-				Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-			});
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList())
+				{
+					if (f.GetType().GetField("owner", Private)?.GetValue(f) is FileDialog dialog)
+					{
+						timer.Stop();
+						// Into the folder first, then the name (Mono's open box takes no full path).
+						foreach (string text in new[] { Path.GetDirectoryName(path), Path.GetFileName(path) })
+						{
+							Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = text;
+							Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+						}
+					}
+				}
+			};
+			timer.Start();
+			try { open(); }
+			finally { timer.Dispose(); }
 		}
 
 		[Fact]
 		public void DeviceFileIsSavedListedLoadedAndDeletedAndTheRateIsTwoOrFourSeconds()
 		{
-			using (MainForm form = ModbusForm())
+			MainForm form = ModbusForm();
 			{
 				AddRecorder(form);
 				PickItems(form, "Channel.Value_03");
-				string file = Path.Combine(MainForm.AppPath, "rectest.dev");
+				string file = Path.Combine(dir, "rectest.dev");
 				FileDialogAnswer(file, () => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty));
 				Assert.Contains("Channel.Value_03", File.ReadAllText(file));
 
@@ -135,7 +186,7 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void RunShowsTheRecordersValuesTagsAndUnitsAndStopEndsPolling()
 		{
-			using (MainForm form = ModbusForm())
+			MainForm form = ModbusForm();
 			{
 				AddRecorder(form);
 				Assert.Equal(Device.Ip, MainForm.m_ModbusDeviceMgrServer[0].IP);
@@ -144,8 +195,8 @@ namespace Tests.Navigator6000
 				Assert.Empty(Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
 
 				DataTable table = MainForm.m_ModbusDeviceMgrServer[0].Grid.DeviceDataTable;
-				Until(() => table.Rows.Cast<DataRow>().All(r => (string)r[2] != ""));
 				string Cell(string item) => (string)table.Rows.Cast<DataRow>().Single(r => ((string)r[0]).EndsWith(item))[2];
+				Until(() => Cell("High_01") == "100.000");
 				float v = float.Parse(Cell("Value_01"));
 				Assert.InRange(v, 10, 90);
 				Assert.StartsWith("CH02", Cell("PointTag_02"));
@@ -155,6 +206,213 @@ namespace Tests.Navigator6000
 				Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty));
 				Assert.True(Ui.Get<bool>(MainForm.m_ModbusDeviceMgrServer[0].myModbus, "m_MdbusTerminate"));
 				Assert.Equal(0, MainForm.m_ModbusDeviceMgrServer[0].RunningType);
+			}
+		}
+
+		static TreeNode Node(TreeNodeCollection nodes, string text) => nodes.Cast<TreeNode>().Single(n => n.Text == text);
+
+		[Fact]
+		public void RecorderFilesAreBrowsedUploadedAndItsConfigOpensInTheConfigTabs()
+		{
+			MainForm form = ModbusForm();
+			{
+				Ui.Get<TextBox>(form, "ftpiptextBox").Text = Device.Ip;
+				Ui.Get<TextBox>(form, "ftpusernametextBox").Text = "admin";
+				Ui.Get<TextBox>(form, "ftppasswordtextBox").Text = "admin";
+				Ui.Call(form, "connectbtn_Click", form, EventArgs.Empty);
+				TreeView tree = Ui.Get<TreeView>(form, "filetreeView");
+				Assert.Equal(new[] { "CF Card", "Internal", "USB HD", "USB HD2" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+
+				TreeNode sd = Node(tree.Nodes, "Internal");
+				tree.SelectedNode = sd;
+				Ui.Call(form, "filetreeView_DoubleClick", form, EventArgs.Empty);
+				Assert.Equal(0, Node(sd.Nodes, "LOG").ImageIndex);
+
+				tree.SelectedNode = Node(sd.Nodes, "DC6000.xml");
+				Assert.Single(Ui.Answering(() => Ui.Call(form, "propertymenuItem_Click", form, EventArgs.Empty)), t => t.Contains("\\SD Card\\DC6000.xml") && t.Contains(new FileInfo("/tmp/dc-device/SD Card/DC6000.xml").Length + " Bytes"));
+
+				Assert.Empty(Ui.Answering(() => Ui.Call(form, "filetreeView_DoubleClick", form, EventArgs.Empty)));
+				Assert.Equal("Recorder 1", MainForm.DataChart.System.RecorderUnitTag);
+				Assert.True(Ui.Get<Button>(form, "configsaveasbtn").Enabled);
+
+				string local = Path.Combine(dir, "note.txt");
+				File.WriteAllText(local, "from the PC");
+				tree.SelectedNode = Node(sd.Nodes, "LOG");
+				FileDialogAnswer(local, () => Ui.Call(form, "uploadmenuItem_Click", form, EventArgs.Empty));
+				Assert.Equal("from the PC", File.ReadAllText("/tmp/dc-device/SD Card/LOG/note.txt"));
+			}
+		}
+
+		[Fact]
+		public void LiveDisplayShowsTheRecordersScreenUntilStopped()
+		{
+			MainForm form = ModbusForm();
+			{
+				Ui.Get<TextBox>(form, "livedisplayIptextBox").Text = Device.Ip;
+				Ui.Get<TextBox>(form, "livedisplayUsertextBox").Text = "admin";
+				Ui.Get<TextBox>(form, "livedisplaypwtextBox").Text = "admin";
+				Ui.Call(form, "startlivediplaybtn_Click", form, EventArgs.Empty);
+				PictureBox picture = Ui.Get<PictureBox>(form, "displaypictureBox");
+				string shown = Path.Combine(dir, "Livedata_bk.bmp");
+				Assert.Empty(Ui.Answering(() => Until(() => File.Exists(shown))));
+				Assert.Equal(new System.Drawing.Bitmap("/tmp/dc-device/Windows/www/wwwpub/Livedata.bmp").Size, picture.Image.Size);
+
+				Ui.Call(form, "stoplivedisplaybtn_Click", form, EventArgs.Empty);
+				Assert.False(Ui.Get<System.Windows.Forms.Timer>(form, "livedisplaytimer").Enabled);
+				Assert.False(form.m_FTPClient.IsConnected);
+			}
+		}
+
+		[Fact]
+		public void RecordToPcWritesAFileThatOpensWithTheRecordedValues()
+		{
+			MainForm form = ModbusForm();
+			{
+				string file = Path.Combine(dir, "rec.dat");
+				WithDialog<RecordWidget>(() => Ui.Call(form, "recordwgtBtn_Click", form, EventArgs.Empty), d =>
+				{
+					string[] ip = Device.Ip.Split('.');
+					d.iptextbox1.Text = ip[0]; d.iptextbox2.Text = ip[1]; d.iptextBox3.Text = ip[2]; d.iptextBox4.Text = ip[3];
+					d.descriptionTextBox.Text = "rec";
+					d.filenametextBox.Text = file;
+					d.recordRatetextBox.Text = "2";
+					d.manualradioBtn.Checked = true;
+					d.chan1checkBox.Checked = true;
+					d.chan2checkBox.Checked = true;
+					Ui.Call(d, "okbtn_Click", d, EventArgs.Empty);
+				});
+				RecordInfoCtl record = MainForm.m_RecordDataCharts[0];
+				int slot = Array.FindIndex(MainForm.m_ModbusDeviceMgrServer, m => m.IP == Device.Ip);
+				Assert.True(MainForm.m_ModbusDeviceMgrServer[slot].IsRecording);
+
+				Assert.Empty(Ui.Answering(() =>
+				{
+					Ui.Call(record, "startbtn_Click", record.startbtn, EventArgs.Empty);
+					Until(() => record.m_RecordPointIndex > 2, 20);
+					Ui.Call(record, "stopbtn_Click", record.stopbtn, EventArgs.Empty);
+				}));
+				Assert.Equal(0, MainForm.m_ModbusDeviceMgrServer[slot].RunningType & MainForm.ModbusRunningRecord);
+
+				// The file opens as a recorder file: its points hold the recorder's readings.
+				// Open (behind the registration gate) reads it.
+				WithDialog<AppOpenFileDlg>(() => Ui.Call(form, "openButton_Click", form, EventArgs.Empty), d =>
+				{
+					d.initialFiletextBox.Text = file;
+					Ui.Call(d, "okbtn_Click", d, EventArgs.Empty);
+				});
+				var trace = Ui.Get<Iocomp.Instrumentation.Plotting.Plot>(form, "dataChartPlot").Channels.Trace[0];
+				Assert.True(trace.Count >= 2);
+				Assert.InRange(trace[0].Y, 10, 90);
+
+				Ui.Answering(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
+				Assert.Null(MainForm.m_RecordDataCharts[0]);
+			}
+		}
+
+		[Fact]
+		public void AuditLogListsTheRecordersConfigChangesAndShowsAndSavesItsLog()
+		{
+			MainForm form = ModbusForm();
+			{
+				Ui.Get<ComboBox>(form, "deviceipcomboBox").Text = Device.Ip;
+				Ui.Get<ComboBox>(form, "deviceusernamecomboBox").Text = "admin";
+				Ui.Get<TextBox>(form, "devicepwdtextbox").Text = "admin";
+				Ui.Call(form, "remotebtn_Click", form, EventArgs.Empty);
+				// START and END of one session make one entry: its start time and user.
+				string entry = (string)Ui.Get<ListBox>(form, "logactivitylistBox").Items.Cast<object>().Single();
+				Assert.Matches(@"^09/28/\d{4} 14:30 +admin$", entry);
+
+				string log = Path.Combine(dir, "DC6000.log"), saved = Path.Combine(dir, "saved.txt");
+				File.Copy("/tmp/dc-device/SD Card/LOG/DC6000.log", log);
+				FileDialogAnswer(log, () => WithDialog<DeviceLogFileDlg>(() => Ui.Call(form, "devicelogmenuItem_Click", form, EventArgs.Empty), d =>
+				{
+					ListBox lines = Ui.Get<ListBox>(d, "logFileBox");
+					Assert.Equal(3, lines.Items.Count);
+					Assert.EndsWith("14:45:00 Configuration changed", (string)lines.Items[0]);
+					FileDialogAnswer(saved, () => Ui.Call(d, "saveBtn_Click", d, EventArgs.Empty));
+					d.Close();
+				}));
+				Assert.EndsWith("14:30:05 Power on", File.ReadAllLines(saved)[0]);
+			}
+		}
+
+		/// <summary>A project saved from the dashboard: the recorder, a display of its channel 1
+		/// and a trend of it (their items set as the widget setup sets them).</summary>
+		string SaveProject(MainForm form)
+		{
+			AddRecorder(form);
+			PickItems(form, "Channel.Value_01");
+			Ui.Call(form, "ViewAllServers");
+			string item = Device.Ip + " [rec]\\Channel.Value_01";
+			ComboBox widgets = Ui.Get<ComboBox>(form, "widgetsComboBox");
+			Ui.Answering(() => widgets.SelectedIndex = 5, DialogResult.OK);
+			Ui.Answering(() => widgets.SelectedIndex = 9, DialogResult.OK);
+			var display = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[0];
+			var trend = (TrendWidget)MainForm.TheTrendWidgets[0];
+			var d = display.Digital_S;
+			d.name = item;
+			display.Digital_S = d;
+			display.IsActivated = trend.IsActivated = true;
+			var channel = (TrendWidget.Channel_Struct)trend.Trend_S.Channel_S[0];
+			channel.name = item;
+			trend.Trend_S.Channel_S[0] = channel;
+			string file = Path.Combine(dir, "plant.prj");
+			FileDialogAnswer(file, () => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty));
+			return file;
+		}
+
+		[Fact]
+		public void ViewProjectShowsTheRecordersValuesInItsWidgetsAndTrends()
+		{
+			MainForm form = ModbusForm();
+			{
+				SaveProject(form);
+				ComboBox projects = Ui.Get<ComboBox>(form, "pjcomboBox");
+				Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
+				Assert.Empty(Ui.Answering(() =>
+				{
+					projects.SelectedItem = "plant.prj";
+					Until(() => form.TheSmallDoubleViewWidgets.Count == 1 && ((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).displayDoubleCtl.Value > 0
+						&& ((TrendWidget)form.TheTrendViewWidgets[0]).trendplot.Channels.Trace[0].Count > 1, 20);
+				}));
+				Assert.InRange(((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).displayDoubleCtl.Value, 10, 90);
+				var trace = ((TrendWidget)form.TheTrendViewWidgets[0]).trendplot.Channels.Trace[0];
+				Assert.True(trace.Count > 1);
+				Assert.InRange(trace[trace.Count - 1].Y, 10, 90);
+			}
+		}
+
+		[Fact]
+		public void ProjectIpIsChangedButNotToAnotherDevicesIp()
+		{
+			MainForm form = ModbusForm();
+			{
+				MainForm.m_ModbusDeviceMgrServer[1].IP = "127.0.0.2";
+				MainForm.m_ModbusDeviceMgrServer[1].Description = "second";
+				MainForm.m_ModbusDeviceMgrServer[1].IsDeviceManager = true;
+				string file = SaveProject(form);
+				ComboBox projects = Ui.Get<ComboBox>(form, "projectscomboBox");
+				Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
+				WithDialog<ProjectIPDlg>(() => projects.SelectedItem = "plant.prj", d =>
+				{
+					Assert.Equal(new[] { Device.Ip, "127.0.0.2" }, d.ipscomboBox.Items.Cast<string>());
+					d.ipscomboBox.SelectedIndex = 0;
+					string refused = null;
+					WithDialog<IPChangeDlg>(() => d.editbtn.PerformClick(), c =>
+					{
+						c.newiptextBox.Text = "127.0.0.2";
+						refused = Ui.Answering(() => Ui.Call(c, "okbtn_Click", c, EventArgs.Empty)).Single();
+						c.newiptextBox.Text = "127.0.0.3";
+						Ui.Call(c, "okbtn_Click", c, EventArgs.Empty);
+					});
+					Assert.Contains("127.0.0.2 exists", refused);
+					Assert.Equal("127.0.0.3", d.ipscomboBox.SelectedItem);
+					d.cancelbtn.PerformClick();
+				});
+				string saved = File.ReadAllText(file);
+				Assert.Contains(">127.0.0.3</", saved);
+				Assert.Contains("<IP>127.0.0.2</IP>", saved);
+				Assert.DoesNotContain("<IP>" + Device.Ip + "</IP>", saved);
 			}
 		}
 	}

@@ -72,8 +72,8 @@ namespace Navigator6000
 					initialFiletextBox.Text = openFileDlg.FileName;
 					// The folder has no trailing backslash, so callers add one when they join it
 					// with a file name.
-					m_SelectedDirectory = initialFiletextBox.Text.Trim().Substring(0, initialFiletextBox.Text.Trim().LastIndexOf('\\'));
-					string textString = initialFiletextBox.Text.Trim().Substring(initialFiletextBox.Text.Trim().LastIndexOf('\\') + 1);
+					m_SelectedDirectory = initialFiletextBox.Text.Trim().Substring(0, initialFiletextBox.Text.Trim().LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+					string textString = initialFiletextBox.Text.Trim().Substring(initialFiletextBox.Text.Trim().LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 					string[] splitName = textString.Split(splitString, StringSplitOptions.RemoveEmptyEntries);
 					// With one match or none, the list shows only the chosen file's name.
 					string[] filesName = System.IO.Directory.GetFiles(m_SelectedDirectory + "\\" , splitName[0] + ".dat-*.dat");
@@ -83,7 +83,7 @@ namespace Navigator6000
 						Hashtable hashTable = new Hashtable();
 						for (int i = 0; i < filesName.Length; i++)
 						{
-							string tempName = filesName[i].Substring(filesName[i].LastIndexOf('\\') + 1);
+							string tempName = filesName[i].Substring(filesName[i].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 							splitName = tempName.Split(splitString, StringSplitOptions.RemoveEmptyEntries);
 							textString = splitName[splitName.Length-1].Substring(0, splitName[splitName.Length - 1].IndexOf('.'));
 							string[] dateString = textString.Split('-');

@@ -2,6 +2,7 @@ namespace Navigator6000
 {
 	using System;
 	using System.Collections;
+	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Windows.Forms;
 
@@ -115,18 +116,21 @@ namespace Navigator6000
 			}
 		}
 
-		// The channel box shows translated names ending in the channel number; the table's keys
-		// are "Channel n".
-		private string KeyOf(string channelName)
+		// The channel box lists the channels in ascending order under their translated names; the
+		// table's keys are "Channel n".
+		private string KeyAt(int index)
 		{
-			return "Channel " + channelName.Substring(channelName.LastIndexOf(' ') + 1);
+			ArrayList keys = new ArrayList(channels.Keys);
+			keys.Sort(Comparer<string>.Create((a, b) =>
+				int.Parse(a.Substring(a.LastIndexOf(' ') + 1)).CompareTo(int.Parse(b.Substring(b.LastIndexOf(' ') + 1)))));
+			return index >= 0 && index < keys.Count ? (string)keys[index] : null;
 		}
 
 		private void channelComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			StoreEdited();
-			editedKey = KeyOf((string)channelComboBox.SelectedItem);
-			if (!channels.ContainsKey(editedKey))
+			editedKey = KeyAt(channelComboBox.SelectedIndex);
+			if (editedKey == null)
 				return;
 			ChannelsPropertyStruct p = (ChannelsPropertyStruct)channels[editedKey];
 			visibleBox.SelectedIndex = p.visible == 0 ? 0 : 1;

@@ -31,6 +31,9 @@ namespace Navigator6000
 		/// </summary>
 		private void InitializeComponentPart2()
 		{
+			// The designer coordinates are absolute (MainForm_Load and ShowCursorInfor move the plot
+			// to fixed points); font scaling (Mono's default font is wider) would pull them apart.
+			this.AutoScale = false;
 			//
 			// menus
 			//

@@ -988,7 +988,14 @@ namespace Navigator6000
 				System.Diagnostics.Process.Start(AppPath + @"\exhibitorman.pdf");
 			}
 			catch{
-				System.Windows.Forms.MessageBox.Show("Can not view the manual.");
+				try{
+					// Mono on Linux hands no document to the desktop's opener: xdg-open is asked.
+					if (!File.Exists(AppPath + @"\exhibitorman.pdf")) throw new FileNotFoundException();
+					System.Diagnostics.Process.Start("xdg-open", "\"" + Path.Combine(AppPath, "exhibitorman.pdf") + "\"");
+				}
+				catch{
+					System.Windows.Forms.MessageBox.Show("Can not view the manual.");
+				}
 			}
 		}
 	}

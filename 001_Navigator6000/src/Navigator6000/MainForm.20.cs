@@ -297,9 +297,8 @@ namespace Navigator6000
 					text3 = "</HeadTag>";
 					streamWriter.Write(text3);
 					streamWriter.Close();
-					// This is the file name without its folder. If the path has no backslash,
-					// LastIndexOf returns -1 and the whole string is kept.
-					string text5 = saveFileDialog.FileName.Substring(saveFileDialog.FileName.LastIndexOf('\\') + 1);
+					// This is the file name without its folder.
+					string text5 = Path.GetFileName(saveFileDialog.FileName);
 					int fileIndex;
 					for (fileIndex = 0; fileIndex < this.filesComboBox.Items.Count; fileIndex++)
 					{

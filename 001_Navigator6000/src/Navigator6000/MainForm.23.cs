@@ -427,9 +427,8 @@ namespace Navigator6000
                 devFilesN = new string[devFiles.Length];
                 for (int i = 0; i < devFiles.Length; i++)
                 {
-                    // The list shows bare file names, taken from the text after the last
-                    // backslash.
-                    devFilesN[i] = devFiles[i].Substring(devFiles[i].LastIndexOf('\\') + 1);
+                    // The list shows bare file names.
+                    devFilesN[i] = Path.GetFileName(devFiles[i]);
                     bool listed = false;
                     for (int j = 0; j < filesComboBox.Items.Count; j++)
                     {

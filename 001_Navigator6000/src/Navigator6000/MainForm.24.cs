@@ -691,9 +691,9 @@ namespace Navigator6000
             int i;
             for (i = 0; i < prejobs.Length; i++)
             {
-                // Only the file name after the last backslash is kept. The full path is rebuilt
+                // Only the file name is kept. The full path is rebuilt
                 // from AppPath when the file is deleted.
-                prejobs[i] = prejobs[i].Substring(prejobs[i].LastIndexOf('\\') + 1);
+                prejobs[i] = System.IO.Path.GetFileName(prejobs[i]);
             }
             DeleteFileDlg tmpdlg = new DeleteFileDlg(prejobs);
             DeleteFileLanguageChange(tmpdlg);

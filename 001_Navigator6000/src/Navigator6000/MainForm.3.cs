@@ -933,8 +933,8 @@ namespace Navigator6000
                 menuSetup.Enabled = m_Loggedin;
                 helpItem.Enabled = m_Loggedin;
                 synchronizecheckBox.Enabled = m_Loggedin;
-                // This overrides the toolItem setting chosen by access level above.
-                toolItem.Enabled = m_Loggedin;
+                // Tools also needs the full access level chosen above.
+                toolItem.Enabled = m_Loggedin && AccessLevel == 2;
 
                 PasswordList = new System.Collections.ArrayList();
 

@@ -879,8 +879,8 @@ namespace Navigator6000
             else
             {
               // Image names are relative to the folder of the opened data file. The substring
-              // keeps the trailing backslash.
-              string path = m_FileOpened.Substring(0, m_FileOpened.LastIndexOf('\\') + 1);
+              // keeps the trailing separator ('\' or, for a file picked on Linux, '/').
+              string path = m_FileOpened.Substring(0, m_FileOpened.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
               bool ret;
 
               ret = File.Exists(path + dataValue[1]);

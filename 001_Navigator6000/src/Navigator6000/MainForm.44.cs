@@ -415,6 +415,8 @@ namespace Navigator6000
 			string fn = "";
             int i, j;
             bool isFile = false;
+            // The drive root ("C:\" on Windows, "/" under Mono) takes the downloaded config files.
+            string driveRoot = Path.GetPathRoot(Path.GetTempPath());
             ArrayList fileInfo = new ArrayList();
 			
 			this.Cursor = Cursors.WaitCursor;
@@ -517,7 +519,7 @@ namespace Navigator6000
 							}
 						}
 						
-	                    if (!DownloadFile(fn, "c:\\", fileSize, ftpServerIP, ftpUserID, ftpPassword))
+	                    if (!DownloadFile(fn, driveRoot, fileSize, ftpServerIP, ftpUserID, ftpPassword))
 						{
 							MessageBox.Show("Download failed.");
 						}
@@ -554,7 +556,7 @@ namespace Navigator6000
 												break;
 											}
 										}
-										if( !DownloadFile(fname, "c:\\", fileSize, ftpServerIP, ftpUserID, ftpPassword) )
+										if( !DownloadFile(fname, driveRoot, fileSize, ftpServerIP, ftpUserID, ftpPassword) )
 										{
 											MessageBox.Show("Download failed.");
 										}
@@ -569,7 +571,7 @@ namespace Navigator6000
 						m_statusprogressbar.Visible = false;
 
 						//validate if it is a configuration file
-						StreamReader sin = new StreamReader("c:\\" + fn);
+						StreamReader sin = new StreamReader(driveRoot + fn);
 						string li = sin.ReadLine();
 						if (li != null)
 							li = li.ToLower();
@@ -602,13 +604,13 @@ namespace Navigator6000
 							contactsetupbottompanel.Visible = false;
 							reportoncmdpanel.Visible = false;
 							ReadConfig rc = new ReadConfig();
-							rc.filePath = "c:\\" + fn;
+							rc.filePath = driveRoot + fn;
 							
 							SetSP.ConfigSetup(true);
 							rc.Read();
 							
 							ReadDisplayCfg rdc = new ReadDisplayCfg();
-							rdc.FilePath = "c:\\" + fname;
+							rdc.FilePath = driveRoot + fname;
 							if( System.IO.File.Exists(rdc.FilePath) )
 							{
 								rdc.Read();
@@ -670,15 +672,15 @@ namespace Navigator6000
 						
 						// Both temporary copies are deleted whether or not the file was a
 						// configuration.
-						if( System.IO.File.Exists("c:\\" + fn) )
+						if( System.IO.File.Exists(driveRoot + fn) )
 						{
 							//delete temp file
-							System.IO.File.Delete("c:\\" + fn);
+							System.IO.File.Delete(driveRoot + fn);
 						}
-						if( System.IO.File.Exists("c:\\" + fname) )
+						if( System.IO.File.Exists(driveRoot + fname) )
 						{
 							//delete temp file
-							System.IO.File.Delete("c:\\" + fname);
+							System.IO.File.Delete(driveRoot + fname);
 						}
 					}
 
@@ -905,7 +907,7 @@ namespace Navigator6000
 				int i;
 				// The uploaded file keeps the local file name, placed in the selected device
 				// folder.
-				string destFileName = filename.Substring(filename.LastIndexOf("\\")+1);
+				string destFileName = Path.GetFileName(filename);
 				this.m_FTPClient.OpenUpload(filename, destFileName);
 				while( this.m_FTPClient.DoUpload() > 0 )
 				{
@@ -1162,7 +1164,7 @@ namespace Navigator6000
 
 					//and then copy the downloaded Livedata.bmp file to Livedata_bk.bmp
 					File.Copy(AppPath + "\\Livedata.bmp", AppPath + "\\Livedata_bk.bmp");
-					this.tempBM = (Bitmap)Bitmap.FromFile(AppPath + "\\Livedata_bk.bmp");
+					this.tempBM = (Bitmap)Bitmap.FromFile(Path.Combine(AppPath, "Livedata_bk.bmp"));
 					this.displaypictureBox.Image = this.tempBM;
 					this.displaypictureBox.Invalidate();
                     if (this.livedisplaystatustextBox.Text != LangCVT[48])

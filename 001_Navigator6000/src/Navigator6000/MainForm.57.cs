@@ -84,7 +84,6 @@ namespace Navigator6000
 				if (m_SelectedFiles.FileNames.Count > 1)
 					forwardBtn.Enabled = true;
 				MakeUserAnnotationVisible(true);
-				WriteToLogFile(fileName + " Opened");
 			}
 			catch
 			{
@@ -848,7 +847,9 @@ namespace Navigator6000
 		{
 			try
 			{
-				if (!GetDiskFreeSpaceEx(drive + "\\", out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes))
+				// A record path without a drive letter comes whole ("/data/run.dat:"): its folder is asked.
+				string dir = drive.Length > 2 ? Path.GetDirectoryName(drive.TrimEnd(':')) : drive + "\\";
+				if (!GetDiskFreeSpaceEx(dir, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes))
 					return false;
 				ulong need = 1024 * 1024;
 				if (m_MaxFileSize == "512KB")

@@ -349,7 +349,7 @@ namespace Navigator6000 {
                 menuSetup.Enabled = m_Loggedin;
                 helpItem.Enabled = m_Loggedin;
                 synchronizecheckBox.Enabled = m_Loggedin;
-                toolItem.Enabled = m_Loggedin;
+                toolItem.Enabled = m_Loggedin && AccessLevel == 2;
 
                 if (passwordchangecheckBox.Checked == true)
                 {

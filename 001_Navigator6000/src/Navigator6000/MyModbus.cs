@@ -125,14 +125,12 @@ namespace Navigator6000
 
         }
         /// <summary>
-        /// The timer is disabled during the grid update, so a slow update cannot let ticks pile up
-        /// behind it.
+        /// The timer stays on during the grid update: the polling thread switches it on whenever
+        /// it finds it off, which would move its ticks to that thread.
         /// </summary>
         private void DisplayTimer_Tick(object sender, EventArgs e)
         {
-            DisplayTimer.Enabled = false;
             Navigator6000.MainForm.ModbusUpdateGrid(DateTime.Now, MainForm.m_ModbusDeviceMgrServer[ModbusIndex]);
-            DisplayTimer.Enabled = true;
         }
         private void UpdateTimer_Tick(object sender, EventArgs e)
         {

@@ -903,21 +903,21 @@ namespace Navigator6000
 									{
 										MainForm.m_ModbusDeviceMgrServer[k].DeviceTime = m_GlobalDateTime;
 										MainForm.m_ModbusDeviceMgrServer[k].UpdateRate =MainForm.m_RecordDataCharts[j].m_recordWgt.m_RecordRate;
-										if(MainForm.m_ModbusDeviceMgrServer[j].RunningType == 0) // modbus is not running
+										if(MainForm.m_ModbusDeviceMgrServer[k].RunningType == 0) // modbus is not running
 										{
-											if(MainForm.m_ModbusDeviceMgrServer[j].IsDeviceManager)
+											if(MainForm.m_ModbusDeviceMgrServer[k].IsDeviceManager)
 											{
-												MainForm.m_ModbusDeviceMgrServer[j].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[j], j, MainForm.ModbusForDeviceManager);
+												MainForm.m_ModbusDeviceMgrServer[k].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[k], k, MainForm.ModbusForDeviceManager);
 											}
 											else
 											{
-												MainForm.m_ModbusDeviceMgrServer[j].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[j], j, MainForm.ModbusForRecord);
+												MainForm.m_ModbusDeviceMgrServer[k].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[k], k, MainForm.ModbusForRecord);
 											}
 										}
 										// RunningType is a bit set shared by the device manager,
 										// the real-time view and recording. Only the record bit is
 										// ORed in, so the others stay as they are.
-										MainForm.m_ModbusDeviceMgrServer[j].RunningType = (byte)(MainForm.m_ModbusDeviceMgrServer[j].RunningType|MainForm.ModbusRunningRecord);
+										MainForm.m_ModbusDeviceMgrServer[k].RunningType = (byte)(MainForm.m_ModbusDeviceMgrServer[k].RunningType|MainForm.ModbusRunningRecord);
 										break;
 									}
 								}
@@ -2471,11 +2471,9 @@ namespace Navigator6000
 		private void savetimer_Tick(object sender, System.EventArgs e)
 		{
 			savetimer.Enabled = false;
-			string[] ms ;
 			string drive;
-			ms=m_recordWgt.m_RecordFile.Split(':');
-			// The drive is the text before the first colon, e.g. "D:\rec\a.dat" gives "D:".
-			drive = ms[0] + ":";
+			// The drive of the record file, e.g. "D:\rec\a.dat" gives "D:" ("/" for a path without a drive).
+			drive = Path.GetPathRoot(m_recordWgt.m_RecordFile).TrimEnd('\\');
 			while(m_SaveDataPoints)
 			{
 				Application.DoEvents();
@@ -2535,10 +2533,8 @@ namespace Navigator6000
 		{
 			try
 			{
-				string[] ms ;
 				string drive;
-				ms=m_recordWgt.m_RecordFile.Split(':');
-				drive = ms[0] + ":";
+				drive = Path.GetPathRoot(m_recordWgt.m_RecordFile).TrimEnd('\\');
 
 				savetimer.Enabled = false;
 				if(!System.IO.Directory.Exists(drive))

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using global::Navigator6000;
+using Xunit;
+
+namespace Tests.Navigator6000
+{
+	/// <summary>N13: the daily report over the recorder's hourly files.</summary>
+	public class RecordedReportTests : IDisposable
+	{
+		readonly MainForm form = Recorded.Start();
+
+		public void Dispose()
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text.EndsWith(" - Excel")).ToList()) f.Close();
+			form.Dispose();
+		}
+
+		[Fact]
+		public void DailyReportSummarisesEachDayOfTheHourlyFiles()
+		{
+			// the last hour of 5 March and the first of 6 March, a row a minute
+			string first = Recorded.Record("daily.dat-2024-03-05-23.dat", new DateTime(2024, 3, 5, 23, 0, 0), TimeSpan.FromMinutes(1), 60, 1, (c, k) => k);
+			Recorded.Record("daily.dat-2024-03-06-00.dat", new DateTime(2024, 3, 6, 0, 0, 0), TimeSpan.FromMinutes(1), 60, 1, (c, k) => 100 + k);
+			string report = MainForm.APPLICATIONDATAFOLDER + "\\DailyReport.csv";
+			File.Delete(report);
+
+			var messages = Recorded.Driving(() => Ui.Get<MenuItem>(form, "dailyreportmenuItem").PerformClick(), DialogResult.OK,
+				(typeof(AppOpenFileDlg), f => f.BeginInvoke((Action)(() =>
+				{
+					var dlg = (AppOpenFileDlg)f;
+					dlg.fileopenbtn.PerformClick();
+					for (int i = 0; i < dlg.filelistBox.Items.Count; i++) dlg.filelistBox.SetSelected(i, true);
+					dlg.okbtn.PerformClick();
+				}))),
+				Recorded.FileDialogAnswer(first));
+
+			Assert.Empty(messages);
+			string[] lines = File.ReadAllLines(report);
+			string F(float v) => v.ToString("F" + MainForm.Decimals);
+			Assert.Equal(new[]
+			{
+				"Date,Chan,Start Time,Min,Max,Average,End Time",
+				$"03/05/2024,1,23:00:00:00,{F(0)},{F(59)},{F(29.5f)},23:59:00:00,",
+				$"03/06/2024,1,00:00:00:00,{F(100)},{F(159)},{F(129.5f)},00:59:00:00,",
+			}, lines);
+			Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "DailyReport.csv - Excel");
+		}
+	}
+}
