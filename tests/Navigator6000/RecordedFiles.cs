@@ -73,9 +73,16 @@ namespace Tests.Navigator6000
 		{
 			typeof(MainForm).Assembly.GetType("Navigator6000.Program")
 				.GetMethod("RegisterDataPath", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-			var form = new MainForm();
-			form.Show();
-			Application.DoEvents();
+			MainForm form = null;
+			// a box at start (none is expected) is answered and reported, not left hanging
+			List<string> boxes = Driving(() =>
+			{
+				form = new MainForm();
+				form.Show();
+				Application.DoEvents();
+			}, DialogResult.OK);
+			if (boxes.Count > 0)
+				throw new InvalidOperationException("start showed: " + string.Join(" | ", boxes));
 			return form;
 		}
 
