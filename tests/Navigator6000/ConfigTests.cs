@@ -95,13 +95,15 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void ConfigShownInTheTabsIsEditedAndSavedAs()
 		{
+			// the recorder's language table names the channel types and user levels
+			for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
+				if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
 			FillSample();
+			// an input type: the tabs number a channel of type DC6000LangCVT[9] ("UnAssigned") 0, and 0 isn't saved
+			MainForm.DataChart.Channels.Channel[0].Type = MainForm.DC6000LangCVT[1];
 			Save("recorder");
 			using (var form = new MainForm())
 			{
-				// the recorder's language table names the channel types and user levels
-				for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
-					if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
 				// as filetreeView_DoubleClick shows a config pair fetched from the recorder
 				Open("recorder");
 				Ui.Call(form, "CopyConfig", MainForm.DataChart, MainForm.OriginalDataChart);

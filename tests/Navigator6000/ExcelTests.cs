@@ -20,9 +20,8 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void ExcelExportWritesEveryPointRowAndOpensIt()
 		{
-			using (var form = new MainForm())
+			using (var form = Recorded.Start()) // unregistered, Load opens the sample data file
 			{
-				Ui.Answering(form.Show); // unregistered, Load opens the sample data file
 				CheckedListBox columns = Ui.Get<CheckedListBox>(form, "columnCheckedListBox");
 				for (int i = 0; i < columns.Items.Count; i++) columns.SetItemChecked(i, true);
 

@@ -71,8 +71,9 @@ namespace Tests.Navigator6000
 
 		public static MainForm Start()
 		{
-			typeof(MainForm).Assembly.GetType("Navigator6000.Program")
-				.GetMethod("RegisterDataPath", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			// installed as Program registers it: the data path is the folder holding the program
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
+				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
 			MainForm form = null;
 			// a box at start (none is expected) is answered and reported, not left hanging
 			List<string> boxes = Driving(() =>
