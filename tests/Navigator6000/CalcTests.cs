@@ -16,6 +16,7 @@ namespace Tests.Navigator6000
 
 		public CalcTests()
 		{
+			Recorded.Install();
 			// the captions come from LANGUAGE.csv at start; the editors only need them distinct
 			for (int i = 0; i < MainForm.LangCVT.Length; i++)
 				if (MainForm.LangCVT[i] == null) MainForm.LangCVT[i] = "LangCVT" + i;

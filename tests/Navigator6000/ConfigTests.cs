@@ -17,6 +17,7 @@ namespace Tests.Navigator6000
 
 		public ConfigTests()
 		{
+			Recorded.Install();
 			Directory.CreateDirectory(dir);
 			if (MainForm.m_statuslable == null) MainForm.m_statuslable = new Label();
 			if (MainForm.m_statusprogressbar == null) MainForm.m_statusprogressbar = new ProgressBar();

@@ -11,6 +11,8 @@ namespace Tests.Navigator6000
 	/// Excel stand-in), with no "No excel installed." box.</summary>
 	public class ExcelTests : IDisposable
 	{
+		public ExcelTests() { Recorded.Install(); }
+
 		// Closes the sheet windows that the opened workbooks showed.
 		public void Dispose()
 		{

@@ -14,6 +14,8 @@ namespace Tests.Navigator6000
 	/// annotation file) and N18 adding an OPC server from OpcServerBrowser.</summary>
 	public class MainFormBTests : IDisposable
 	{
+		public MainFormBTests() { Recorded.Install(); }
+
 		readonly string dir = Path.Combine(Path.GetTempPath(), "mfb" + Guid.NewGuid().ToString("N"));
 
 		public void Dispose()

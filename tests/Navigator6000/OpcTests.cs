@@ -12,6 +12,8 @@ namespace Tests.Navigator6000
 	/// (OPC client: the SLIK-DA stand-in and its server on this machine).</summary>
 	public class OpcTests
 	{
+		public OpcTests() { Recorded.Install(); }
+
 		/// <summary>A MainForm built with OPC chosen in the options, holding one server on this
 		/// machine in the device manager.</summary>
 		static MainForm FormWithLocalServer()

@@ -69,11 +69,17 @@ namespace Tests.Navigator6000
 			return file;
 		}
 
-		public static MainForm Start()
+		/// <summary>Installed as Program registers it: the data path is the folder holding the
+		/// program and its data files.</summary>
+		public static void Install()
 		{
-			// installed as Program registers it: the data path is the folder holding the program
 			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
 				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+		}
+
+		public static MainForm Start()
+		{
+			Install();
 			MainForm form = null;
 			// a box at start (none is expected) is answered and reported, not left hanging
 			List<string> boxes = Driving(() =>

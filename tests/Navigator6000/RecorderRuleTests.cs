@@ -15,6 +15,8 @@ namespace Tests.Navigator6000
 	/// blocks, FTP LIST lines.</summary>
 	public class RecorderRuleTests
 	{
+		public RecorderRuleTests() { Recorded.Install(); }
+
 		const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
 		/// <summary>Sends poll request id through MyModbus to a listener that answers with data;

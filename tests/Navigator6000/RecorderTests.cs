@@ -14,6 +14,8 @@ namespace Tests.Navigator6000
 	/// real-time view, record to PC, files over FTP, live display, audit log, project IPs.</summary>
 	public class RecorderTests : IDisposable
 	{
+		public RecorderTests() { Recorded.Install(); }
+
 		/// <summary>The program's folder for these tests: its .dev/.prj files and downloads.</summary>
 		readonly string dir = Path.Combine(Path.GetTempPath(), "rec" + Guid.NewGuid().ToString("N"));
 

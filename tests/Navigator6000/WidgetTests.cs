@@ -13,7 +13,7 @@ namespace Tests.Navigator6000
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "wgt-" + Guid.NewGuid().ToString("N"));
 
-		public WidgetTests() { Directory.CreateDirectory(dir); }
+		public WidgetTests() { Directory.CreateDirectory(dir); Recorded.Install(); }
 		public void Dispose() { Directory.Delete(dir, true); }
 
 		/// <summary>Runs open; the newest visible T is handed to edit, which closes it.</summary>
