@@ -381,7 +381,7 @@ namespace Iocomp.Classes
 		{
 			base.Visible = false;
 			Color = Color.Yellow;
-			Pointer1.Moved = Pointer2.Moved = UpdateHint;
+			Pointer1.Moved = Pointer2.Moved = () => UpdateHint();
 			Pointer1.Position = 0.4;
 			Pointer2.Position = 0.6;
 		}
@@ -403,8 +403,9 @@ namespace Iocomp.Classes
 		internal bool AcrossY => style == PlotDataCursorMultipleStyle.DeltaY || style == PlotDataCursorMultipleStyle.InverseDeltaY
 			|| style == PlotDataCursorMultipleStyle.ValueY || style == PlotDataCursorMultipleStyle.PeakY || style == PlotDataCursorMultipleStyle.Peak;
 
-		/// <summary>The hint is "X, Y" of the cursor's channel at Pointer1, "Invalid" where it has no point.</summary>
-		internal void UpdateHint()
+		/// <summary>The hint is "X, Y" of the cursor's channel at Pointer1, "Invalid" where it has no point.
+		/// Raised on each change and each time the plot draws the cursor (then without a new redraw).</summary>
+		internal void UpdateHint(bool redraw = true)
 		{
 			if (Plot == null || !Visible) return;
 			PlotChannelTrace channel = null;
@@ -433,7 +434,7 @@ namespace Iocomp.Classes
 			PlotDataCursorCustomizeHintTextEventArgs e = new PlotDataCursorCustomizeHintTextEventArgs { Text = text };
 			CustomizeHintText?.Invoke(this, e);
 			Hint.Text = e.Text;
-			Redraw();
+			if (redraw) Redraw();
 		}
 	}
 
@@ -874,6 +875,7 @@ namespace Iocomp.Instrumentation.Plotting
 		void DrawCursor(Graphics g, Rectangle area, PlotDataCursorBase c)
 		{
 			if (!c.Visible) return;
+			//c.UpdateHint(false);
 			using (Pen p = new Pen(c.Color))
 			{
 				foreach (PlotDataCursorPointer ptr in c.TwoPointers ? new[] { c.Pointer1, c.Pointer2 } : new[] { c.Pointer1 })

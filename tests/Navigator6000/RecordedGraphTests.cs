@@ -91,7 +91,7 @@ namespace Tests.Navigator6000
 			Assert.True(plot.DataCursors.Channels[2].Visible);
 			Assert.False(plot.DataCursors.Channels[3].Visible);
 			Assert.True(Ui.Get<ListBox>(form, "cursorvalslistBox").Visible);
-			plot.DataCursors.Channels[1].Pointer1.Position = 0.5;	// the user drags the cursor
+			plot.Refresh();	// the plot draws the shown cursors, no drag
 			var label = (Label)Ui.Get<ListBox>(form, "cursorvalslistBox").Items[1];
 			Assert.Matches(@"^\s*2\d(\.\d+)? C$", label.Text);
 
