@@ -875,7 +875,7 @@ namespace Iocomp.Instrumentation.Plotting
 		void DrawCursor(Graphics g, Rectangle area, PlotDataCursorBase c)
 		{
 			if (!c.Visible) return;
-			//c.UpdateHint(false);
+			c.UpdateHint(false);
 			using (Pen p = new Pen(c.Color))
 			{
 				foreach (PlotDataCursorPointer ptr in c.TwoPointers ? new[] { c.Pointer1, c.Pointer2 } : new[] { c.Pointer1 })
