@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Tests
 {
@@ -56,6 +58,24 @@ namespace Tests
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
 			return seen;
+		}
+
+		/// <summary>Runs action; the first shown form of type T is handed to fill (which closes it).</summary>
+		public static void WithDialog<T>(Action action, Action<T> fill) where T : Form
+		{
+			var timer = new Timer { Interval = 50 };
+			bool done = false;
+			timer.Tick += delegate
+			{
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+				if (f == null || done) return;
+				done = true;
+				fill(f);
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			Assert.True(done, typeof(T).Name + " was not shown");
 		}
 
 		static IEnumerable<Form> EnumerateForms()

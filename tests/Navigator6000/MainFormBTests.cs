@@ -23,24 +23,6 @@ namespace Tests.Navigator6000
 			if (Directory.Exists(dir)) Directory.Delete(dir, true);
 		}
 
-		/// <summary>Runs action; the first open form of type T is filled by fill (which closes it).</summary>
-		static void WithDialog<T>(Action action, Action<T> fill) where T : Form
-		{
-			var timer = new Timer { Interval = 50 };
-			bool done = false;
-			timer.Tick += delegate
-			{
-				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-				if (f == null || done) return;
-				done = true;
-				fill(f);
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			Assert.True(done, typeof(T).Name + " was not shown");
-		}
-
 		static void Set(object owner, string field, object value) =>
 			owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
 
@@ -68,7 +50,7 @@ namespace Tests.Navigator6000
 				Plot plot = Ui.Get<Plot>(form, "dataChartPlot");
 				Set(form, "PlotMouseDown_x", plot.Width / 2);
 				Set(form, "PlotMouseDown_y", plot.Height / 2);
-				WithDialog<GraphTextAnnotationForm>(() => Ui.Call(form, "datatextmenuItem_Click", form, EventArgs.Empty), d =>
+				Ui.WithDialog<GraphTextAnnotationForm>(() => Ui.Call(form, "datatextmenuItem_Click", form, EventArgs.Empty), d =>
 				{
 					d.graphAnnotationtextBox.Text = "heater on";
 					d.okbtn.PerformClick();
@@ -76,7 +58,7 @@ namespace Tests.Navigator6000
 				MainForm.S_GraphAnnotation note = form.m_GraphAnnotations[0];
 				var click = new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0);
 
-				WithDialog<GraphTextAnnotationForm>(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, click), d =>
+				Ui.WithDialog<GraphTextAnnotationForm>(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, click), d =>
 				{
 					Assert.Equal("heater on", d.graphAnnotationtextBox.Text);
 					d.graphAnnotationtextBox.Text = "heater off";
@@ -108,7 +90,7 @@ namespace Tests.Navigator6000
 		{
 			using (MainForm form = FormUsing("NORDY"))
 			{
-				WithDialog<OpcServerBrowser>(() => Ui.Call(form, "btnAddOpcServer_Click", form, EventArgs.Empty), d =>
+				Ui.WithDialog<OpcServerBrowser>(() => Ui.Call(form, "btnAddOpcServer_Click", form, EventArgs.Empty), d =>
 				{
 					Ui.Get<TextBox>(d, "ipTextBox").Text = "127.0.0.1";
 					d.findBtn.PerformClick();

@@ -71,28 +71,10 @@ namespace Tests.Navigator6000
 			while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
 		}
 
-		/// <summary>Runs action; the first shown form of type T is handled by fill.</summary>
-		static void WithDialog<T>(Action action, Action<T> fill) where T : Form
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			bool done = false;
-			timer.Tick += delegate
-			{
-				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-				if (f == null || done) return;
-				done = true;
-				fill(f);
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			Assert.True(done, typeof(T).Name + " was not shown");
-		}
-
 		/// <summary>The recorder added through OpcServerBrowser (its Modbus probe answered).</summary>
 		static void AddRecorder(MainForm form, string rate = "2")
 		{
-			WithDialog<OpcServerBrowser>(() => Ui.Call(form, "btnAddOpcServer_Click", form, EventArgs.Empty), d =>
+			Ui.WithDialog<OpcServerBrowser>(() => Ui.Call(form, "btnAddOpcServer_Click", form, EventArgs.Empty), d =>
 			{
 				Ui.Get<TextBox>(d, "ipTextBox").Text = Device.Ip;
 				d.findBtn.PerformClick();
@@ -169,14 +151,14 @@ namespace Tests.Navigator6000
 				var boxes = Ui.Answering(() => Ui.Call(form, "serverContextMenuItem_Click", rate, EventArgs.Empty));
 				Assert.Contains("can only be 2 or 4", boxes.Last());
 				Assert.Equal(2000, MainForm.m_ModbusDeviceMgrServer[0].UpdateRate);
-				WithDialog<UpdateRateDlg>(() => Ui.Call(form, "serverContextMenuItem_Click", rate, EventArgs.Empty), d =>
+				Ui.WithDialog<UpdateRateDlg>(() => Ui.Call(form, "serverContextMenuItem_Click", rate, EventArgs.Empty), d =>
 				{
 					Ui.Get<TextBox>(d, "updateRateTextBox").Text = "4";
 					Ui.Call(d, "okBtn_Click", d, EventArgs.Empty);
 				});
 				Assert.Equal(4000, MainForm.m_ModbusDeviceMgrServer[0].UpdateRate);
 
-				WithDialog<DeleteFileDlg>(() => Ui.Call(form, "deletefileBtn_Click", form, EventArgs.Empty), d =>
+				Ui.WithDialog<DeleteFileDlg>(() => Ui.Call(form, "deletefileBtn_Click", form, EventArgs.Empty), d =>
 				{
 					d.fileListBox.SelectedItem = "rectest.dev";
 					d.DialogResult = DialogResult.OK;
@@ -271,7 +253,7 @@ namespace Tests.Navigator6000
 			MainForm form = ModbusForm();
 			{
 				string file = Path.Combine(dir, "rec.dat");
-				WithDialog<RecordWidget>(() => Ui.Call(form, "recordwgtBtn_Click", form, EventArgs.Empty), d =>
+				Ui.WithDialog<RecordWidget>(() => Ui.Call(form, "recordwgtBtn_Click", form, EventArgs.Empty), d =>
 				{
 					string[] ip = Device.Ip.Split('.');
 					d.iptextbox1.Text = ip[0]; d.iptextbox2.Text = ip[1]; d.iptextBox3.Text = ip[2]; d.iptextBox4.Text = ip[3];
@@ -297,7 +279,7 @@ namespace Tests.Navigator6000
 
 				// The file opens as a recorder file: its points hold the recorder's readings.
 				// Open (behind the registration gate) reads it.
-				WithDialog<AppOpenFileDlg>(() => Ui.Call(form, "openButton_Click", form, EventArgs.Empty), d =>
+				Ui.WithDialog<AppOpenFileDlg>(() => Ui.Call(form, "openButton_Click", form, EventArgs.Empty), d =>
 				{
 					d.initialFiletextBox.Text = file;
 					Ui.Call(d, "okbtn_Click", d, EventArgs.Empty);
@@ -326,7 +308,7 @@ namespace Tests.Navigator6000
 
 				string log = Path.Combine(dir, "DC6000.log"), saved = Path.Combine(dir, "saved.txt");
 				File.Copy("/tmp/dc-device/SD Card/LOG/DC6000.log", log);
-				FileDialogAnswer(log, () => WithDialog<DeviceLogFileDlg>(() => Ui.Call(form, "devicelogmenuItem_Click", form, EventArgs.Empty), d =>
+				FileDialogAnswer(log, () => Ui.WithDialog<DeviceLogFileDlg>(() => Ui.Call(form, "devicelogmenuItem_Click", form, EventArgs.Empty), d =>
 				{
 					ListBox lines = Ui.Get<ListBox>(d, "logFileBox");
 					Assert.Equal(3, lines.Items.Count);
@@ -395,12 +377,12 @@ namespace Tests.Navigator6000
 				string file = SaveProject(form);
 				ComboBox projects = Ui.Get<ComboBox>(form, "projectscomboBox");
 				Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
-				WithDialog<ProjectIPDlg>(() => projects.SelectedItem = "plant.prj", d =>
+				Ui.WithDialog<ProjectIPDlg>(() => projects.SelectedItem = "plant.prj", d =>
 				{
 					Assert.Equal(new[] { Device.Ip, "127.0.0.2" }, d.ipscomboBox.Items.Cast<string>());
 					d.ipscomboBox.SelectedIndex = 0;
 					string refused = null;
-					WithDialog<IPChangeDlg>(() => d.editbtn.PerformClick(), c =>
+					Ui.WithDialog<IPChangeDlg>(() => d.editbtn.PerformClick(), c =>
 					{
 						c.newiptextBox.Text = "127.0.0.2";
 						refused = Ui.Answering(() => Ui.Call(c, "okbtn_Click", c, EventArgs.Empty)).Single();
