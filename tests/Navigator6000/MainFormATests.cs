@@ -66,40 +66,6 @@ namespace Tests.Navigator6000
 			return form;
 		}
 
-		/// <summary>Runs action; each modal form it opens goes to the next handler for its type
-		/// (which closes it); other boxes (messages) are answered with answer. Returns the message texts.</summary>
-		static List<string> Driving(Action action, DialogResult answer, params (Type type, Action<Form> handle)[] handlers)
-		{
-			var messages = new List<string>();
-			var queue = handlers.ToList();
-			var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				seen.RemoveWhere(f => !f.Visible);	// a box shown again is handled again
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-				{
-					if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
-					seen.Add(f);
-					var handler = queue.FirstOrDefault(h => h.type.IsInstanceOfType(f));
-					if (handler.handle != null)
-					{
-						queue.Remove(handler);
-						f.BeginInvoke(handler.handle, f);	// after this tick, so the boxes it opens are seen too
-						continue;
-					}
-					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					f.DialogResult = answer;
-					f.Close();
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			return messages;
-		}
-
 		static T Get<T>(object owner, string name) => Ui.Get<T>(owner, name);
 
 		static void Click(object owner, string menuItem) => Get<MenuItem>(owner, menuItem).PerformClick();
@@ -158,7 +124,7 @@ namespace Tests.Navigator6000
 				dlg.Close();
 			}))).Append((typeof(UpdateDialogBox), f => { f.DialogResult = DialogResult.Cancel; f.Close(); })).ToArray();
 
-			List<string> messages = Driving(() => Click(form, "menuUpdate"), DialogResult.OK, steps);
+			List<string> messages = Recorded.Driving(() => Click(form, "menuUpdate"), DialogResult.OK, steps);
 
 			Assert.Equal(2, messages.Count);
 			Assert.Contains("Incorrect serial number", messages[0]);
@@ -177,11 +143,11 @@ namespace Tests.Navigator6000
 			Assert.True(File.Exists(AppData + "\\UserList.lst"));
 			Assert.Equal("23287", User("Admin").Psword);
 
-			List<string> messages = Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
+			List<string> messages = Recorded.Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
 			Assert.Contains("don't match", Assert.Single(messages));
 			Assert.False(form.m_Loggedin);
 
-			Assert.Empty(Driving(() => Login(form, "Admin", "23287"), DialogResult.OK));
+			Assert.Empty(Recorded.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK));
 			Assert.True(form.m_Loggedin);
 			Assert.Equal("Admin logged in", Get<EditEx>(form, "editEx6").Text);
 			Assert.True(User("Admin").Login);
@@ -200,17 +166,17 @@ namespace Tests.Navigator6000
 			MainForm.PasswordList.Add(new S_Password { UserID = "oper", Psword = "opass", Active = true, Retries = 2, ExpDate = DateTime.Today.AddDays(5), OldPsword = "opass", FirstName = "O", LastName = "P", AutoLogoutTime = 600000 });
 
 			for (int i = 0; i < 4; i++)
-				Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
+				Recorded.Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
 			Assert.True(User("Admin").Active);
 
-			Assert.Single(Driving(() => Login(form, "oper", "bad"), DialogResult.OK));
+			Assert.Single(Recorded.Driving(() => Login(form, "oper", "bad"), DialogResult.OK));
 			Assert.True(User("oper").Active);
-			List<string> messages = Driving(() => Login(form, "oper", "bad"), DialogResult.OK);
+			List<string> messages = Recorded.Driving(() => Login(form, "oper", "bad"), DialogResult.OK);
 			Assert.Contains("oper is deactived", messages.Last());
 			Assert.False(User("oper").Active);
 
 			// The right password no longer helps, and the file keeps the user inactive.
-			Assert.Contains("does not exist", Driving(() => Login(form, "oper", "opass"), DialogResult.OK).Single());
+			Assert.Contains("does not exist", Recorded.Driving(() => Login(form, "oper", "opass"), DialogResult.OK).Single());
 			Assert.False(form.m_Loggedin);
 			MainForm.PasswordList.Clear();
 			Start();
@@ -234,7 +200,7 @@ namespace Tests.Navigator6000
 				dlg.confirmpasstextBox.Text = "newpass";
 				dlg.okbtn.PerformClick();
 			}));
-			Assert.Empty(Driving(() => Login(form, "oper", "opass"), DialogResult.OK, change));
+			Assert.Empty(Recorded.Driving(() => Login(form, "oper", "opass"), DialogResult.OK, change));
 
 			Assert.True(form.m_Loggedin);
 			Assert.Equal("newpass", User("oper").Psword);
@@ -249,7 +215,7 @@ namespace Tests.Navigator6000
 		{
 			PasswordsOn();
 			MainForm form = Start();
-			Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
+			Recorded.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
 			Assert.True(Get<System.Timers.Timer>(form, "AutoLogoutTimer").Enabled);
 
 			Ui.Call(form, "AutoLogoutTimer_Elapsed", null, null);
@@ -280,7 +246,7 @@ namespace Tests.Navigator6000
 				((ConfirPasswordDlg)f).okbtn.PerformClick();
 			}));
 			// Password administration sits behind the level-0 gate: its handler is called directly.
-			return Driving(() => Ui.Call(form, "passwordmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, add, confirmation);
+			return Recorded.Driving(() => Ui.Call(form, "passwordmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, add, confirmation);
 		}
 
 		[Fact]
@@ -294,7 +260,7 @@ namespace Tests.Navigator6000
 			PasswordsOn();
 			form = Start();
 			Assert.Equal("secret1", User("jdoe").Psword);
-			Assert.Empty(Driving(() => Login(form, "jdoe", "secret1"), DialogResult.OK));
+			Assert.Empty(Recorded.Driving(() => Login(form, "jdoe", "secret1"), DialogResult.OK));
 			Assert.True(form.m_Loggedin);
 		}
 
@@ -314,19 +280,19 @@ namespace Tests.Navigator6000
 		{
 			PasswordsOn();
 			MainForm form = Start();
-			Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
+			Recorded.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
 
-			Assert.Empty(Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
+			Assert.Empty(Recorded.Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
 			ViewLogDlg view = Application.OpenForms.OfType<ViewLogDlg>().Single();
 			Assert.EndsWith("Admin Login", (string)view.loglistBox.Items[0]);
 
-			Assert.Single(Driving(() => view.deletebtn.PerformClick(), DialogResult.Yes));
+			Assert.Single(Recorded.Driving(() => view.deletebtn.PerformClick(), DialogResult.Yes));
 			Assert.Empty(view.loglistBox.Items);
-			Assert.Contains("No activity log to print", Driving(() => view.printlogBtn.PerformClick(), DialogResult.OK).Single());
+			Assert.Contains("No activity log to print", Recorded.Driving(() => view.printlogBtn.PerformClick(), DialogResult.OK).Single());
 			view.okbtn.PerformClick();
 
 			// The log the view reads is the one deleted.
-			Assert.Empty(Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
+			Assert.Empty(Recorded.Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
 			view = Application.OpenForms.OfType<ViewLogDlg>().Single();
 			Assert.DoesNotContain(view.loglistBox.Items.Cast<string>(), line => line.EndsWith("Admin Login"));
 			view.okbtn.PerformClick();
@@ -344,7 +310,7 @@ namespace Tests.Navigator6000
 				dlg.okbtn.PerformClick();
 			}));
 			// Options sit behind the level-0 gate: the handler is called directly.
-			Driving(() => Ui.Call(form, "optionsmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, options);
+			Recorded.Driving(() => Ui.Call(form, "optionsmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, options);
 
 			RegistryKey key = Registry.CurrentUser.OpenSubKey(MainForm.m_ProductName);
 			Assert.Equal("3", key.GetValue("Decimals"));
@@ -376,7 +342,7 @@ namespace Tests.Navigator6000
 			MainForm form = Start();
 			Registry.CurrentUser.OpenSubKey(MainForm.m_ProductName, true).SetValue("Serial", "ab12-cd34");
 			string serial = null;
-			Driving(() => Click(form, "menuAbout"), DialogResult.OK,
+			Recorded.Driving(() => Click(form, "menuAbout"), DialogResult.OK,
 				(typeof(AboutDialog), f => { serial = ((AboutDialog)f).serialNum.Text; f.Close(); }));
 			Assert.Equal("AB12-CD34", serial);
 		}
@@ -395,7 +361,7 @@ namespace Tests.Navigator6000
 			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
 			try
 			{
-				Assert.Empty(Driving(() => Click(form, "helpcontentmenuItem"), DialogResult.OK));
+				Assert.Empty(Recorded.Driving(() => Click(form, "helpcontentmenuItem"), DialogResult.OK));
 				for (int i = 0; i < 100 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(50);
 				string manual = File.ReadAllText(opened);
 				Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "exhibitorman.pdf"), manual);

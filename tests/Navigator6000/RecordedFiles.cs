@@ -93,8 +93,8 @@ namespace Tests.Navigator6000
 			return form;
 		}
 
-		/// <summary>Runs action; each modal form it opens goes to the first handler for its type
-		/// (used once), other boxes get answer. Returns the texts of the other boxes.</summary>
+		/// <summary>Runs action; each modal form it opens goes to the next handler for its type
+		/// (which closes it); other boxes (messages) are answered with answer. Returns the message texts.</summary>
 		public static List<string> Driving(Action action, DialogResult answer, params (Type type, Action<Form> handle)[] handlers)
 		{
 			var messages = new List<string>();
@@ -103,15 +103,16 @@ namespace Tests.Navigator6000
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
+				seen.RemoveWhere(f => !f.Visible);	// a box shown again is handled again
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
 					if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
 					seen.Add(f);
-					var h = queue.FirstOrDefault(x => x.type.IsInstanceOfType(f));
-					if (h.handle != null)
+					var handler = queue.FirstOrDefault(h => h.type.IsInstanceOfType(f));
+					if (handler.handle != null)
 					{
-						queue.Remove(h);
-						h.handle(f);
+						queue.Remove(handler);
+						f.BeginInvoke(handler.handle, f);	// after this tick, so the boxes it opens are seen too
 						continue;
 					}
 					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
