@@ -432,7 +432,7 @@ namespace Navigator6000
                 }
 				// Level 0 blocks opening files and all setup menus. Level 1 adds file open and
 				// new. Level 2 enables everything. toolItem is set again later from the login
-				// state, and that later value wins.
+				// state, and stays enabled only at level 2.
 				if (AccessLevel == 0)
 				{
                     menuOpen.Enabled = false;
