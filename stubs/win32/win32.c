@@ -1,10 +1,9 @@
-/* Stand-in for the Windows calls the programs make (kernel32, winspool.drv), which Mono on
- * Linux lacks: only the called functions. Built by win32.targets into libwin32.so beside each
- * program and reached through the <dllmap> lines of the program's App.config. */
+/* Stand-in for the kernel32 calls the programs make, which Mono on Linux lacks: only the
+ * functions that runs reach. Built by win32.targets into libwin32.so beside each program and
+ * reached through the <dllmap> line of the program's App.config. */
 #include <fcntl.h>
 #include <stdint.h>
 #include <stdio.h>
-#include <stdlib.h>
 #include <string.h>
 #include <sys/statvfs.h>
 #include <sys/sysinfo.h>
@@ -100,22 +99,5 @@ int GetDiskFreeSpaceEx(const char *dir, uint64_t *avail, uint64_t *total, uint64
 	if (avail) *avail = (uint64_t)st.f_bavail * st.f_frsize;
 	if (total) *total = (uint64_t)st.f_blocks * st.f_frsize;
 	if (free_bytes) *free_bytes = (uint64_t)st.f_bfree * st.f_frsize;
-	return 1;
-}
-
-/* Global memory is plain memory here (Marshal.AllocHGlobal), so a handle is its own pointer. */
-void *GlobalLock(void *h) { return h; }
-int GlobalUnlock(void *h) { return 0; }
-void *GlobalFree(void *h) { free(h); return NULL; }
-
-/* No printer drivers: fMode 0 gives the DEVMODE's size (dmSize + dmDriverExtra, at bytes 64 and
- * 66 of a DEVMODEW); with DM_OUT_BUFFER (2) the input DEVMODE is handed back unchanged, as when
- * the driver dialog (DM_IN_PROMPT) is closed with OK. */
-int DocumentPropertiesW(void *hwnd, void *printer, const uint16_t *name, void *out, void *in, int mode)
-{
-	int size = 220;
-	if (in) size = ((uint16_t *)in)[32] + ((uint16_t *)in)[33];
-	if (mode == 0) return size;
-	if ((mode & 2) && out && in) memcpy(out, in, size);
 	return 1;
 }
