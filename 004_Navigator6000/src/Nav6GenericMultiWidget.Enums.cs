@@ -26,7 +26,11 @@ namespace Navigator6000
 		Solid = 0,
 		Dot = 1,
 		Dash = 2,
-		Line_Solid = Solid, Line_Dot = Dot, Dotted = Dot, Line_Dash = Dash, Dashed = Dash,
+		Line_Solid = Solid,
+		Line_Dot = Dot,
+		Dotted = Dot,
+		Line_Dash = Dash,
+		Dashed = Dash,
 	}
 	public enum MarkerType
 	{
@@ -35,6 +39,9 @@ namespace Navigator6000
 		Square = 2,
 		Diamond = 3,
 		Triangle = 4,
-		Marker_None = None, Marker_Box = Square, Marker_Diamond = Diamond, Marker_Triangle = Triangle,
+		Marker_None = None,
+		Marker_Box = Square,
+		Marker_Diamond = Diamond,
+		Marker_Triangle = Triangle,
 	} 
 }

@@ -5,18 +5,18 @@ using System.Drawing;
 
 namespace Iocomp.Types
 {
-	public enum PlotPenStyle { Solid, Dash, Dot, DashDot, DashDotDot, psSolid = Solid, psDash = Dash, psDot = Dot }
-	public enum PlotMarkerStyle { Circle, Square, Diamond, Triangle, Box, Cross, Plus, Point, msCircle = Circle, msSquare = Square, msDiamond = Diamond }
-	public enum PlotDataCursorMultipleStyle { ValueXY, ValueX, ValueY, DeltaX, DeltaY, InverseDeltaX, InverseDeltaY, XY, PeriodX, PeakY, CursorValue, CursorPeriod, Period, Peak }
+	public enum PlotPenStyle { Solid, Dash, Dot, psSolid = Solid, psDash = Dash, psDot = Dot }
+	public enum PlotMarkerStyle { Circle, Square, Diamond, Triangle, Box, Point, msCircle = Circle, msSquare = Square, msDiamond = Diamond }
+	public enum PlotDataCursorMultipleStyle { ValueXY, ValueX, ValueY, DeltaX, DeltaY, InverseDeltaY, XY, PeriodX, PeakY, CursorValue, CursorPeriod, Period, Peak }
 	public enum PlotToolBarCommandStyle { NoneCommand, ZoomInCommand, ZoomOutCommand, ZoomBoxCommand, ZoomAxesCommand, SelectCommand, ScrollAxesCommand, SaveCommand, PrintCommand, PreviewCommand, PauseTrackingCommand, ResumeTrackingCommand, PageSetupCommand, EditCommand, DataCursorCommand, CopyToClipboardCommand }
 	public enum PrintOrientation { Portrait, Landscape, poPortrait = Portrait, poLandscape = Landscape }
 	public enum PlotPrintSizingStyle { None, FullPageMargins, pzStretchFit }
-	public enum PlotDockStyleAll { Top, TopStack, Bottom, Left, Right }
+	public enum PlotDockStyleAll { Top, TopStack }
 	public enum AlignmentQuadSide { Left, Center, Right }
 	public enum TextFormatDoubleStyle { Decimal, Double, DateTime, FixedPoint, Number }
 	public enum PrecisionStyle { Fixed, Floating, MinDecimalDigits, Precision, SignificantADP, Absolute, SignificantDigits, FixedDecimalPoints }
-	public enum PointerStyleGauge { Barrel, Arrow, Line }
-	public enum PlotDataViewAxesControlStyle { None, All }
+	public enum PointerStyleGauge { Barrel }
+	public enum PlotDataViewAxesControlStyle { All }
 }
 
 namespace Iocomp.Classes
