@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using global::Navigator6000;
@@ -8,8 +9,9 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N18 browse an OPC server's items, N19 live OPC values into the device table
-	/// (OPC client: the SLIK-DA stand-in and its server on this machine).</summary>
+	/// <summary>N18 browse an OPC server's items and its .dev files, N19 live OPC values into the
+	/// device table, N20/N21 OPC projects (OPC client: the SLIK-DA stand-in and its server on this
+	/// machine).</summary>
 	public class OpcTests
 	{
 		public OpcTests() { Recorded.Install(); }
@@ -35,6 +37,93 @@ namespace Tests.Navigator6000
 			servers.SelectedNode = servers.Nodes[0];
 			Ui.Call(form, "serverTV_DoubleClick", form, EventArgs.Empty);
 			return form;
+		}
+
+		/// <summary>The browsed items added to the server's table as the user adds them.</summary>
+		static void AddItems(MainForm form, params string[] names)
+		{
+			TreeView items = Ui.Get<TreeView>(form, "itemTV");
+			foreach (string name in names)
+			{
+				items.SelectedNode = items.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+				Ui.Call(form, "addItemBtn_Click", form, EventArgs.Empty);
+			}
+		}
+
+		[Fact]
+		public void DeviceFileIsSavedListedAndLoadsBackTheServerAndItsItems()
+		{
+			using (MainForm form = FormWithLocalServer())
+			{
+				AddItems(form, "Channel.CombA_01", "Channel.CombA_02");
+				string path = Path.Combine(MainForm.AppPath, "opc-test.dev");
+				try
+				{
+					Assert.Empty(Recorded.Driving(() => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty), DialogResult.OK, Recorded.FileDialogAnswer(path)));
+					ComboBox files = Ui.Get<ComboBox>(form, "filesComboBox");
+					Ui.Call(form, "filesComboBox_DropDown", form, EventArgs.Empty);
+					Assert.Contains("opc-test.dev", files.Items.Cast<object>().Select(o => o.ToString()));
+					files.SelectedItem = "blank.dev";
+					Assert.Equal(255, MainForm.OpcServers[0].ServerID);
+
+					Assert.Empty(Ui.Answering(() => files.SelectedItem = "opc-test.dev"));
+					Assert.Equal("127.0.0.1", MainForm.OpcServers[0].Path);
+					Assert.Equal("local", MainForm.OpcServers[0].Description);
+					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02", "" }, MainForm.OpcServers[0].OpcItem.Take(3).Select(i => i.TagName));
+					Assert.Equal(3, MainForm.OpcServers[0].OpcItem[1].ChildrenItems.Count);
+					TreeNode server = Ui.Get<TreeView>(form, "serverTV").Nodes.Cast<TreeNode>().Single();
+					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02" }, server.Nodes.Cast<TreeNode>().Select(n => n.Text));
+				}
+				finally { File.Delete(path); }
+			}
+		}
+
+		[Fact]
+		public void ProjectIsSavedListedLoadedAndItsWidgetsShowTheServersValues()
+		{
+			using (MainForm form = FormWithLocalServer())
+			{
+				AddItems(form, "Channel.CombA_01", "Channel.CombA_02");
+				Ui.Call(form, "ViewAllServers");
+				// Two displays, each bound to the Value of one item (as the widget setup binds it).
+				ComboBox widgets = Ui.Get<ComboBox>(form, "widgetsComboBox");
+				for (int w = 0; w < 2; w++)
+				{
+					widgets.SelectedIndex = 0;
+					Ui.Answering(() => widgets.SelectedIndex = 5, DialogResult.OK);
+					var display = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[w];
+					var d = display.Digital_S;
+					d.id = "0." + w + ".0";
+					d.name = MainForm.OpcServers[0].appID + " [local]\\Channel.CombA_0" + (w + 1) + "\\Value";
+					display.Digital_S = d;
+					display.IsActivated = true;
+				}
+				string path = Path.Combine(MainForm.AppPath, "opc-test.prj");
+				try
+				{
+					Assert.Empty(Recorded.Driving(() => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty), DialogResult.OK, Recorded.FileDialogAnswer(path)));
+					ComboBox projects = Ui.Get<ComboBox>(form, "projectscomboBox");
+					Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
+					Assert.Contains("opc-test.prj", projects.Items.Cast<object>().Select(o => o.ToString()));
+
+					// Loaded through ProjectIPDlg, which lists the project's server; Connect runs it.
+					object[] listed = null;
+					Assert.Empty(Recorded.Driving(() => projects.SelectedItem = "opc-test.prj", DialogResult.OK, (typeof(ProjectIPDlg), f =>
+					{
+						listed = ((ProjectIPDlg)f).ipscomboBox.Items.Cast<object>().ToArray();
+						((ProjectIPDlg)f).connectbtn.PerformClick();
+					})));
+					Assert.Equal(new object[] { "127.0.0.1" }, listed);
+					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02" }, MainForm.OpcServers[0].OpcItem.Take(2).Select(i => i.TagName));
+					var shown = MainForm.TheSmallDoubleWidgets.Cast<SmallDisplayDoubleWidget>().ToList();
+					Assert.Equal(2, shown.Count);
+					DateTime end = DateTime.Now.AddSeconds(10);
+					while (shown.Any(s => s.displayDoubleCtl.Value == 0) && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+					// The stand-in's values run between 5 and 95.
+					Assert.All(shown, s => Assert.InRange(s.displayDoubleCtl.Value, 5, 95));
+				}
+				finally { File.Delete(path); }
+			}
 		}
 
 		[Fact]

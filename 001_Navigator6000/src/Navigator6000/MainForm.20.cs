@@ -184,7 +184,7 @@ namespace Navigator6000
 					// Passing false to append means an existing file with the chosen name is
 					// overwritten, not extended.
 					StreamWriter streamWriter = new StreamWriter(saveFileDialog.FileName, false);
-					if (MainForm.m_ClientUsed == "SYVIDEX")
+					if (MainForm.m_ClientUsed == "NORDY")
 					{
 						string text = "";
 						string text2 = "";

@@ -157,7 +157,7 @@ namespace Navigator6000
                     // The client type decides how the server part is written. Only this branch
                     // builds the XML declaration and opens HeadTag inline. MODBUS passes the open
                     // writer to SaveModebusDeviceToFile, with "ProjectFile" as the file type.
-                    if (m_ClientUsed == "SYVIDEX")
+                    if (m_ClientUsed == "NORDY")
                     {
                         //write servers
                         strContainer = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";

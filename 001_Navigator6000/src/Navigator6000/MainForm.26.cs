@@ -85,7 +85,7 @@ namespace Navigator6000
                     case 0:
                         {
                             deleteProjectBtn.Enabled = false;
-                            if (m_ClientUsed == "SYVIDEX")
+                            if (m_ClientUsed == "NORDY")
                             {
                                 for (i = 0; i < OpcServers.Length; i++)
                                 {
@@ -180,7 +180,7 @@ namespace Navigator6000
                                 // The design page is emptied before loading, so widgets of the old
                                 // project never remain next to the new one.
                                 designpageTopPanel.Controls.Clear();
-                                if (m_ClientUsed == "SYVIDEX")
+                                if (m_ClientUsed == "NORDY")
                                 {
                                     for (i = 0; i < OpcServers.Length; i++)
                                     {
@@ -325,8 +325,8 @@ namespace Navigator6000
                                 doc.XmlResolver = null;
                                 doc.Load(theFullPath);
 
-                                // A file with no Connection tag is treated as a SYVIDEX project.
-                                string theConnection = "SYVIDEX";
+                                // A file with no Connection tag is treated as a NORDY (OPC) project.
+                                string theConnection = "NORDY";
                                 XmlNode ConnectionTag = doc.SelectSingleNode("/HeadTag/Connection");
                                 if (ConnectionTag != null)
                                 {

@@ -1793,9 +1793,9 @@ namespace Navigator6000
                         descriptionTextBox.Text = MainForm.m_DeviceManagers[deviceid - 1].Description;
                     }
 
-                    // For the "SYVIDEX" client, the stored rate of this widget wins when it is
+                    // For the "NORDY" (OPC) client, the stored rate of this widget wins when it is
                     // non-zero. Rates display as whole seconds.
-                    if (MainForm.m_ClientUsed == "SYVIDEX")
+                    if (MainForm.m_ClientUsed == "NORDY")
                     {
                         if (m_DeviceRate != 0)
                         {
