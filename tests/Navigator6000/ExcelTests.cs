@@ -20,18 +20,20 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
-		public void ExcelExportWritesEveryPointRowAndOpensIt()
+		public void ExcelExportAfterOpenWritesEveryPointRowAndOpensIt()
 		{
-			using (var form = Recorded.Start()) // unregistered, Load opens the sample data file
+			using (var form = Recorded.Start())
 			{
+				Recorded.Open(form, Recorded.Record("excel.dat", new DateTime(2024, 3, 5, 10, 0, 0), 12, 2, (c, k) => c * 10 + k));
+				Assert.True(Ui.Get<Button>(form, "savebtn").Enabled);
 				CheckedListBox columns = Ui.Get<CheckedListBox>(form, "columnCheckedListBox");
 				for (int i = 0; i < columns.Items.Count; i++) columns.SetItemChecked(i, true);
+				File.Delete(MainForm.APPLICATIONDATAFOLDER + "\\Result.csv");
 
-				Assert.Empty(Ui.Answering(() => Ui.Call(form, "excelButton_Click", form, EventArgs.Empty)));
+				Assert.Empty(Ui.Answering(() => RecordedGraphTests.Press(form, "savebtn")));
 
-				int points = Ui.Get<DB>(form, "MyDB").MyDataSet.Tables["Point"].Rows.Count;
-				Assert.True(points > 0);
-				Assert.True(File.ReadAllLines(MainForm.APPLICATIONDATAFOLDER + "\\Result.csv").Length > points);
+				string[] lines = File.ReadAllLines(MainForm.APPLICATIONDATAFOLDER + "\\Result.csv");
+				Assert.Equal(12, lines.Count(l => l.StartsWith("03/05/2024 10:00:")));
 			}
 		}
 

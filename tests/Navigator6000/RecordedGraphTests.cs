@@ -55,6 +55,20 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void OriginalBringsBackTheScalesAsFirstPlotted()
+		{
+			double min = plot.XAxes[0].Min, span = plot.XAxes[0].Span, yMin = plot.YAxes[1].Min, ySpan = plot.YAxes[1].Span;
+			Press(form, "zoomInButton");
+			plot.YAxes[1].Min = -5;
+			plot.YAxes[1].Span = 50;
+			Press(form, "btnOrigScale");
+			Assert.Equal(min, plot.XAxes[0].Min);
+			Assert.Equal(span, plot.XAxes[0].Span);
+			Assert.Equal(yMin, plot.YAxes[1].Min);
+			Assert.Equal(ySpan, plot.YAxes[1].Span);
+		}
+
+		[Fact]
 		public void ManualZoomAndZoomScalesSetTheChosenAxes()
 		{
 			plot.YAxes[0].Min = -50;

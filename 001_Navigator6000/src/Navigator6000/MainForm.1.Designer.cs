@@ -209,6 +209,7 @@ namespace Navigator6000
 			this.zoomOutButton.Click += new System.EventHandler(this.zoomOutButton_Click);
 			this.zoomWindowButton.Click += new System.EventHandler(this.zoomWindowButton_Click);
 			this.zoomAllButton.Click += new System.EventHandler(this.zoomAllButton_Click);
+			this.btnOrigScale.Click += new System.EventHandler(this.btnOrigScale_Click);
 			this.zoomscalebtn.Click += new System.EventHandler(this.zoomscalebtn_Click);
 			this.manualzoombtn.Click += new System.EventHandler(this.manualzoombtn_Click);
 			this.dataCursorButton.Click += new System.EventHandler(this.dataCursorButton_Click);

@@ -79,6 +79,7 @@ namespace Navigator6000
 				}
 				LoadUserAnnotation();
 				DecodeDemo(m_FileOpened);
+				savebtn.Enabled = MyDB.MyDataSet.Tables["Point"].Rows.Count > 0;
 				// DecodeDemo enables Forward while the first file has more to read; the next files
 				// are read by Forward too.
 				if (m_SelectedFiles.FileNames.Count > 1)
@@ -546,6 +547,30 @@ namespace Navigator6000
 			{
 				MessageBox.Show("Can't print graph. " + ex.Message);
 			}
+		}
+
+		/// <summary>
+		/// Puts the main plot back to the X span and the Y scales recorded when the data was
+		/// plotted. Jumping to the beginning then replaces the saved X minimum with the first
+		/// sample's X, as on the channel pages.
+		/// </summary>
+		private void btnOrigScale_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				dataChartPlot.SuspendLayout();
+				dataChartPlot.XAxes[0].Min = OrigX_ScaleSet.min;
+				dataChartPlot.XAxes[0].Span = OrigX_ScaleSet.span;
+				for (int i = 0; i < MaxChannels; i++)
+				{
+					dataChartPlot.YAxes[i].Min = OrigY_ScaleSet[i].min;
+					dataChartPlot.YAxes[i].Span = OrigY_ScaleSet[i].span;
+				}
+				toBeginningButton_Click(toBeginningButton, e);
+				dataChartPlot.ResumeLayout();
+			}
+			catch
+			{ }
 		}
 		#endregion
 
