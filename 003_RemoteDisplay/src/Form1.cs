@@ -370,6 +370,8 @@ namespace RemoteDisplay
 			// Form1
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			// Setup sets fixed widths: font scaling (Mono's default font is wider) would push past them.
+			this.AutoScale = false;
 			this.ClientSize = new System.Drawing.Size(307, 273);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																																	this.panel2,

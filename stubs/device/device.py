@@ -58,7 +58,7 @@ def words(vals):
 
 
 def texts(vals):
-    return b"".join(v.encode("ascii")[:8].ljust(8, b"\0") for v in vals)
+    return b"".join(v.encode("ascii")[:8].ljust(8, b" ") for v in vals)
 
 
 def clock(now):

@@ -144,23 +144,27 @@ namespace Tests.Navigator6000
 			string start = Save("start");
 			MainForm.DataChart.Channels.Channel[0].Tag = "Boiler 2";
 			string end = Save("end");
+			// the session's files as the recorder names them, in a local folder
+			string act = Directory.CreateDirectory(Path.Combine(dir, "act")).FullName, session = Path.Combine(act, "nctest-0105");
+			File.Copy(start, session + "1000-START-config.xml");
+			File.Copy(Path.Combine(dir, "start_Displays.xml"), session + "1000-START-display.xml");
+			File.Copy(end, session + "1030-END-config.xml");
+			File.Copy(Path.Combine(dir, "end_Displays.xml"), session + "1030-END-display.xml");
 			string oldAppPath = MainForm.AppPath;
 			using (var form = new MainForm())
 			{
 				MainForm.AppPath = dir;
 				try
 				{
-					// an activity as ProcessLogInfos makes it from the device log files on this PC
-					form.m_LogActivities.Add(new MainForm.S_LogActivity
+					// Local: the folder is picked in the folder browser
+					var folder = (typeof(CommonDialog).GetNestedType("DialogForm", System.Reflection.BindingFlags.NonPublic), (Action<Form>)(f =>
 					{
-						UserID = "Admin",
-						StartConfigName = start, StartConfigDT = new DateTime(2026, 1, 5, 10, 0, 0),
-						EndConfigName = end, EndConfigDT = new DateTime(2026, 1, 5, 10, 30, 0),
-						StartDisplayName = Path.Combine(dir, "start_Displays.xml"),
-						EndDisplayName = Path.Combine(dir, "end_Displays.xml"),
-					});
+						Ui.Get<FolderBrowserDialog>(f, "owner").SelectedPath = act;
+						f.DialogResult = DialogResult.OK;
+					}));
+					Assert.Empty(Recorded.Driving(() => Ui.Call(form, "localbtn_Click", form, EventArgs.Empty), DialogResult.OK, folder));
 					ListBox activities = Ui.Get<ListBox>(form, "logactivitylistBox");
-					activities.Items.Add("01/05/2026 10:00   Admin");
+					Assert.Equal("01/05/" + DateTime.Now.Year + " 10:00   nctest", activities.Items.Cast<string>().Single());
 					activities.SelectedIndex = 0;
 					Assert.Empty(Ui.Answering(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
 

@@ -321,8 +321,8 @@ namespace Tests.Navigator6000
 		}
 
 		/// <summary>A project saved from the dashboard: the recorder, a display of its channel 1
-		/// and a trend of it (their items set as the widget setup sets them).</summary>
-		string SaveProject(MainForm form)
+		/// and a trend of it (their items set as the widget setup sets them); after Run if run.</summary>
+		string SaveProject(MainForm form, bool run = false)
 		{
 			AddRecorder(form);
 			PickItems(form, "Channel.Value_01");
@@ -340,6 +340,13 @@ namespace Tests.Navigator6000
 			var channel = (TrendWidget.Channel_Struct)trend.Trend_S.Channel_S[0];
 			channel.name = item;
 			trend.Trend_S.Channel_S[0] = channel;
+			if (run)
+			{
+				// the tags and units the recorder sent are saved with the project
+				Assert.Empty(Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
+				Until(() => MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag?.StartsWith("CH01") == true);
+				Assert.StartsWith("CH01", MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag);
+			}
 			string file = Path.Combine(dir, "plant.prj");
 			FileDialogAnswer(file, () => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty));
 			return file;
@@ -350,9 +357,10 @@ namespace Tests.Navigator6000
 		{
 			MainForm form = ModbusForm();
 			{
-				SaveProject(form);
+				SaveProject(form, run: true);
 				ComboBox projects = Ui.Get<ComboBox>(form, "pjcomboBox");
 				Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
+				Assert.Contains("plant.prj", projects.Items.Cast<object>());
 				Assert.Empty(Ui.Answering(() =>
 				{
 					projects.SelectedItem = "plant.prj";

@@ -279,9 +279,9 @@ namespace Navigator6000
 
                         foreach (FileInfo fi in di.GetFiles())
                         {
-                            // Only the name after the last backslash is parsed, but the full path
-                            // is stored as fileName so the file can be opened later.
-                            string st = (fi.FullName).Substring(fi.FullName.LastIndexOf("\\")+1);
+                            // Only the file name is parsed, but the full path is stored as
+                            // fileName so the file can be opened later.
+                            string st = Path.GetFileName(fi.FullName);
                             string[] Stn = st.Split(Del, StringSplitOptions.RemoveEmptyEntries);
                             // At least three dash-separated pieces are needed (user or empty,
                             // time, kind). Other files in the folder are ignored.
