@@ -12,6 +12,8 @@ namespace Tests
 	public static class Device
 	{
 		public const string Ip = "127.0.0.1";
+		/// <summary>The files the device serves (a fresh copy of stubs/device/root at each start).</summary>
+		public static readonly string Root = Path.Combine(Path.GetTempPath(), "dc-device");
 		static readonly int[] Ports = { 21, 502, 505, 506 };
 		static readonly object gate = new object();
 		static Process process;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
@@ -31,25 +32,34 @@ namespace Tests
 			throw new MissingMethodException(owner.GetType().Name, name);
 		}
 
-		/// <summary>Runs action; each modal box it opens is answered with the next of answers
-		/// (the last one repeats) and its text is returned.</summary>
-		public static List<string> Answering(Action action, params DialogResult[] answers)
+		/// <summary>Runs action; each modal form it opens goes to the next handler for its type
+		/// (which closes it); other boxes (messages) are answered with answer. Returns their texts:
+		/// the title, the controls' texts and a message box's text.</summary>
+		public static List<string> Driving(Action action, DialogResult answer = DialogResult.OK, params (Type type, Action<Form> handle)[] handlers)
 		{
-			var seen = new List<string>();
-			var open = new HashSet<Form>();
-			foreach (Form f in Application.OpenForms) open.Add(f);
+			var messages = new List<string>();
+			var queue = handlers.ToList();
+			var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
-				foreach (Form f in new List<Form>(EnumerateForms()))
+				seen.RemoveWhere(f => !f.Visible);	// a box shown again is handled again
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
-					if (open.Contains(f) || !f.Visible || !f.Modal) continue;
+					if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
+					seen.Add(f);
+					var handler = queue.FirstOrDefault(h => h.type.IsInstanceOfType(f));
+					if (handler.handle != null)
+					{
+						queue.Remove(handler);
+						f.BeginInvoke(handler.handle, f);	// after this tick, so the boxes it opens are seen too
+						continue;
+					}
 					string text = f.Text;
 					foreach (Control c in f.Controls) text += "|" + c.Text;
 					FieldInfo message = f.GetType().GetField("msgbox_text", All); // Mono's MessageBox form
 					if (message != null) text += "|" + message.GetValue(f);
-					seen.Add(text);
-					DialogResult answer = answers.Length == 0 ? DialogResult.OK : answers[Math.Min(seen.Count - 1, answers.Length - 1)];
+					messages.Add(text);
 					f.DialogResult = answer;
 					f.Close();
 				}
@@ -57,8 +67,21 @@ namespace Tests
 			timer.Start();
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
-			return seen;
+			return messages;
 		}
+
+		/// <summary>Answers a (Mono) file dialog with path. A save box takes it whole; an open box
+		/// goes into the folder first, then takes the name (Mono's takes no full path).</summary>
+		public static (Type, Action<Form>) FileDialogAnswer(string path) =>
+			(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), f =>
+			{
+				var dialog = Get<FileDialog>(f, "owner");
+				foreach (string text in dialog is SaveFileDialog ? new[] { path } : new[] { Path.GetDirectoryName(path), Path.GetFileName(path) })
+				{
+					Get<ComboBox>(dialog, "fileNameComboBox").Text = text;
+					Get<Button>(dialog, "openSaveButton").PerformClick();
+				}
+			});
 
 		/// <summary>Runs action; the first shown form of type T is handed to fill (which closes it).</summary>
 		public static void WithDialog<T>(Action action, Action<T> fill) where T : Form
@@ -76,13 +99,6 @@ namespace Tests
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
 			Assert.True(done, typeof(T).Name + " was not shown");
-		}
-
-		static IEnumerable<Form> EnumerateForms()
-		{
-			var list = new List<Form>();
-			foreach (Form f in Application.OpenForms) list.Add(f);
-			return list;
 		}
 	}
 }

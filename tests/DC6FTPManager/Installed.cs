@@ -31,7 +31,7 @@ namespace Tests.DC6FTPManager
 			Form = new ftpmanager::DC6FTPManager.MainForm();
 			string[] args = Environment.GetCommandLineArgs();
 			mono_runtime_set_main_args(1, new[] { Path.Combine(Dir, "DC6FTPManager.exe") });
-			try { return Ui.Answering(() => Form.Show()); }
+			try { return Ui.Driving(() => Form.Show()); }
 			finally { mono_runtime_set_main_args(args.Length, args); }
 		}
 
@@ -44,7 +44,7 @@ namespace Tests.DC6FTPManager
 			Ui.Get<ComboBox>(Form, "ipcomboBox").Text = Device.Ip;
 			Ui.Get<ComboBox>(Form, "usercomboBox").Text = user;
 			Ui.Get<TextBox>(Form, "ftppasswordtextBox").Text = password;
-			return Ui.Answering(() => Ui.Call(Form, "connectbtn_Click", null, EventArgs.Empty));
+			return Ui.Driving(() => Ui.Call(Form, "connectbtn_Click", null, EventArgs.Empty));
 		}
 
 		/// <summary>The child of nodes whose label starts with name (labels are padded with spaces).</summary>

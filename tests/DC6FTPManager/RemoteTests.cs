@@ -14,7 +14,6 @@ namespace Tests.DC6FTPManager
 	[Collection("DC6FTPManager")]
 	public class RemoteTests : IDisposable
 	{
-		static readonly string DeviceRoot = Path.Combine(Path.GetTempPath(), "dc-device");
 		readonly Installed app = new Installed();
 		readonly string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
 		readonly string local;
@@ -48,7 +47,7 @@ namespace Tests.DC6FTPManager
 		[Fact]
 		public void BrowsingAFolderListsItsFilesWithSizeAndDate()
 		{
-			string folder = Path.Combine(DeviceRoot, "USB HD", name);
+			string folder = Path.Combine(Device.Root, "USB HD", name);
 			Directory.CreateDirectory(Path.Combine(folder, "sub"));
 			File.WriteAllBytes(Path.Combine(folder, "big.dat"), new byte[3 * 1024 * 1024]);
 			app.Connect("admin", "admin");
@@ -70,7 +69,7 @@ namespace Tests.DC6FTPManager
 		[Fact]
 		public void DownloadCopiesAFileAndAWholeFolder()
 		{
-			string folder = Path.Combine(DeviceRoot, "USB HD", name);
+			string folder = Path.Combine(Device.Root, "USB HD", name);
 			Directory.CreateDirectory(Path.Combine(folder, "sub"));
 			File.WriteAllText(Path.Combine(folder, "a.csv"), "1,2,3");
 			File.WriteAllBytes(Path.Combine(folder, "sub", "b.dat"), Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray());
@@ -79,13 +78,13 @@ namespace Tests.DC6FTPManager
 
 			app.Click(app.Remote, Installed.Node(remote.Nodes, "a.csv"));
 			app.Click(app.Local, target);
-			var boxes = Ui.Answering(() => Ui.Call(app.Form, "downloadbtn_Click", null, EventArgs.Empty), DialogResult.Yes);
+			var boxes = Ui.Driving(() => Ui.Call(app.Form, "downloadbtn_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.Single(boxes);
 			Assert.Equal("1,2,3", File.ReadAllText(Path.Combine(local, "a.csv")));
 
 			app.Click(app.Remote, remote);
 			app.Click(app.Local, target);
-			boxes = Ui.Answering(() => Ui.Call(app.Form, "downloadbtn_Click", null, EventArgs.Empty), DialogResult.Yes);
+			boxes = Ui.Driving(() => Ui.Call(app.Form, "downloadbtn_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.Single(boxes);
 			Assert.Equal("1,2,3", File.ReadAllText(Path.Combine(local, name, "a.csv")));
 			Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "sub", "b.dat")), File.ReadAllBytes(Path.Combine(local, name, "sub", "b.dat")));
@@ -94,7 +93,7 @@ namespace Tests.DC6FTPManager
 		[Fact]
 		public void UploadStoresTheLocalFileInTheChosenRemoteFolder()
 		{
-			Directory.CreateDirectory(Path.Combine(DeviceRoot, "CF Card", name));
+			Directory.CreateDirectory(Path.Combine(Device.Root, "CF Card", name));
 			byte[] data = Enumerable.Range(0, 50000).Select(i => (byte)(i * 7)).ToArray();
 			File.WriteAllBytes(Path.Combine(local, "up.dat"), data);
 			TreeNode remote = Browse("CF Card");
@@ -102,15 +101,15 @@ namespace Tests.DC6FTPManager
 
 			app.Click(app.Remote, remote);
 			app.Click(app.Local, file);
-			Assert.Empty(Ui.Answering(() => Ui.Call(app.Form, "uploadbtn_Click", null, EventArgs.Empty)));
-			Assert.Equal(data, File.ReadAllBytes(Path.Combine(DeviceRoot, "CF Card", name, "up.dat")));
+			Assert.Empty(Ui.Driving(() => Ui.Call(app.Form, "uploadbtn_Click", null, EventArgs.Empty)));
+			Assert.Equal(data, File.ReadAllBytes(Path.Combine(Device.Root, "CF Card", name, "up.dat")));
 			Assert.Contains("49 KB", Installed.Node(remote.Nodes, "up.dat").Text);
 		}
 
 		[Fact]
 		public void DeleteRemovesARemoteFileAndAWholeFolder()
 		{
-			string folder = Path.Combine(DeviceRoot, "USB HD2", name);
+			string folder = Path.Combine(Device.Root, "USB HD2", name);
 			Directory.CreateDirectory(Path.Combine(folder, "d", "e"));
 			File.WriteAllText(Path.Combine(folder, "f.txt"), "f");
 			File.WriteAllText(Path.Combine(folder, "d", "g.txt"), "g");
@@ -118,13 +117,13 @@ namespace Tests.DC6FTPManager
 			TreeNode remote = Browse("USB HD2");
 
 			app.Click(app.Remote, Installed.Node(remote.Nodes, "f.txt"), MouseButtons.Right);
-			var boxes = Ui.Answering(() => Ui.Call(app.Form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.Yes);
+			var boxes = Ui.Driving(() => Ui.Call(app.Form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.Single(boxes);
 			Assert.False(File.Exists(Path.Combine(folder, "f.txt")));
 			Assert.Equal(new[] { "d" }, remote.Nodes.Cast<TreeNode>().Select(Label));
 
 			app.Click(app.Remote, Installed.Node(remote.Nodes, "d"), MouseButtons.Right);
-			Ui.Answering(() => Ui.Call(app.Form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.Yes);
+			Ui.Driving(() => Ui.Call(app.Form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.Equal(new string[0], Directory.GetFileSystemEntries(folder));
 			Assert.Empty(remote.Nodes);
 		}
@@ -140,7 +139,7 @@ namespace Tests.DC6FTPManager
 			Assert.True(timer.Enabled);
 
 			app.Local.Nodes.Clear();
-			Assert.Empty(Ui.Answering(() => Ui.Call(app.Form, "updatelocallistbtn_Click", null, EventArgs.Empty)));
+			Assert.Empty(Ui.Driving(() => Ui.Call(app.Form, "updatelocallistbtn_Click", null, EventArgs.Empty)));
 			Assert.Equal(Environment.GetLogicalDrives(), app.Local.Nodes.Cast<TreeNode>().Select(n => n.Text));
 			Assert.Equal(4, app.Remote.Nodes.Count);
 			Assert.True(client.IsConnected);
@@ -157,7 +156,7 @@ namespace Tests.DC6FTPManager
 			Ui.Get<ComboBox>(app.Form, "ipcomboBox").Text = "127.0.0.3";
 			Ui.Get<ComboBox>(app.Form, "usercomboBox").Text = "admin";
 			Ui.Get<TextBox>(app.Form, "ftppasswordtextBox").Text = "admin";
-			Assert.Empty(Ui.Answering(() => Ui.Call(app.Form, "connectbtn_Click", null, EventArgs.Empty)));
+			Assert.Empty(Ui.Driving(() => Ui.Call(app.Form, "connectbtn_Click", null, EventArgs.Empty)));
 			Assert.False(Ui.Get<ftpmanager::FTPClient>(app.Form, "m_FTPClient").IsConnected);
 			Assert.Empty(app.Remote.Nodes);
 			Assert.False(File.Exists(Path.Combine(app.Dir, "Devices.ini")));
@@ -166,7 +165,7 @@ namespace Tests.DC6FTPManager
 		[Fact]
 		public void WhatIsGoneFromTheRecorderIsReportedOnDownloadUploadAndDelete()
 		{
-			string folder = Path.Combine(DeviceRoot, "USB HD", name);
+			string folder = Path.Combine(Device.Root, "USB HD", name);
 			Directory.CreateDirectory(Path.Combine(folder, "sub"));
 			File.WriteAllText(Path.Combine(folder, "x.txt"), "x");
 			File.WriteAllText(Path.Combine(local, "up.txt"), "up");
@@ -177,17 +176,17 @@ namespace Tests.DC6FTPManager
 
 			app.Click(app.Remote, Installed.Node(remote.Nodes, "x.txt"));
 			app.Click(app.Local, target);
-			var boxes = Ui.Answering(() => Ui.Call(app.Form, "downloadbtn_Click", null, EventArgs.Empty), DialogResult.Yes);
+			var boxes = Ui.Driving(() => Ui.Call(app.Form, "downloadbtn_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.EndsWith("|Donwload file failed.", boxes.Last());
 			Assert.False(File.Exists(Path.Combine(local, "x.txt")));
 
 			app.Click(app.Remote, Installed.Node(remote.Nodes, "sub"));
 			app.Click(app.Local, Installed.Node(target.Nodes, "up.txt"));
-			boxes = Ui.Answering(() => Ui.Call(app.Form, "uploadbtn_Click", null, EventArgs.Empty));
+			boxes = Ui.Driving(() => Ui.Call(app.Form, "uploadbtn_Click", null, EventArgs.Empty));
 			Assert.Equal(new[] { "|OK|Upload file failed." }, boxes);
 
 			app.Click(app.Remote, Installed.Node(remote.Nodes, "x.txt"), MouseButtons.Right);
-			boxes = Ui.Answering(() => Ui.Call(app.Form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.Yes);
+			boxes = Ui.Driving(() => Ui.Call(app.Form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.Equal(3, boxes.Count);
 			Assert.EndsWith("|550 No such file or directory.", boxes[1]);
 			Assert.Contains("|Can not delete \\USB HD\\" + name + "\\x.txt\\.", boxes[2]);

@@ -51,7 +51,7 @@ namespace Tests.DC6FTPManager
 			using (var app = new Installed())
 			{
 				app.Start();
-				var boxes = Ui.Answering(() => Ui.Call(app.Form, "helppictureBox_Click", null, EventArgs.Empty));
+				var boxes = Ui.Driving(() => Ui.Call(app.Form, "helppictureBox_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { "|OK|No Document to view." }, boxes);
 
 				// an xdg-open that notes the file it is asked to open
@@ -62,7 +62,7 @@ namespace Tests.DC6FTPManager
 				File.Copy(Path.Combine(Repo(), "002_DC6FTPManager", "FTP Manager.doc"), Path.Combine(app.Dir, "FTP Manager.doc"));
 				string path = Environment.GetEnvironmentVariable("PATH");
 				Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-				try { Assert.Empty(Ui.Answering(() => Ui.Call(app.Form, "helppictureBox_Click", null, EventArgs.Empty))); }
+				try { Assert.Empty(Ui.Driving(() => Ui.Call(app.Form, "helppictureBox_Click", null, EventArgs.Empty))); }
 				finally { Environment.SetEnvironmentVariable("PATH", path); }
 				for (int i = 0; i < 50 && !File.Exists(opened); i++) Thread.Sleep(100);
 				Assert.Equal(Path.Combine(app.Dir, "FTP Manager.doc"), File.ReadAllText(opened));

@@ -82,7 +82,7 @@ namespace Tests.Navigator6000
 				Assert.Equal("C01*2+(3-1)", f.formulaBox.Text);
 				Click(f, "btnTest");
 				f.textBoxC01.Text = "5";
-				Assert.Empty(Ui.Answering(() => Click(f, "btnCal")));
+				Assert.Empty(Ui.Driving(() => Click(f, "btnCal")));
 				Assert.Equal("12", f.finalResultBox.Text);
 
 				Click(f, "btnTest", "btnAccept");
@@ -109,7 +109,7 @@ namespace Tests.Navigator6000
 			Press(f, "btnTest");
 			f.textBoxC01.Text = "5";
 			f.formulaBox.Text = formula;
-			var boxes = Ui.Answering(() => Press(f, "btnCal"));
+			var boxes = Ui.Driving(() => Press(f, "btnCal"));
 			Assert.Equal(result, f.finalResultBox.Text);
 			Assert.Equal(refusal < 0, f.Tested);
 			if (refusal < 0) Assert.Empty(boxes);
@@ -137,7 +137,7 @@ namespace Tests.Navigator6000
 
 				Press(g, "btnTest");
 				g.textBoxC01.Text = c01;
-				Ui.Answering(() => Press(g, "btnCal"));
+				Ui.Driving(() => Press(g, "btnCal"));
 				Assert.Equal(result, g.finalResultBox.Text);
 				Assert.Equal(result != "", g.Tested);
 

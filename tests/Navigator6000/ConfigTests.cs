@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -30,7 +29,7 @@ namespace Tests.Navigator6000
 		string Save(string name)
 		{
 			string path = Path.Combine(dir, name + ".xml");
-			var boxes = Ui.Answering(() =>
+			var boxes = Ui.Driving(() =>
 			{
 				// WriteConfig is internal: made as configsaveasbtn_Click makes it
 				object wc = Activator.CreateInstance(typeof(MainForm).Assembly.GetType("Navigator6000.WriteConfig"));
@@ -64,35 +63,6 @@ namespace Tests.Navigator6000
 			MainForm.DataChart.Displays.Display[0].Control[0].Type = "Chart";
 		}
 
-		/// <summary>Runs action, answers the save dialog it opens with path and returns the
-		/// message boxes shown after it (answered OK).</summary>
-		static List<string> SavingAs(Action action, string path)
-		{
-			var boxes = new List<string>();
-			bool saved = false;
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-				if (dialog == null) return;
-				if (!saved)
-				{
-					saved = true;
-					dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-					dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-					return;
-				}
-				boxes.Add(dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(dialog) as string ?? dialog.Text);
-				dialog.DialogResult = DialogResult.OK;
-				dialog.Close();
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			Assert.True(saved, "no save dialog");
-			return boxes;
-		}
-
 		[Fact]
 		public void ConfigShownInTheTabsIsEditedAndSavedAs()
 		{
@@ -113,7 +83,7 @@ namespace Tests.Navigator6000
 				Assert.Equal("Boiler", tag.Text);
 
 				tag.Text = "Boiler 2";
-				Assert.Empty(SavingAs(() => Ui.Call(form, "configsaveasbtn_Click", form, EventArgs.Empty), Path.Combine(dir, "saved.xml")));
+				Assert.Empty(Ui.Driving(() => Ui.Call(form, "configsaveasbtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(Path.Combine(dir, "saved.xml"))));
 			}
 			Open("saved");
 			Assert.Equal("Boiler 2", MainForm.DataChart.Channels.Channel[0].Tag);
@@ -162,11 +132,11 @@ namespace Tests.Navigator6000
 						Ui.Get<FolderBrowserDialog>(f, "owner").SelectedPath = act;
 						f.DialogResult = DialogResult.OK;
 					}));
-					Assert.Empty(Recorded.Driving(() => Ui.Call(form, "localbtn_Click", form, EventArgs.Empty), DialogResult.OK, folder));
+					Assert.Empty(Ui.Driving(() => Ui.Call(form, "localbtn_Click", form, EventArgs.Empty), DialogResult.OK, folder));
 					ListBox activities = Ui.Get<ListBox>(form, "logactivitylistBox");
 					Assert.Equal("01/05/" + DateTime.Now.Year + " 10:00   nctest", activities.Items.Cast<string>().Single());
 					activities.SelectedIndex = 0;
-					Assert.Empty(Ui.Answering(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
+					Assert.Empty(Ui.Driving(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
 
 					Assert.Single(Ui.Get<Panel>(form, "configactivitytoppanel").Controls.OfType<ConfigCompareCtl>());
 					Assert.Contains(File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt")),
@@ -196,7 +166,7 @@ namespace Tests.Navigator6000
 				ctl.m_EndFile = "end.xml";
 				ctl.m_StartDT = "01/05/2026 10:00";
 				ctl.m_EndDT = "01/06/2026 11:30";
-				var boxes = Ui.Answering(() => ctl.CompareConfigFiles(start, end,
+				var boxes = Ui.Driving(() => ctl.CompareConfigFiles(start, end,
 					Path.Combine(dir, "start_Displays.xml"), Path.Combine(dir, "end_Displays.xml")));
 				Assert.Empty(boxes);
 

@@ -30,7 +30,7 @@ namespace Tests.Navigator6000
 				for (int i = 0; i < columns.Items.Count; i++) columns.SetItemChecked(i, true);
 				File.Delete(MainForm.APPLICATIONDATAFOLDER + "\\Result.csv");
 
-				Assert.Empty(Ui.Answering(() => RecordedGraphTests.Press(form, "savebtn")));
+				Assert.Empty(Ui.Driving(() => RecordedGraphTests.Press(form, "savebtn")));
 
 				string[] lines = File.ReadAllLines(MainForm.APPLICATIONDATAFOLDER + "\\Result.csv");
 				Assert.Equal(12, lines.Count(l => l.StartsWith("03/05/2024 10:00:")));
@@ -42,7 +42,7 @@ namespace Tests.Navigator6000
 		{
 			using (var form = new MainForm())
 			{
-				Assert.Empty(Ui.Answering(form.ExportDailyReport));
+				Assert.Empty(Ui.Driving(form.ExportDailyReport));
 				Assert.StartsWith("Date,Chan,Start Time,", File.ReadAllText(MainForm.APPLICATIONDATAFOLDER + "\\DailyReport.csv"));
 			}
 		}

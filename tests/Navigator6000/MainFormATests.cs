@@ -53,16 +53,11 @@ namespace Tests.Navigator6000
 			}
 		}
 
-		/// <summary>The main window as Program.Main makes it, its data path (registered by the
-		/// start as the program's folder) being this test's folder, which holds the program's files.</summary>
+		/// <summary>The main window as Program.Main makes it (Recorded.Start), disposed with the test.</summary>
 		MainForm Start()
 		{
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
-				key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
-			var form = new MainForm();
+			MainForm form = Recorded.Start();
 			forms.Add(form);
-			form.Show();
-			Application.DoEvents();
 			return form;
 		}
 
@@ -124,7 +119,7 @@ namespace Tests.Navigator6000
 				dlg.Close();
 			}))).Append((typeof(UpdateDialogBox), f => { f.DialogResult = DialogResult.Cancel; f.Close(); })).ToArray();
 
-			List<string> messages = Recorded.Driving(() => Click(form, "menuUpdate"), DialogResult.OK, steps);
+			List<string> messages = Ui.Driving(() => Click(form, "menuUpdate"), DialogResult.OK, steps);
 
 			Assert.Equal(2, messages.Count);
 			Assert.Contains("Incorrect serial number", messages[0]);
@@ -143,11 +138,11 @@ namespace Tests.Navigator6000
 			Assert.True(File.Exists(AppData + "\\UserList.lst"));
 			Assert.Equal("23287", User("Admin").Psword);
 
-			List<string> messages = Recorded.Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
+			List<string> messages = Ui.Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
 			Assert.Contains("don't match", Assert.Single(messages));
 			Assert.False(form.m_Loggedin);
 
-			Assert.Empty(Recorded.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK));
+			Assert.Empty(Ui.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK));
 			Assert.True(form.m_Loggedin);
 			Assert.Equal("Admin logged in", Get<EditEx>(form, "editEx6").Text);
 			Assert.True(User("Admin").Login);
@@ -166,17 +161,17 @@ namespace Tests.Navigator6000
 			MainForm.PasswordList.Add(new S_Password { UserID = "oper", Psword = "opass", Active = true, Retries = 2, ExpDate = DateTime.Today.AddDays(5), OldPsword = "opass", FirstName = "O", LastName = "P", AutoLogoutTime = 600000 });
 
 			for (int i = 0; i < 4; i++)
-				Recorded.Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
+				Ui.Driving(() => Login(form, "Admin", "wrong"), DialogResult.OK);
 			Assert.True(User("Admin").Active);
 
-			Assert.Single(Recorded.Driving(() => Login(form, "oper", "bad"), DialogResult.OK));
+			Assert.Single(Ui.Driving(() => Login(form, "oper", "bad"), DialogResult.OK));
 			Assert.True(User("oper").Active);
-			List<string> messages = Recorded.Driving(() => Login(form, "oper", "bad"), DialogResult.OK);
+			List<string> messages = Ui.Driving(() => Login(form, "oper", "bad"), DialogResult.OK);
 			Assert.Contains("oper is deactived", messages.Last());
 			Assert.False(User("oper").Active);
 
 			// The right password no longer helps, and the file keeps the user inactive.
-			Assert.Contains("does not exist", Recorded.Driving(() => Login(form, "oper", "opass"), DialogResult.OK).Single());
+			Assert.Contains("does not exist", Ui.Driving(() => Login(form, "oper", "opass"), DialogResult.OK).Single());
 			Assert.False(form.m_Loggedin);
 			MainForm.PasswordList.Clear();
 			Start();
@@ -200,7 +195,7 @@ namespace Tests.Navigator6000
 				dlg.confirmpasstextBox.Text = "newpass";
 				dlg.okbtn.PerformClick();
 			}));
-			Assert.Empty(Recorded.Driving(() => Login(form, "oper", "opass"), DialogResult.OK, change));
+			Assert.Empty(Ui.Driving(() => Login(form, "oper", "opass"), DialogResult.OK, change));
 
 			Assert.True(form.m_Loggedin);
 			Assert.Equal("newpass", User("oper").Psword);
@@ -215,7 +210,7 @@ namespace Tests.Navigator6000
 		{
 			PasswordsOn();
 			MainForm form = Start();
-			Recorded.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
+			Ui.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
 			Assert.True(Get<System.Timers.Timer>(form, "AutoLogoutTimer").Enabled);
 
 			Ui.Call(form, "AutoLogoutTimer_Elapsed", null, null);
@@ -246,7 +241,7 @@ namespace Tests.Navigator6000
 				((ConfirPasswordDlg)f).okbtn.PerformClick();
 			}));
 			// Password administration sits behind the level-0 gate: its handler is called directly.
-			return Recorded.Driving(() => Ui.Call(form, "passwordmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, add, confirmation);
+			return Ui.Driving(() => Ui.Call(form, "passwordmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, add, confirmation);
 		}
 
 		[Fact]
@@ -260,7 +255,7 @@ namespace Tests.Navigator6000
 			PasswordsOn();
 			form = Start();
 			Assert.Equal("secret1", User("jdoe").Psword);
-			Assert.Empty(Recorded.Driving(() => Login(form, "jdoe", "secret1"), DialogResult.OK));
+			Assert.Empty(Ui.Driving(() => Login(form, "jdoe", "secret1"), DialogResult.OK));
 			Assert.True(form.m_Loggedin);
 		}
 
@@ -280,19 +275,19 @@ namespace Tests.Navigator6000
 		{
 			PasswordsOn();
 			MainForm form = Start();
-			Recorded.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
+			Ui.Driving(() => Login(form, "Admin", "23287"), DialogResult.OK);
 
-			Assert.Empty(Recorded.Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
+			Assert.Empty(Ui.Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
 			ViewLogDlg view = Application.OpenForms.OfType<ViewLogDlg>().Single();
 			Assert.EndsWith("Admin Login", (string)view.loglistBox.Items[0]);
 
-			Assert.Single(Recorded.Driving(() => view.deletebtn.PerformClick(), DialogResult.Yes));
+			Assert.Single(Ui.Driving(() => view.deletebtn.PerformClick(), DialogResult.Yes));
 			Assert.Empty(view.loglistBox.Items);
-			Assert.Contains("No activity log to print", Recorded.Driving(() => view.printlogBtn.PerformClick(), DialogResult.OK).Single());
+			Assert.Contains("No activity log to print", Ui.Driving(() => view.printlogBtn.PerformClick(), DialogResult.OK).Single());
 			view.okbtn.PerformClick();
 
 			// The log the view reads is the one deleted.
-			Assert.Empty(Recorded.Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
+			Assert.Empty(Ui.Driving(() => Click(form, "logmenuItem"), DialogResult.OK));
 			view = Application.OpenForms.OfType<ViewLogDlg>().Single();
 			Assert.DoesNotContain(view.loglistBox.Items.Cast<string>(), line => line.EndsWith("Admin Login"));
 			view.okbtn.PerformClick();
@@ -310,7 +305,7 @@ namespace Tests.Navigator6000
 				dlg.okbtn.PerformClick();
 			}));
 			// Options sit behind the level-0 gate: the handler is called directly.
-			Recorded.Driving(() => Ui.Call(form, "optionsmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, options);
+			Ui.Driving(() => Ui.Call(form, "optionsmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, options);
 
 			RegistryKey key = Registry.CurrentUser.OpenSubKey(MainForm.m_ProductName);
 			Assert.Equal("3", key.GetValue("Decimals"));
@@ -342,7 +337,7 @@ namespace Tests.Navigator6000
 			MainForm form = Start();
 			Registry.CurrentUser.OpenSubKey(MainForm.m_ProductName, true).SetValue("Serial", "ab12-cd34");
 			string serial = null;
-			Recorded.Driving(() => Click(form, "menuAbout"), DialogResult.OK,
+			Ui.Driving(() => Click(form, "menuAbout"), DialogResult.OK,
 				(typeof(AboutDialog), f => { serial = ((AboutDialog)f).serialNum.Text; f.Close(); }));
 			Assert.Equal("AB12-CD34", serial);
 		}
@@ -361,7 +356,7 @@ namespace Tests.Navigator6000
 			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
 			try
 			{
-				Assert.Empty(Recorded.Driving(() => Click(form, "helpcontentmenuItem"), DialogResult.OK));
+				Assert.Empty(Ui.Driving(() => Click(form, "helpcontentmenuItem"), DialogResult.OK));
 				for (int i = 0; i < 100 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(50);
 				string manual = File.ReadAllText(opened);
 				Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "exhibitorman.pdf"), manual);

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using global::Navigator6000;
 using Iocomp.Instrumentation.Plotting;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Tests.Navigator6000
@@ -35,8 +34,8 @@ namespace Tests.Navigator6000
 				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleData", "Sample18A.dat"), copy);
 			var form = new MainForm();
 			// Load fills the graph's channel lists (and, unregistered, shows the demo file).
-			Ui.Answering(() => Ui.Call(form, "MainForm_Load", form, EventArgs.Empty));
-			Ui.Answering(() => Ui.Call(form, "DecodeDemo", copy));
+			Ui.Driving(() => Ui.Call(form, "MainForm_Load", form, EventArgs.Empty));
+			Ui.Driving(() => Ui.Call(form, "DecodeDemo", copy));
 			Set(form, "m_FileOpened", copy);
 			return form;
 		}
@@ -66,7 +65,7 @@ namespace Tests.Navigator6000
 				});
 				Assert.EndsWith("\theater off", File.ReadAllLines(annotationFile).Single());
 
-				Ui.Answering(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, click), DialogResult.No);
+				Ui.Driving(() => Ui.Call(form, "graphTextAnnotation_DoubleClick", note.graphTextAnnotation, click), DialogResult.No);
 				Assert.Equal(-1, form.m_GraphAnnotations[0].chanNum);
 				Assert.DoesNotContain(note.graphTextAnnotation, plot.Annotations);
 				Assert.DoesNotContain(note.graphLineAnnotation, plot.Annotations);
@@ -74,21 +73,10 @@ namespace Tests.Navigator6000
 			}
 		}
 
-		static MainForm FormUsing(string communication)
-		{
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
-			{
-				object old = key.GetValue("Communication");
-				key.SetValue("Communication", communication);
-				try { return new MainForm(); }
-				finally { if (old == null) key.DeleteValue("Communication"); else key.SetValue("Communication", old); }
-			}
-		}
-
 		[Fact]
 		public void AddingAnOpcServerPutsItInTheFirstFreeSlotAndTheTree()
 		{
-			using (MainForm form = FormUsing("NORDY"))
+			using (MainForm form = Recorded.FormUsing("NORDY"))
 			{
 				Ui.WithDialog<OpcServerBrowser>(() => Ui.Call(form, "btnAddOpcServer_Click", form, EventArgs.Empty), d =>
 				{

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using global::Navigator6000;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Tests.Navigator6000
@@ -20,14 +19,7 @@ namespace Tests.Navigator6000
 		/// machine in the device manager.</summary>
 		static MainForm FormWithLocalServer()
 		{
-			MainForm form;
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
-			{
-				object old = key.GetValue("Communication");
-				key.SetValue("Communication", "NORDY");
-				try { form = new MainForm(); }
-				finally { if (old == null) key.DeleteValue("Communication"); else key.SetValue("Communication", old); }
-			}
+			MainForm form = Recorded.FormUsing("NORDY");
 			MainForm.OpcServers[0].Path = "127.0.0.1";
 			MainForm.OpcServers[0].appID = (string)MainForm.m_ClientClass.GetServers("127.0.0.1")[0];
 			MainForm.OpcServers[0].Description = "local";
@@ -59,14 +51,14 @@ namespace Tests.Navigator6000
 				string path = Path.Combine(MainForm.AppPath, "opc-test.dev");
 				try
 				{
-					Assert.Empty(Recorded.Driving(() => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty), DialogResult.OK, Recorded.FileDialogAnswer(path)));
+					Assert.Empty(Ui.Driving(() => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(path)));
 					ComboBox files = Ui.Get<ComboBox>(form, "filesComboBox");
 					Ui.Call(form, "filesComboBox_DropDown", form, EventArgs.Empty);
 					Assert.Contains("opc-test.dev", files.Items.Cast<object>().Select(o => o.ToString()));
 					files.SelectedItem = "blank.dev";
 					Assert.Equal(255, MainForm.OpcServers[0].ServerID);
 
-					Assert.Empty(Ui.Answering(() => files.SelectedItem = "opc-test.dev"));
+					Assert.Empty(Ui.Driving(() => files.SelectedItem = "opc-test.dev"));
 					Assert.Equal("127.0.0.1", MainForm.OpcServers[0].Path);
 					Assert.Equal("local", MainForm.OpcServers[0].Description);
 					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02", "" }, MainForm.OpcServers[0].OpcItem.Take(3).Select(i => i.TagName));
@@ -90,7 +82,7 @@ namespace Tests.Navigator6000
 				for (int w = 0; w < 2; w++)
 				{
 					widgets.SelectedIndex = 0;
-					Ui.Answering(() => widgets.SelectedIndex = 5, DialogResult.OK);
+					Ui.Driving(() => widgets.SelectedIndex = 5, DialogResult.OK);
 					var display = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[w];
 					var d = display.Digital_S;
 					d.id = "0." + w + ".0";
@@ -101,14 +93,14 @@ namespace Tests.Navigator6000
 				string path = Path.Combine(MainForm.AppPath, "opc-test.prj");
 				try
 				{
-					Assert.Empty(Recorded.Driving(() => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty), DialogResult.OK, Recorded.FileDialogAnswer(path)));
+					Assert.Empty(Ui.Driving(() => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(path)));
 					ComboBox projects = Ui.Get<ComboBox>(form, "projectscomboBox");
 					Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
 					Assert.Contains("opc-test.prj", projects.Items.Cast<object>().Select(o => o.ToString()));
 
 					// Loaded through ProjectIPDlg, which lists the project's server; Connect runs it.
 					object[] listed = null;
-					Assert.Empty(Recorded.Driving(() => projects.SelectedItem = "opc-test.prj", DialogResult.OK, (typeof(ProjectIPDlg), f =>
+					Assert.Empty(Ui.Driving(() => projects.SelectedItem = "opc-test.prj", DialogResult.OK, (typeof(ProjectIPDlg), f =>
 					{
 						listed = ((ProjectIPDlg)f).ipscomboBox.Items.Cast<object>().ToArray();
 						((ProjectIPDlg)f).connectbtn.PerformClick();
@@ -146,7 +138,7 @@ namespace Tests.Navigator6000
 				TreeView items = Ui.Get<TreeView>(form, "itemTV");
 				items.SelectedNode = items.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Channel.CombA_01");
 				Ui.Call(form, "addItemBtn_Click", form, EventArgs.Empty);
-				Assert.Empty(Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
+				Assert.Empty(Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
 
 				DataTable table = MainForm.OpcServers[0].Grid.DeviceDataTable;
 				DateTime end = DateTime.Now.AddSeconds(10);

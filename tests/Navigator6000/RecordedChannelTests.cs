@@ -38,7 +38,7 @@ namespace Tests.Navigator6000
 			Assert.Equal("Tag2", page.TagTextBox().Text);
 			Assert.StartsWith("Chan 2: Tag2", Ui.Get<EditEx>(form, "chanEditbox").Text);
 
-			Recorded.Driving(() => RecordedGraphTests.Press(page, "manualzoombtn"), DialogResult.OK, (typeof(IndividualChanManualZoomDlg), f =>
+			Ui.Driving(() => RecordedGraphTests.Press(page, "manualzoombtn"), DialogResult.OK, (typeof(IndividualChanManualZoomDlg), f =>
 			{
 				var dlg = (IndividualChanManualZoomDlg)f;
 				dlg.mintextBox.Text = "10";
@@ -49,7 +49,7 @@ namespace Tests.Navigator6000
 			Assert.Equal(40, page.ChannelPlot().YAxes[0].Span);
 
 			int pictures = 0;
-			Recorded.Driving(() => RecordedGraphTests.Press(form, "printPreviewbtn"), DialogResult.OK, (typeof(Form), f =>
+			Ui.Driving(() => RecordedGraphTests.Press(form, "printPreviewbtn"), DialogResult.OK, (typeof(Form), f =>
 			{
 				pictures = f.Controls[0].Controls.OfType<PictureBox>().Count();
 				f.Close();
@@ -61,7 +61,7 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void SearchByTimeFillsTheGridAndFramesThePlot()
 		{
-			Recorded.Driving(() => RecordedGraphTests.Press(form, "searchButton"), DialogResult.OK, (typeof(ChannelSearchDlg), f =>
+			Ui.Driving(() => RecordedGraphTests.Press(form, "searchButton"), DialogResult.OK, (typeof(ChannelSearchDlg), f =>
 			{
 				var dlg = (ChannelSearchDlg)f;
 				dlg.FromDateTimePicker().Value = T0.AddSeconds(12);

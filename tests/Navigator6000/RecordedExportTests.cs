@@ -32,7 +32,7 @@ namespace Tests.Navigator6000
 		{
 			string csv = Path.Combine(Recorded.Dir, name);
 			File.Delete(csv);
-			Assert.Empty(Recorded.Driving(() => RecordedGraphTests.Press(form, button), DialogResult.OK, Recorded.FileDialogAnswer(csv)));
+			Assert.Empty(Ui.Driving(() => RecordedGraphTests.Press(form, button), DialogResult.OK, Ui.FileDialogAnswer(csv)));
 			return File.ReadAllLines(csv);
 		}
 

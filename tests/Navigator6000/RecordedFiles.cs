@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using global::Navigator6000;
 
@@ -82,7 +80,7 @@ namespace Tests.Navigator6000
 			Install();
 			MainForm form = null;
 			// a box at start (none is expected) is answered and reported, not left hanging
-			List<string> boxes = Driving(() =>
+			List<string> boxes = Ui.Driving(() =>
 			{
 				form = new MainForm();
 				form.Show();
@@ -93,48 +91,18 @@ namespace Tests.Navigator6000
 			return form;
 		}
 
-		/// <summary>Runs action; each modal form it opens goes to the next handler for its type
-		/// (which closes it); other boxes (messages) are answered with answer. Returns the message texts.</summary>
-		public static List<string> Driving(Action action, DialogResult answer, params (Type type, Action<Form> handle)[] handlers)
+		/// <summary>A main window made with client ("MODBUS" or "NORDY") chosen in the options;
+		/// the stored choice is restored after.</summary>
+		public static MainForm FormUsing(string communication)
 		{
-			var messages = new List<string>();
-			var queue = handlers.ToList();
-			var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
 			{
-				seen.RemoveWhere(f => !f.Visible);	// a box shown again is handled again
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-				{
-					if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
-					seen.Add(f);
-					var handler = queue.FirstOrDefault(h => h.type.IsInstanceOfType(f));
-					if (handler.handle != null)
-					{
-						queue.Remove(handler);
-						f.BeginInvoke(handler.handle, f);	// after this tick, so the boxes it opens are seen too
-						continue;
-					}
-					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					f.DialogResult = answer;
-					f.Close();
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			return messages;
+				object old = key.GetValue("Communication");
+				key.SetValue("Communication", communication);
+				try { return new MainForm(); }
+				finally { if (old == null) key.DeleteValue("Communication"); else key.SetValue("Communication", old); }
+			}
 		}
-
-		/// <summary>Answers a (Mono) file dialog with path.</summary>
-		public static (Type, Action<Form>) FileDialogAnswer(string path) =>
-			(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), f =>
-			{
-				var dialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-				Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-				Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-			});
 
 		/// <summary>The Open button's path: AppOpenFileDlg gets the file typed in and OK.</summary>
 		public static List<string> Open(MainForm form, string file, params (Type type, Action<Form> handle)[] more)
@@ -145,7 +113,7 @@ namespace Tests.Navigator6000
 				((AppOpenFileDlg)f).okbtn.PerformClick();
 			}) };
 			steps.AddRange(more);
-			return Driving(() => Ui.Call(form, "openButton_Click", form, EventArgs.Empty), DialogResult.OK, steps.ToArray());
+			return Ui.Driving(() => Ui.Call(form, "openButton_Click", form, EventArgs.Empty), DialogResult.OK, steps.ToArray());
 		}
 	}
 }

@@ -72,7 +72,7 @@ namespace Tests.Navigator6000
 		public void ManualZoomAndZoomScalesSetTheChosenAxes()
 		{
 			plot.YAxes[0].Min = -50;
-			Recorded.Driving(() => Press(form, "manualzoombtn"), DialogResult.OK, (typeof(ManualZoomDlg), f =>
+			Ui.Driving(() => Press(form, "manualzoombtn"), DialogResult.OK, (typeof(ManualZoomDlg), f =>
 			{
 				var dlg = (ManualZoomDlg)f;
 				dlg.chan2checkBox.Checked = true;
@@ -84,7 +84,7 @@ namespace Tests.Navigator6000
 			Assert.Equal(50, plot.YAxes[1].Span);
 			Assert.Equal(-50, plot.YAxes[0].Min);
 
-			Recorded.Driving(() => Press(form, "zoomscalebtn"), DialogResult.OK, (typeof(ZoomScalesDlg), f =>
+			Ui.Driving(() => Press(form, "zoomscalebtn"), DialogResult.OK, (typeof(ZoomScalesDlg), f =>
 			{
 				var dlg = (ZoomScalesDlg)f;
 				dlg.chan1checkBox.Checked = true;
@@ -128,7 +128,7 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void TraceStyleFromTheChannelDialog()
 		{
-			Recorded.Driving(() => Ui.Get<MenuItem>(form, "plotSetupMenu").PerformClick(), DialogResult.OK, (typeof(ChannelDialogBox), f =>
+			Ui.Driving(() => Ui.Get<MenuItem>(form, "plotSetupMenu").PerformClick(), DialogResult.OK, (typeof(ChannelDialogBox), f =>
 			{
 				var dlg = (ChannelDialogBox)f;
 				dlg.channelComboBox.SelectedIndex = 1;
@@ -146,7 +146,7 @@ namespace Tests.Navigator6000
 		{
 			string notes = file + "_Annotation.txt";
 			File.Delete(notes);
-			Recorded.Driving(() => Ui.Get<MenuItem>(form, "datatextmenuItem").PerformClick(), DialogResult.OK, (typeof(GraphTextAnnotationForm), f =>
+			Ui.Driving(() => Ui.Get<MenuItem>(form, "datatextmenuItem").PerformClick(), DialogResult.OK, (typeof(GraphTextAnnotationForm), f =>
 			{
 				var dlg = (GraphTextAnnotationForm)f;
 				dlg.channelscomboBox.SelectedItem = "CH 2";

@@ -43,7 +43,7 @@ namespace Tests.Navigator6000
 			Assert.Contains(text, plot.Controls.Cast<Control>());
 			Assert.Equal("door opened", text.Text);
 
-			Assert.Empty(Recorded.Driving(() => Ui.Call(memos[1], "RaiseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)), DialogResult.OK));
+			Assert.Empty(Ui.Driving(() => Ui.Call(memos[1], "RaiseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)), DialogResult.OK));
 			MemoImageDlg viewer = Application.OpenForms.OfType<MemoImageDlg>().Single();
 			Assert.Equal(40, viewer.pictureBox1.Image.Width);
 
@@ -52,7 +52,7 @@ namespace Tests.Navigator6000
 			var doc = Ui.Get<PrintDocument>(viewer, "printPictureBox");
 			doc.PrinterSettings.PrintToFile = true;
 			doc.PrinterSettings.PrintFileName = ps;
-			Assert.Single(Recorded.Driving(() => viewer.printBtn.PerformClick(), DialogResult.OK));	// the print dialog
+			Assert.Single(Ui.Driving(() => viewer.printBtn.PerformClick(), DialogResult.OK));	// the print dialog
 			Assert.True(File.Exists(ps));
 		}
 	}

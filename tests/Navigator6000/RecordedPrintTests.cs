@@ -48,7 +48,7 @@ namespace Tests.Navigator6000
 		{
 			Ui.Get<TabControl>(form, "datatabControl").SelectedTab = Ui.Get<TabPage>(form, "graphTabPage");
 			int pictures = 0;
-			Recorded.Driving(() => RecordedGraphTests.Press(form, "printPreviewbtn"), DialogResult.OK, (typeof(Form), f =>
+			Ui.Driving(() => RecordedGraphTests.Press(form, "printPreviewbtn"), DialogResult.OK, (typeof(Form), f =>
 			{
 				pictures = f.Controls[0].Controls.OfType<PictureBox>().Count(p => p.Image != null);
 				f.Close();
@@ -70,7 +70,7 @@ namespace Tests.Navigator6000
 			RecordedGraphTests.Press(form, "okbtn");
 			Assert.Equal("Admin", MainForm.m_UserID);
 			int printers = 0;
-			var messages = Recorded.Driving(() => RecordedGraphTests.Press(form, "printtablebtn"), DialogResult.OK,
+			var messages = Ui.Driving(() => RecordedGraphTests.Press(form, "printtablebtn"), DialogResult.OK,
 				(typeof(PrintSignatureDlg), f =>
 				{
 					((PrintSignatureDlg)f).acceptbtn.Checked = true;
@@ -100,7 +100,7 @@ namespace Tests.Navigator6000
 			for (int i = 0; i < 5; i++) grid.Select(i);
 			string ps = ToFile(Ui.Get<PrintDocument>(form, "tableprintDocument").PrinterSettings, "table.ps");
 
-			var messages = Recorded.Driving(() => RecordedGraphTests.Press(form, "printtablebtn"), DialogResult.OK);
+			var messages = Ui.Driving(() => RecordedGraphTests.Press(form, "printtablebtn"), DialogResult.OK);
 
 			Assert.Single(messages);	// the print dialog, answered OK
 			Assert.Equal(1, Pages(ps));

@@ -27,7 +27,7 @@ namespace Tests.Navigator6000
 			string report = MainForm.APPLICATIONDATAFOLDER + "\\DailyReport.csv";
 			File.Delete(report);
 
-			var messages = Recorded.Driving(() => Ui.Get<MenuItem>(form, "dailyreportmenuItem").PerformClick(), DialogResult.OK,
+			var messages = Ui.Driving(() => Ui.Get<MenuItem>(form, "dailyreportmenuItem").PerformClick(), DialogResult.OK,
 				(typeof(AppOpenFileDlg), f => f.BeginInvoke((Action)(() =>
 				{
 					var dlg = (AppOpenFileDlg)f;
@@ -35,7 +35,7 @@ namespace Tests.Navigator6000
 					for (int i = 0; i < dlg.filelistBox.Items.Count; i++) dlg.filelistBox.SetSelected(i, true);
 					dlg.okbtn.PerformClick();
 				}))),
-				Recorded.FileDialogAnswer(first));
+				Ui.FileDialogAnswer(first));
 
 			Assert.Empty(messages);
 			string[] lines = File.ReadAllLines(report);

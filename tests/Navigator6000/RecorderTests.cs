@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using global::Navigator6000;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Tests.Navigator6000
@@ -26,7 +25,7 @@ namespace Tests.Navigator6000
 			// Closed as the user closes it: recording, polling, timers and hooks end.
 			foreach (MainForm form in forms)
 			{
-				Ui.Answering(form.Close);
+				Ui.Driving(form.Close);
 				form.Dispose();
 			}
 			// Pollers still running end before the next test replaces the devices.
@@ -38,30 +37,15 @@ namespace Tests.Navigator6000
 
 		MainForm ModbusForm()
 		{
-			MainForm form = Form("MODBUS");
+			Device.Start();
+			MainForm form = Recorded.FormUsing("MODBUS");
+			Ui.Driving(() => { form.Show(); Application.DoEvents(); });
 			Directory.CreateDirectory(dir);
 			foreach (string f in new[] { "blank.dev", "blank.prj" })
 				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(dir, f));
 			MainForm.AppPath = dir;
 			forms.Add(form);
 			return form;
-		}
-
-		static MainForm Form(string communication)
-		{
-			Device.Start();
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.m_ProductName))
-			{
-				object old = key.GetValue("Communication");
-				key.SetValue("Communication", "MODBUS");
-				try
-				{
-					var form = new MainForm();
-					Ui.Answering(() => { form.Show(); Application.DoEvents(); });
-					return form;
-				}
-				finally { if (old == null) key.DeleteValue("Communication"); else key.SetValue("Communication", old); }
-			}
 		}
 
 		/// <summary>Pumps messages until done() or seconds pass.</summary>
@@ -98,32 +82,6 @@ namespace Tests.Navigator6000
 			}
 		}
 
-		/// <summary>Runs open and answers the (Mono) file dialog it shows with path.</summary>
-		static void FileDialogAnswer(string path, Action open)
-		{
-			const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList())
-				{
-					if (f.GetType().GetField("owner", Private)?.GetValue(f) is FileDialog dialog)
-					{
-						timer.Stop();
-						// Into the folder first, then the name (Mono's open box takes no full path).
-						foreach (string text in new[] { Path.GetDirectoryName(path), Path.GetFileName(path) })
-						{
-							Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = text;
-							Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-						}
-					}
-				}
-			};
-			timer.Start();
-			try { open(); }
-			finally { timer.Dispose(); }
-		}
-
 		[Fact]
 		public void DeviceFileIsSavedListedLoadedAndDeletedAndTheRateIsTwoOrFourSeconds()
 		{
@@ -132,7 +90,7 @@ namespace Tests.Navigator6000
 				AddRecorder(form);
 				PickItems(form, "Channel.Value_03");
 				string file = Path.Combine(dir, "rectest.dev");
-				FileDialogAnswer(file, () => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty));
+				Ui.Driving(() => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(file));
 				Assert.Contains("Channel.Value_03", File.ReadAllText(file));
 
 				ComboBox files = Ui.Get<ComboBox>(form, "filesComboBox");
@@ -148,7 +106,7 @@ namespace Tests.Navigator6000
 				servers.SelectedNode = servers.Nodes[0];
 				var rate = new MenuItem("Update Rate");
 				// The dialog closed as it opens gives 0 s: refused.
-				var boxes = Ui.Answering(() => Ui.Call(form, "serverContextMenuItem_Click", rate, EventArgs.Empty));
+				var boxes = Ui.Driving(() => Ui.Call(form, "serverContextMenuItem_Click", rate, EventArgs.Empty));
 				Assert.Contains("can only be 2 or 4", boxes.Last());
 				Assert.Equal(2000, MainForm.m_ModbusDeviceMgrServer[0].UpdateRate);
 				Ui.WithDialog<UpdateRateDlg>(() => Ui.Call(form, "serverContextMenuItem_Click", rate, EventArgs.Empty), d =>
@@ -176,7 +134,7 @@ namespace Tests.Navigator6000
 				Assert.Equal(Device.Ip, MainForm.m_ModbusDeviceMgrServer[0].IP);
 				Assert.Equal(2000, MainForm.m_ModbusDeviceMgrServer[0].UpdateRate);
 				PickItems(form, "Channel.Value_01", "Channel.PointTag_02", "Channel.EngUnit_02", "Channel.High_01");
-				Assert.Empty(Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
+				Assert.Empty(Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
 
 				DataTable table = MainForm.m_ModbusDeviceMgrServer[0].Grid.DeviceDataTable;
 				string Cell(string item) => (string)table.Rows.Cast<DataRow>().Single(r => ((string)r[0]).EndsWith(item))[2];
@@ -187,7 +145,7 @@ namespace Tests.Navigator6000
 				Assert.StartsWith("%", Cell("EngUnit_02"));
 				Assert.Equal("100.000", Cell("High_01"));
 
-				Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty));
+				Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty));
 				Assert.True(Ui.Get<bool>(MainForm.m_ModbusDeviceMgrServer[0].myModbus, "m_MdbusTerminate"));
 				Assert.Equal(0, MainForm.m_ModbusDeviceMgrServer[0].RunningType);
 			}
@@ -213,17 +171,17 @@ namespace Tests.Navigator6000
 				Assert.Equal(0, Node(sd.Nodes, "LOG").ImageIndex);
 
 				tree.SelectedNode = Node(sd.Nodes, "DC6000.xml");
-				Assert.Single(Ui.Answering(() => Ui.Call(form, "propertymenuItem_Click", form, EventArgs.Empty)), t => t.Contains("\\SD Card\\DC6000.xml") && t.Contains(new FileInfo("/tmp/dc-device/SD Card/DC6000.xml").Length + " Bytes"));
+				Assert.Single(Ui.Driving(() => Ui.Call(form, "propertymenuItem_Click", form, EventArgs.Empty)), t => t.Contains("\\SD Card\\DC6000.xml") && t.Contains(new FileInfo(Path.Combine(Device.Root, "SD Card", "DC6000.xml")).Length + " Bytes"));
 
-				Assert.Empty(Ui.Answering(() => Ui.Call(form, "filetreeView_DoubleClick", form, EventArgs.Empty)));
+				Assert.Empty(Ui.Driving(() => Ui.Call(form, "filetreeView_DoubleClick", form, EventArgs.Empty)));
 				Assert.Equal("Recorder 1", MainForm.DataChart.System.RecorderUnitTag);
 				Assert.True(Ui.Get<Button>(form, "configsaveasbtn").Enabled);
 
 				string local = Path.Combine(dir, "note.txt");
 				File.WriteAllText(local, "from the PC");
 				tree.SelectedNode = Node(sd.Nodes, "LOG");
-				FileDialogAnswer(local, () => Ui.Call(form, "uploadmenuItem_Click", form, EventArgs.Empty));
-				Assert.Equal("from the PC", File.ReadAllText("/tmp/dc-device/SD Card/LOG/note.txt"));
+				Ui.Driving(() => Ui.Call(form, "uploadmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(local));
+				Assert.Equal("from the PC", File.ReadAllText(Path.Combine(Device.Root, "SD Card", "LOG", "note.txt")));
 			}
 		}
 
@@ -238,8 +196,8 @@ namespace Tests.Navigator6000
 				Ui.Call(form, "startlivediplaybtn_Click", form, EventArgs.Empty);
 				PictureBox picture = Ui.Get<PictureBox>(form, "displaypictureBox");
 				string shown = Path.Combine(dir, "Livedata_bk.bmp");
-				Assert.Empty(Ui.Answering(() => Until(() => File.Exists(shown))));
-				Assert.Equal(new System.Drawing.Bitmap("/tmp/dc-device/Windows/www/wwwpub/Livedata.bmp").Size, picture.Image.Size);
+				Assert.Empty(Ui.Driving(() => Until(() => File.Exists(shown))));
+				Assert.Equal(new System.Drawing.Bitmap(Path.Combine(Device.Root, "Windows", "www", "wwwpub", "Livedata.bmp")).Size, picture.Image.Size);
 
 				Ui.Call(form, "stoplivedisplaybtn_Click", form, EventArgs.Empty);
 				Assert.False(Ui.Get<System.Windows.Forms.Timer>(form, "livedisplaytimer").Enabled);
@@ -269,7 +227,7 @@ namespace Tests.Navigator6000
 				int slot = Array.FindIndex(MainForm.m_ModbusDeviceMgrServer, m => m.IP == Device.Ip);
 				Assert.True(MainForm.m_ModbusDeviceMgrServer[slot].IsRecording);
 
-				Assert.Empty(Ui.Answering(() =>
+				Assert.Empty(Ui.Driving(() =>
 				{
 					Ui.Call(record, "startbtn_Click", record.startbtn, EventArgs.Empty);
 					Until(() => record.m_RecordPointIndex > 2, 20);
@@ -288,7 +246,7 @@ namespace Tests.Navigator6000
 				Assert.True(trace.Count >= 2);
 				Assert.InRange(trace[0].Y, 10, 90);
 
-				Ui.Answering(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
+				Ui.Driving(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
 				Assert.Null(MainForm.m_RecordDataCharts[0]);
 			}
 		}
@@ -307,15 +265,16 @@ namespace Tests.Navigator6000
 				Assert.Matches(@"^09/28/\d{4} 14:30 +admin$", entry);
 
 				string log = Path.Combine(dir, "DC6000.log"), saved = Path.Combine(dir, "saved.txt");
-				File.Copy("/tmp/dc-device/SD Card/LOG/DC6000.log", log);
-				FileDialogAnswer(log, () => Ui.WithDialog<DeviceLogFileDlg>(() => Ui.Call(form, "devicelogmenuItem_Click", form, EventArgs.Empty), d =>
+				File.Copy(Path.Combine(Device.Root, "SD Card", "LOG", "DC6000.log"), log);
+				string[] lines = null;
+				Ui.Driving(() => Ui.Call(form, "devicelogmenuItem_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(log), (typeof(DeviceLogFileDlg), d =>
 				{
-					ListBox lines = Ui.Get<ListBox>(d, "logFileBox");
-					Assert.Equal(3, lines.Items.Count);
-					Assert.EndsWith("14:45:00 Configuration changed", (string)lines.Items[0]);
-					FileDialogAnswer(saved, () => Ui.Call(d, "saveBtn_Click", d, EventArgs.Empty));
+					lines = Ui.Get<ListBox>(d, "logFileBox").Items.Cast<string>().ToArray();
+					Ui.Call(d, "saveBtn_Click", d, EventArgs.Empty);
 					d.Close();
-				}));
+				}), Ui.FileDialogAnswer(saved));
+				Assert.Equal(3, lines.Length);
+				Assert.EndsWith("14:45:00 Configuration changed", lines[0]);
 				Assert.EndsWith("14:30:05 Power on", File.ReadAllLines(saved)[0]);
 			}
 		}
@@ -329,8 +288,8 @@ namespace Tests.Navigator6000
 			Ui.Call(form, "ViewAllServers");
 			string item = Device.Ip + " [rec]\\Channel.Value_01";
 			ComboBox widgets = Ui.Get<ComboBox>(form, "widgetsComboBox");
-			Ui.Answering(() => widgets.SelectedIndex = 5, DialogResult.OK);
-			Ui.Answering(() => widgets.SelectedIndex = 9, DialogResult.OK);
+			Ui.Driving(() => widgets.SelectedIndex = 5, DialogResult.OK);
+			Ui.Driving(() => widgets.SelectedIndex = 9, DialogResult.OK);
 			var display = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[0];
 			var trend = (TrendWidget)MainForm.TheTrendWidgets[0];
 			var d = display.Digital_S;
@@ -343,12 +302,12 @@ namespace Tests.Navigator6000
 			if (run)
 			{
 				// the tags and units the recorder sent are saved with the project
-				Assert.Empty(Ui.Answering(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
+				Assert.Empty(Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
 				Until(() => MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag?.StartsWith("CH01") == true);
 				Assert.StartsWith("CH01", MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag);
 			}
 			string file = Path.Combine(dir, "plant.prj");
-			FileDialogAnswer(file, () => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty));
+			Ui.Driving(() => Ui.Call(form, "saveProjectBtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(file));
 			return file;
 		}
 
@@ -361,7 +320,7 @@ namespace Tests.Navigator6000
 				ComboBox projects = Ui.Get<ComboBox>(form, "pjcomboBox");
 				Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
 				Assert.Contains("plant.prj", projects.Items.Cast<object>());
-				Assert.Empty(Ui.Answering(() =>
+				Assert.Empty(Ui.Driving(() =>
 				{
 					projects.SelectedItem = "plant.prj";
 					Until(() => form.TheSmallDoubleViewWidgets.Count == 1 && ((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).displayDoubleCtl.Value > 0
@@ -393,7 +352,7 @@ namespace Tests.Navigator6000
 					Ui.WithDialog<IPChangeDlg>(() => d.editbtn.PerformClick(), c =>
 					{
 						c.newiptextBox.Text = "127.0.0.2";
-						refused = Ui.Answering(() => Ui.Call(c, "okbtn_Click", c, EventArgs.Empty)).Single();
+						refused = Ui.Driving(() => Ui.Call(c, "okbtn_Click", c, EventArgs.Empty)).Single();
 						c.newiptextBox.Text = "127.0.0.3";
 						Ui.Call(c, "okbtn_Click", c, EventArgs.Empty);
 					});

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using global::Navigator6000;
 using Xunit;
@@ -16,33 +15,6 @@ namespace Tests.Navigator6000
 		public WidgetTests() { Directory.CreateDirectory(dir); Recorded.Install(); }
 		public void Dispose() { Directory.Delete(dir, true); }
 
-		/// <summary>Runs open; the newest visible T is handed to edit, which closes it.</summary>
-		static void Editing<T>(Action open, Action<T> edit) where T : Form
-		{
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				T form = Application.OpenForms.Cast<Form>().OfType<T>().LastOrDefault(f => f.Visible);
-				if (form == null) return;
-				timer.Stop();
-				edit(form);
-			};
-			timer.Start();
-			try { open(); }
-			finally { timer.Dispose(); }
-		}
-
-		/// <summary>Runs open and answers the (Mono) save file dialog it shows with path.</summary>
-		static void SavingAs(string path, Action open)
-		{
-			Editing<Form>(open, f =>
-			{
-				var fileDialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-				Ui.Get<ComboBox>(fileDialog, "fileNameComboBox").Text = path;
-				Ui.Get<Button>(fileDialog, "openSaveButton").PerformClick();
-			});
-		}
-
 		[Fact]
 		public void EachTypeFromTheWidgetListIsPlacedOnTheDashboard()
 		{
@@ -50,7 +22,7 @@ namespace Tests.Navigator6000
 			{
 				var list = Ui.Get<ComboBox>(form, "widgetsComboBox");
 				for (int i = 1; i <= 9; i++)
-					Ui.Answering(() => list.SelectedIndex = i, DialogResult.OK);
+					Ui.Driving(() => list.SelectedIndex = i, DialogResult.OK);
 
 				var placed = Ui.Get<Panel>(form, "designpageTopPanel").Controls.Cast<Control>().Select(c => c.GetType());
 				Assert.Equal(new[] { typeof(SmallThermometerWgt), typeof(LargeThermometerWidget), typeof(SmallDigitalWidget),
@@ -69,7 +41,7 @@ namespace Tests.Navigator6000
 				dashboard.Controls.Add(bar);
 				dashboard.Show();
 
-				Editing<WidgetConfigDlg>(() => Ui.Call(bar, "panelBar_DoubleClick", bar, EventArgs.Empty), d =>
+				Ui.WithDialog<WidgetConfigDlg>(() => Ui.Call(bar, "panelBar_DoubleClick", bar, EventArgs.Empty), d =>
 				{
 					Ui.Get<TextBox>(d, "maxtextBox").Text = "250";
 					d.labelscomboBox.SelectedIndex = 1;
@@ -82,8 +54,8 @@ namespace Tests.Navigator6000
 				Assert.Same(bar.panelBar, bar.Labels[0].Parent);
 				Assert.False(bar.IsDeleted);
 
-				Editing<WidgetConfigDlg>(() => Ui.Call(bar, "panelBar_DoubleClick", bar, EventArgs.Empty),
-					d => Ui.Answering(() => Ui.Call(d, "deleteBtn_Click", null, EventArgs.Empty), DialogResult.Yes));
+				Ui.WithDialog<WidgetConfigDlg>(() => Ui.Call(bar, "panelBar_DoubleClick", bar, EventArgs.Empty),
+					d => Ui.Driving(() => Ui.Call(d, "deleteBtn_Click", null, EventArgs.Empty), DialogResult.Yes));
 				Assert.True(bar.IsDeleted);
 			}
 		}
@@ -125,7 +97,7 @@ namespace Tests.Navigator6000
 				dlg.Show();
 				var highAlarm = Ui.Get<TextBox>(dlg, "hAlarmSPtextBox");
 				highAlarm.Text = "75";
-				SavingAs(path, () => Ui.Call(dlg, "saveBtn_Click", null, EventArgs.Empty));
+				Ui.Driving(() => Ui.Call(dlg, "saveBtn_Click", null, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(path));
 				Assert.True(File.Exists(path));
 
 				highAlarm.Text = "10";
@@ -149,13 +121,13 @@ namespace Tests.Navigator6000
 				string path = Path.Combine(appPath, "wgt-view-test.prj");
 				try
 				{
-					Ui.Answering(() => Ui.Get<ComboBox>(form, "widgetsComboBox").SelectedIndex = 5, DialogResult.OK);
-					SavingAs(path, () => Ui.Call(form, "saveProjectBtn_Click", null, EventArgs.Empty));
+					Ui.Driving(() => Ui.Get<ComboBox>(form, "widgetsComboBox").SelectedIndex = 5, DialogResult.OK);
+					Ui.Driving(() => Ui.Call(form, "saveProjectBtn_Click", null, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(path));
 					Assert.True(File.Exists(path));
 
 					var projects = Ui.Get<ComboBox>(form, "pjcomboBox");
 					Ui.Call(form, "projectscomboBox_DropDown", projects, EventArgs.Empty);
-					var boxes = Ui.Answering(() => projects.SelectedItem = "wgt-view-test.prj", DialogResult.OK);
+					var boxes = Ui.Driving(() => projects.SelectedItem = "wgt-view-test.prj", DialogResult.OK);
 					Assert.Empty(boxes);
 					Assert.Single(form.TheSmallDoubleViewWidgets);
 					Assert.Same(Ui.Get<Panel>(form, "realtimeviewtoppanel"), ((Control)form.TheSmallDoubleViewWidgets[0]).Parent);

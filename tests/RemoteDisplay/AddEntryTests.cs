@@ -21,7 +21,7 @@ namespace Tests.RemoteDisplay
 			{
 				Ui.Get<TextBox>(form, "IpBox").Text = "";
 				Ui.Get<TextBox>(form, "DiscBox").Text = "line 4";
-				var boxes = Ui.Answering(() => Ui.Call(form, "AddIpButton_Click", null, EventArgs.Empty));
+				var boxes = Ui.Driving(() => Ui.Call(form, "AddIpButton_Click", null, EventArgs.Empty));
 				Assert.Contains(boxes, b => b.Contains("Must Enter an IP"));
 				Assert.False(File.Exists("IpList.log"));
 

@@ -49,12 +49,12 @@ namespace Tests.RemoteDisplay
 			return Hosts().Except(hostsBefore);
 		}
 
-		List<string> Load() => Ui.Answering(() => Ui.Call(form, "Form1_Load", form, EventArgs.Empty));
+		List<string> Load() => Ui.Driving(() => Ui.Call(form, "Form1_Load", form, EventArgs.Empty));
 		ComboBox IpList => Ui.Get<ComboBox>(form, "IpList");
 		ComboBox DescList => Ui.Get<ComboBox>(form, "DescList");
 		ComboBox Users => Ui.Get<ComboBox>(form, "UserIdListBox");
-		List<string> Press(string button, params DialogResult[] answers) =>
-			Ui.Answering(() => Ui.Call(form, button + "_Click", Ui.Get<PictureBox>(form, button), EventArgs.Empty), answers);
+		List<string> Press(string button, DialogResult answer = DialogResult.OK) =>
+			Ui.Driving(() => Ui.Call(form, button + "_Click", Ui.Get<PictureBox>(form, button), EventArgs.Empty), answer);
 
 		void Connect(int entry, string password)
 		{
@@ -92,7 +92,7 @@ namespace Tests.RemoteDisplay
 			Ui.Get<TextBox>(form, "IpBox").Text = "127.0.0.2";
 			Ui.Get<TextBox>(form, "DiscBox").Text = "line 2b";
 			Ui.Get<TextBox>(form, "UserIdBox").Text = "operator";
-			var boxes = Ui.Answering(() => Ui.Call(form, "AddIpButton_Click", null, EventArgs.Empty), DialogResult.Yes);
+			var boxes = Ui.Driving(() => Ui.Call(form, "AddIpButton_Click", null, EventArgs.Empty), DialogResult.Yes);
 			Assert.Contains(boxes, b => b.Contains("IP exists UPDATE"));
 			Assert.Equal(new[] { Device.Ip, "127.0.0.2" }, File.ReadAllLines("IpList.log"));
 			Assert.Equal(new[] { "line 1", "line 2b" }, File.ReadAllLines("DescList.log"));
