@@ -83,6 +83,13 @@ namespace Tests
 				}
 			});
 
+		/// <summary>Pumps messages until done() or seconds pass.</summary>
+		public static void Until(Func<bool> done, int seconds = 10)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+		}
+
 		/// <summary>Runs action; the first shown form of type T is handed to fill (which closes it).</summary>
 		public static void WithDialog<T>(Action action, Action<T> fill) where T : Form
 		{

@@ -32,7 +32,7 @@ namespace Tests.Navigator6000
 		}
 
 		/// <summary>The browsed items added to the server's table as the user adds them.</summary>
-		static void AddItems(MainForm form, params string[] names)
+		internal static void AddItems(MainForm form, params string[] names)
 		{
 			TreeView items = Ui.Get<TreeView>(form, "itemTV");
 			foreach (string name in names)
@@ -109,8 +109,7 @@ namespace Tests.Navigator6000
 					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02" }, MainForm.OpcServers[0].OpcItem.Take(2).Select(i => i.TagName));
 					var shown = MainForm.TheSmallDoubleWidgets.Cast<SmallDisplayDoubleWidget>().ToList();
 					Assert.Equal(2, shown.Count);
-					DateTime end = DateTime.Now.AddSeconds(10);
-					while (shown.Any(s => s.displayDoubleCtl.Value == 0) && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+					Ui.Until(() => shown.All(s => s.displayDoubleCtl.Value != 0));
 					// The stand-in's values run between 5 and 95.
 					Assert.All(shown, s => Assert.InRange(s.displayDoubleCtl.Value, 5, 95));
 				}
@@ -135,14 +134,11 @@ namespace Tests.Navigator6000
 		{
 			using (MainForm form = FormWithLocalServer())
 			{
-				TreeView items = Ui.Get<TreeView>(form, "itemTV");
-				items.SelectedNode = items.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Channel.CombA_01");
-				Ui.Call(form, "addItemBtn_Click", form, EventArgs.Empty);
+				AddItems(form, "Channel.CombA_01");
 				Assert.Empty(Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
 
 				DataTable table = MainForm.OpcServers[0].Grid.DeviceDataTable;
-				DateTime end = DateTime.Now.AddSeconds(10);
-				while ((string)table.Rows[0][2] == "" && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+				Ui.Until(() => (string)table.Rows[0][2] != "");
 
 				Assert.Equal("Channel.CombA_01", table.Rows[0][0]);
 				Assert.NotEqual("", table.Rows[0][2]);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using global::Navigator6000;
 using Xunit;
@@ -31,7 +30,7 @@ namespace Tests.Navigator6000
 			// Pollers still running end before the next test replaces the devices.
 			foreach (var device in MainForm.m_ModbusDeviceMgrServer ?? new NavigatorStructClass.S_ModbusServre[0])
 				device.myModbus?.Modbus_ReceiveStop();
-			Until(() => false, 1);
+			Ui.Until(() => false, 1);
 			if (Directory.Exists(dir)) Directory.Delete(dir, true);
 		}
 
@@ -46,13 +45,6 @@ namespace Tests.Navigator6000
 			MainForm.AppPath = dir;
 			forms.Add(form);
 			return form;
-		}
-
-		/// <summary>Pumps messages until done() or seconds pass.</summary>
-		static void Until(Func<bool> done, int seconds = 10)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
 		}
 
 		/// <summary>The recorder added through OpcServerBrowser (its Modbus probe answered).</summary>
@@ -74,12 +66,7 @@ namespace Tests.Navigator6000
 			TreeView servers = Ui.Get<TreeView>(form, "serverTV");
 			servers.SelectedNode = servers.Nodes[0];
 			Ui.Call(form, "serverTV_DoubleClick", form, EventArgs.Empty);
-			TreeView items = Ui.Get<TreeView>(form, "itemTV");
-			foreach (string name in names)
-			{
-				items.SelectedNode = items.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == name);
-				Ui.Call(form, "addItemBtn_Click", form, EventArgs.Empty);
-			}
+			OpcTests.AddItems(form, names);
 		}
 
 		[Fact]
@@ -138,7 +125,7 @@ namespace Tests.Navigator6000
 
 				DataTable table = MainForm.m_ModbusDeviceMgrServer[0].Grid.DeviceDataTable;
 				string Cell(string item) => (string)table.Rows.Cast<DataRow>().Single(r => ((string)r[0]).EndsWith(item))[2];
-				Until(() => Cell("High_01") == "100.000");
+				Ui.Until(() => Cell("High_01") == "100.000");
 				float v = float.Parse(Cell("Value_01"));
 				Assert.InRange(v, 10, 90);
 				Assert.StartsWith("CH02", Cell("PointTag_02"));
@@ -196,7 +183,7 @@ namespace Tests.Navigator6000
 				Ui.Call(form, "startlivediplaybtn_Click", form, EventArgs.Empty);
 				PictureBox picture = Ui.Get<PictureBox>(form, "displaypictureBox");
 				string shown = Path.Combine(dir, "Livedata_bk.bmp");
-				Assert.Empty(Ui.Driving(() => Until(() => File.Exists(shown))));
+				Assert.Empty(Ui.Driving(() => Ui.Until(() => File.Exists(shown))));
 				Assert.Equal(new System.Drawing.Bitmap(Path.Combine(Device.Root, "Windows", "www", "wwwpub", "Livedata.bmp")).Size, picture.Image.Size);
 
 				Ui.Call(form, "stoplivedisplaybtn_Click", form, EventArgs.Empty);
@@ -230,7 +217,7 @@ namespace Tests.Navigator6000
 				Assert.Empty(Ui.Driving(() =>
 				{
 					Ui.Call(record, "startbtn_Click", record.startbtn, EventArgs.Empty);
-					Until(() => record.m_RecordPointIndex > 2, 20);
+					Ui.Until(() => record.m_RecordPointIndex > 2, 20);
 					Ui.Call(record, "stopbtn_Click", record.stopbtn, EventArgs.Empty);
 				}));
 				Assert.Equal(0, MainForm.m_ModbusDeviceMgrServer[slot].RunningType & MainForm.ModbusRunningRecord);
@@ -303,7 +290,7 @@ namespace Tests.Navigator6000
 			{
 				// the tags and units the recorder sent are saved with the project
 				Assert.Empty(Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
-				Until(() => MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag?.StartsWith("CH01") == true);
+				Ui.Until(() => MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag?.StartsWith("CH01") == true);
 				Assert.StartsWith("CH01", MainForm.m_ModbusDeviceMgrServer[0].channels[0].pointTag);
 			}
 			string file = Path.Combine(dir, "plant.prj");
@@ -323,7 +310,7 @@ namespace Tests.Navigator6000
 				Assert.Empty(Ui.Driving(() =>
 				{
 					projects.SelectedItem = "plant.prj";
-					Until(() => form.TheSmallDoubleViewWidgets.Count == 1 && ((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).displayDoubleCtl.Value > 0
+					Ui.Until(() => form.TheSmallDoubleViewWidgets.Count == 1 && ((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).displayDoubleCtl.Value > 0
 						&& ((TrendWidget)form.TheTrendViewWidgets[0]).trendplot.Channels.Trace[0].Count > 1, 20);
 				}));
 				Assert.InRange(((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).displayDoubleCtl.Value, 10, 90);
