@@ -229,6 +229,9 @@ namespace Navigator6000
 			PlaceControl(this.channelsScalelistBox, "channelsScalelistBox", 2, 30, 22, 376, null);
 			PlaceControl(this.channelstracelistBox, "channelstracelistBox", 24, 30, 72, 376, null);
 			PlaceControl(this.channelsgridlinelistBox, "channelsgridlinelistBox", 96, 30, 30, 376, null);
+			// the rows show the check boxes and labels hosted in them; the lists draw no text of their own
+			foreach (ListBox l in new ListBox[] { this.channelsScalelistBox, this.channelstracelistBox, this.channelsgridlinelistBox, this.cursorvalslistBox })
+				l.DrawMode = DrawMode.OwnerDrawFixed;
 			foreach (Control c in this.groupBox1.Controls)
 				c.Visible = false;
 			PlaceControl(this.cursorlabel, "cursorlabel", 2, 448, 126, 16, "Cursor");
