@@ -545,10 +545,11 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
             }
-            // For this one customer setup, the alarm limits cannot be edited and the internal
-            // alarm check box is offered instead. Every other setup gets editable limits and a
-            // hidden check box.
-            if (this.m_clientused == "SYVIDEX")
+            // With the OPC ("NORDY") client, the alarm limits cannot be edited and the internal
+            // alarm check box is offered instead: the recorder's own alarm, read from the item's
+            // status and its Channel.CombC set points. Any other client (MODBUS) gets editable
+            // limits and a hidden check box.
+            if (this.m_clientused == "NORDY")
             {
                 this.hAlarmSPlabel.Enabled = false;
                 this.hAlarmSPtextBox.Enabled = false;

@@ -75,14 +75,25 @@ namespace Tests.Navigator6000
 		{
 			using (MainForm form = FormWithLocalServer())
 			{
-				AddItems(form, "Channel.CombA_01", "Channel.CombA_02");
+				// The CombC items hold the channels' alarm set points (the stand-in's: high 90, low 10).
+				AddItems(form, "Channel.CombA_01", "Channel.CombA_02", "Channel.CombC_01", "Channel.CombC_02");
 				Ui.Call(form, "ViewAllServers");
-				// Two displays, each bound to the Value of one item (as the widget setup binds it).
+				// Two displays, each bound to the Value of one item (as the widget setup binds it),
+				// with the internal alarm that the OPC client's dialog offers in place of set points.
 				ComboBox widgets = Ui.Get<ComboBox>(form, "widgetsComboBox");
 				for (int w = 0; w < 2; w++)
 				{
 					widgets.SelectedIndex = 0;
-					Ui.Driving(() => widgets.SelectedIndex = 5, DialogResult.OK);
+					bool offered = false;
+					Ui.Driving(() => widgets.SelectedIndex = 5, DialogResult.OK, (typeof(WidgetConfigDlg), f =>
+					{
+						var dlg = (WidgetConfigDlg)f;
+						dlg.setuptabControl.SelectedTab = dlg.alarmstabPage;
+						offered = dlg.internalAlarmcheckBox.Visible && !Ui.Get<TextBox>(dlg, "hAlarmSPtextBox").Enabled && !Ui.Get<TextBox>(dlg, "lAlarmSPtextBox").Enabled;
+						if (offered) dlg.internalAlarmcheckBox.Checked = true;
+						dlg.okBtn.PerformClick();
+					}));
+					Assert.True(offered);
 					var display = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[w];
 					var d = display.Digital_S;
 					d.id = "0." + w + ".0";
@@ -112,6 +123,26 @@ namespace Tests.Navigator6000
 					Ui.Until(() => shown.All(s => s.displayDoubleCtl.Value != 0));
 					// The stand-in's values run between 5 and 95.
 					Assert.All(shown, s => Assert.InRange(s.displayDoubleCtl.Value, 5, 95));
+					// Each alarm label is shown exactly while its value is above 90 or below 10,
+					// watched until both states are seen. The widgets are watched on a form of their
+					// own, the OPC tab being behind the registration check.
+					using (var host = new Form())
+					{
+						host.Controls.AddRange(shown.ToArray());
+						host.Show();
+						bool on = false, off = false;
+						Ui.Until(() =>
+						{
+							foreach (SmallDisplayDoubleWidget s in shown)
+							{
+								double v = s.displayDoubleCtl.Value;
+								Assert.Equal(v > 90 || v < 10, s.alarmLabel.Visible);
+								if (s.alarmLabel.Visible) on = true; else off = true;
+							}
+							return on && off;
+						}, 20);
+						Assert.True(on && off);
+					}
 				}
 				finally { File.Delete(path); }
 			}
