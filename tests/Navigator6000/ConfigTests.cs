@@ -114,12 +114,17 @@ namespace Tests.Navigator6000
 			string start = Save("start");
 			MainForm.DataChart.Channels.Channel[0].Tag = "Boiler 2";
 			string end = Save("end");
-			// the session's files as the recorder names them, in a local folder
+			MainForm.DataChart.Channels.Channel[0].Tag = "Boiler 3";
+			string bobEnd = Save("bobend");
+			// two users' sessions as the recorder names them, in a local folder: bob's spans nctest's, so the
+			// folder's order (writing order, its reverse, or this machine's ext4 name hash) doesn't group them
 			string act = Directory.CreateDirectory(Path.Combine(dir, "act")).FullName, session = Path.Combine(act, "nctest-0105");
+			File.Copy(start, Path.Combine(act, "bob-01050930-START-config.xml"));
 			File.Copy(start, session + "1000-START-config.xml");
 			File.Copy(Path.Combine(dir, "start_Displays.xml"), session + "1000-START-display.xml");
 			File.Copy(end, session + "1030-END-config.xml");
 			File.Copy(Path.Combine(dir, "end_Displays.xml"), session + "1030-END-display.xml");
+			File.Copy(bobEnd, Path.Combine(act, "bob-01051100-END-config.xml"));
 			string oldAppPath = MainForm.AppPath;
 			using (var form = new MainForm())
 			{
@@ -134,13 +139,17 @@ namespace Tests.Navigator6000
 					}));
 					Assert.Empty(Ui.Driving(() => Ui.Call(form, "localbtn_Click", form, EventArgs.Empty), DialogResult.OK, folder));
 					ListBox activities = Ui.Get<ListBox>(form, "logactivitylistBox");
-					Assert.Equal("01/05/" + DateTime.Now.Year + " 10:00   nctest", activities.Items.Cast<string>().Single());
-					activities.SelectedIndex = 0;
-					Assert.Empty(Ui.Driving(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
+					Assert.Equal(2, activities.Items.Count);
+					// each user's entry compares her own START and END files
+					foreach (var (entry, tag) in new[] { ("09:30   bob", "Boiler 3"), ("10:00   nctest", "Boiler 2") })
+					{
+						activities.SelectedIndex = activities.Items.IndexOf("01/05/" + DateTime.Now.Year + " " + entry);
+						Assert.Empty(Ui.Driving(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
 
-					Assert.Single(Ui.Get<Panel>(form, "configactivitytoppanel").Controls.OfType<ConfigCompareCtl>());
-					Assert.Contains(File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt")),
-						l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*Tag\s+Boiler\s+Boiler 2\s+<<"));
+						Assert.Single(Ui.Get<Panel>(form, "configactivitytoppanel").Controls.OfType<ConfigCompareCtl>());
+						Assert.Contains(File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt")),
+							l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*Tag\s+Boiler\s+" + tag + @"\s+<<"));
+					}
 				}
 				finally { MainForm.AppPath = oldAppPath; }
 			}

@@ -325,6 +325,7 @@ namespace Navigator6000
                             }
                         }
 
+                        m_DeviceLogInfoList.Sort();
                         ProcessLogInfos();
 
                         for (i = 0; i < m_LogActivities.Count; i++)
