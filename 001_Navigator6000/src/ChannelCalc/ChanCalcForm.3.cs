@@ -351,7 +351,7 @@ namespace ChannelCalc
                 // still timed even when insertion is refused.
                 PrevClick = System.Environment.TickCount;
                 // While btnTest shows the LangCVT[19] caption, the formula is not changed.
-                if (btnTest.Text == MainForm.LangCVT[19])
+                if (btnTest.Text == MainForm.LangCVT[19] || FuntionLabel != null)
                 {
                     return;
                 }
@@ -360,6 +360,7 @@ namespace ChannelCalc
                 if (formulaBox.Text == "0")
                 {
                     formulaBox.Text = "F1";
+                    ResultStartPosition = 0;
                 }
                 else if (ResultStartPosition == formulaBox.Text.Length)
                 {
@@ -443,13 +444,14 @@ namespace ChannelCalc
                     return;
                 }
                 PrevClick = System.Environment.TickCount;
-                if (btnTest.Text == MainForm.LangCVT[19])
+                if (btnTest.Text == MainForm.LangCVT[19] || FuntionLabel != null)
                 {
                     return;
                 }
                 if (formulaBox.Text == "0")
                 {
                     formulaBox.Text = "F2";
+                    ResultStartPosition = 0;
                 }
                 else if (ResultStartPosition == formulaBox.Text.Length)
                 {
@@ -530,13 +532,14 @@ namespace ChannelCalc
                     return;
                 }
                 PrevClick = System.Environment.TickCount;
-                if (btnTest.Text == MainForm.LangCVT[19])
+                if (btnTest.Text == MainForm.LangCVT[19] || FuntionLabel != null)
                 {
                     return;
                 }
                 if (formulaBox.Text == "0")
                 {
                     formulaBox.Text = "F3";
+                    ResultStartPosition = 0;
                 }
                 else if (ResultStartPosition == formulaBox.Text.Length)
                 {
@@ -617,13 +620,14 @@ namespace ChannelCalc
                     return;
                 }
                 PrevClick = System.Environment.TickCount;
-                if (btnTest.Text == MainForm.LangCVT[19])
+                if (btnTest.Text == MainForm.LangCVT[19] || FuntionLabel != null)
                 {
                     return;
                 }
                 if (formulaBox.Text == "0")
                 {
                     formulaBox.Text = "F4";
+                    ResultStartPosition = 0;
                 }
                 else if (ResultStartPosition == formulaBox.Text.Length)
                 {
@@ -704,13 +708,14 @@ namespace ChannelCalc
                     return;
                 }
                 PrevClick = System.Environment.TickCount;
-                if (btnTest.Text == MainForm.LangCVT[19])
+                if (btnTest.Text == MainForm.LangCVT[19] || FuntionLabel != null)
                 {
                     return;
                 }
                 if (formulaBox.Text == "0")
                 {
                     formulaBox.Text = "F5";
+                    ResultStartPosition = 0;
                 }
                 else if (ResultStartPosition == formulaBox.Text.Length)
                 {
@@ -792,13 +797,14 @@ namespace ChannelCalc
                     return;
                 }
                 PrevClick = System.Environment.TickCount;
-                if (btnTest.Text == MainForm.LangCVT[19])
+                if (btnTest.Text == MainForm.LangCVT[19] || FuntionLabel != null)
                 {
                     return;
                 }
                 if (formulaBox.Text == "0")
                 {
                     formulaBox.Text = "F6";
+                    ResultStartPosition = 0;
                 }
                 else if (ResultStartPosition == formulaBox.Text.Length)
                 {
