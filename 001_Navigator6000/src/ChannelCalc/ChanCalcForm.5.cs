@@ -304,7 +304,7 @@ namespace ChannelCalc
                 }
                 else if (!this.checkBoxFormula.Checked)
                 {
-                    if (this.FunctionStartPosition > 0)
+                    if (this.FunctionStartPosition > 3)
                     {
                         this.FunctionStartPosition--;
                         this.formulaBox.SelectionStart = this.FunctionStartPosition;
@@ -502,6 +502,7 @@ namespace ChannelCalc
                     // Clearing a helper function keeps only its "Fn=" prefix. This relies on the
                     // text holding at least three characters.
                     this.formulaBox.Text = this.formulaBox.Text.Substring(0, 3);
+                    this.FunctionStartPosition = 3;
                 }
             }
             else
