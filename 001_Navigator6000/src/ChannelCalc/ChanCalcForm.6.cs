@@ -817,9 +817,9 @@ namespace ChannelCalc {
 
                     if (result == "") {
                         MessageBox.Show(MainForm.LangCVT[27]);
-                        // Only in the channel case is the field this.result also cleared. The
-                        // local result shadows it.
-                        this.result = "";
+                        // Only in the channel case is the field this.result also refreshed from
+                        // the formula box. The local result shadows it.
+                        this.result = formulaBox.Text;
                         typedIn = "";
                         return;
                     }
