@@ -99,6 +99,7 @@ namespace Tests.Navigator6000
 		[InlineData("C03=C01*2", "10", -1)]    // result goes to the target channel
 		[InlineData("2=C01", "", 21)]          // '=' only after a channel
 		[InlineData("C01++2", "", 22)]         // two operators in a row
+		[InlineData("C01*s(2)", "", 22)]       // 's' that starts no function (hung the editor)
 		[InlineData("C1+1", "", 23)]           // a channel has two digits
 		[InlineData("C19+1", "", 23)]          // channels run 01..18
 		[InlineData("C01+1)", "", 25)]         // a ')' too many
@@ -115,6 +116,24 @@ namespace Tests.Navigator6000
 			if (refusal < 0) Assert.Empty(boxes);
 			else Assert.Contains(boxes, b => b.EndsWith("|" + MainForm.LangCVT[refusal]));
 			if (formula.StartsWith("C03=")) Assert.Equal("10", f.textBoxC03.Text);
+		}
+
+		[Fact]
+		public void FormulasKeepTheKeypadsDecimalPointUnderACommaCulture()
+		{
+			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				FormulaRules("C01*0.5", "2.5", -1);
+				ChanCalcForm f = NewChanCalc(0);
+				Press(f, "btnTest");
+				f.formulaBox.Text = "1.5*3";
+				Assert.Empty(Ui.Driving(() => Press(f, "btnCal")));
+				Assert.Equal("4.5", f.Final.ToString()); // the equation that Accept stores
+				ConditionalChannelPicksTheFormulaByItsCondition("5", "C01>4.5", "True  10");
+			}
+			finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 		}
 
 		[Theory]

@@ -70,6 +70,10 @@ namespace ChannelCalc {
 
         private void btnCal_Click(Object sender, EventArgs e) {
             finalResultBox.Text = "";
+            // Numbers are read and written with the keypad's dot, whatever the Windows locale:
+            // the formula text goes through float.ToString and back, and Final is stored.
+            System.Globalization.CultureInfo savedCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
             try {
                 String str = formulaBox.Text;
@@ -333,7 +337,7 @@ namespace ChannelCalc {
                 // First pass: reduce the bracket-free, channel-free parts to numbers and produce
                 // an expression string that still holds channel references. That string is
                 // re-parsed below with the true flag and evaluated to a single float.
-                Final = CalculateWithChExp(formulaList);
+                Final = CalculateWithChExp(formulaList).ToString();
 
                 // Without an assignment, the typed text is copied into the field result that
                 // Update edits. With one, the prefix is put back in front of Final so that the
@@ -422,6 +426,8 @@ namespace ChannelCalc {
                 Tested = true;
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message);
+            } finally {
+                System.Threading.Thread.CurrentThread.CurrentCulture = savedCulture;
             }
             // The caret position is reset to 0 on every path except the early exits after
             // bracket-count errors.

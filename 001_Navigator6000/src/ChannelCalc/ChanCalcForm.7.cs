@@ -63,9 +63,9 @@ namespace ChannelCalc
 		        }
 		        else if (typedIn[indexOfTypedIn] == 'c' || typedIn[indexOfTypedIn] == 't'|| typedIn[indexOfTypedIn] == 'l' )
 		        {
-			        // Only cos, tan and log start with c, t or l, so exactly three characters are
-			        // taken.
-			        UniaryOperator uniaryFormula = new UniaryOperator (typedIn.Substring(indexOfTypedIn, 3));
+			        // Only cos, tan and log start with c, t or l, so three characters, or the rest
+			        // of the formula if shorter, are taken.
+			        UniaryOperator uniaryFormula = new UniaryOperator (typedIn.Substring(indexOfTypedIn, Math.Min(3, typedInLength - indexOfTypedIn)));
                     
 
 			        if ((uniaryFormula.Oper != "cos") && (uniaryFormula.Oper != "tan")&& (uniaryFormula.Oper != "log"))
@@ -80,9 +80,9 @@ namespace ChannelCalc
 		        {
                     // sin and sqrt share their first letter, so the second letter picks the
                     // length: three for sin, four for sqrt.
-                    if (typedIn[indexOfTypedIn+1] == 'i')
+                    if (indexOfTypedIn + 1 < typedInLength && typedIn[indexOfTypedIn+1] == 'i')
                     {
-                        UniaryOperator uniaryFormula = new UniaryOperator(typedIn.Substring(indexOfTypedIn, 3));
+                        UniaryOperator uniaryFormula = new UniaryOperator(typedIn.Substring(indexOfTypedIn, Math.Min(3, typedInLength - indexOfTypedIn)));
 
 
                         if ((uniaryFormula.Oper != "sin"))
@@ -93,9 +93,9 @@ namespace ChannelCalc
                         formulaList.Add(uniaryFormula);
                         indexOfTypedIn += 3;
                     }
-                    else if (typedIn[indexOfTypedIn+1] == 'q')
+                    else if (indexOfTypedIn + 1 < typedInLength && typedIn[indexOfTypedIn+1] == 'q')
                     {
-                        UniaryOperator uniaryFormula = new UniaryOperator(typedIn.Substring(indexOfTypedIn, 4));
+                        UniaryOperator uniaryFormula = new UniaryOperator(typedIn.Substring(indexOfTypedIn, Math.Min(4, typedInLength - indexOfTypedIn)));
 
 
                         if ((uniaryFormula.Oper != "sqrt"))
@@ -105,6 +105,11 @@ namespace ChannelCalc
                         }
                         formulaList.Add(uniaryFormula);
                         indexOfTypedIn += 4;
+                    }
+                    else
+                    {
+                        MessageBox.Show(Navigator6000.MainForm.LangCVT[22]);
+                        return false;
                     }
 		        }
 		        else if (typedIn[indexOfTypedIn] == '(' || typedIn[indexOfTypedIn] == ')')
@@ -117,6 +122,11 @@ namespace ChannelCalc
 		        {
 			        // A channel reference is always three characters, an upper-case C plus two
 			        // digits, C01 through C18. Lower-case c is read as cos, not as a channel.
+			        if (indexOfTypedIn + 3 > typedInLength || !Char.IsDigit(typedIn[indexOfTypedIn + 1]) || !Char.IsDigit(typedIn[indexOfTypedIn + 2]))
+			        {
+				        MessageBox.Show(Navigator6000.MainForm.LangCVT[22]);
+				        return false;
+			        }
 			        String tempStr = typedIn.Substring(indexOfTypedIn, 3);
 			        String tempStr1 = tempStr.Substring (1);
 

@@ -687,6 +687,10 @@ namespace ConditionalChanCalc
 		/// </summary>
 		private void btnCal_Click(object sender, System.EventArgs e)
 		{
+			// Numbers are read and written with the keypad's dot, whatever the Windows locale:
+			// the simplified text goes through float.ToString and back, and is stored.
+			System.Globalization.CultureInfo savedCulture=System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture=System.Globalization.CultureInfo.InvariantCulture;
 			try
 			{
 				string conditionExpression=conditionBox.Text;												//valid formula, calculates condition expression
@@ -826,6 +830,10 @@ namespace ConditionalChanCalc
 				SimplifiedTrueFormula="";
 				SimplifiedFalseFormula="";
 				Tested=false;
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture=savedCulture;
 			}
 		}
 	}
