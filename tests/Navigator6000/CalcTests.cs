@@ -147,6 +147,7 @@ namespace Tests.Navigator6000
 				ConditionalChanCalcForm g = form.m_ConditionalChanCalForm;
 				Assert.Equal(condition, g.conditionBox.Text);
 				host.Controls.Add(g); // the channel setup tab is not on screen here: keys need focus
+				Press(g, "btnLeft", "btnRight"); // no formula box chosen yet: nothing moves
 				g.trueFormulaBox.Focus();
 				Press(g, "btnC01", "btnMult", "bnt2");
 				g.falseFormulaBox.Focus();
@@ -154,7 +155,7 @@ namespace Tests.Navigator6000
 				Assert.Equal("C01*2", g.trueFormulaBox.Text);
 				Assert.Equal("0-1", g.falseFormulaBox.Text);
 
-				Press(g, "btnTest");
+				Press(g, "btnTest", "btnEq"); // the sign key with no channel box chosen yet
 				g.textBoxC01.Text = c01;
 				Ui.Driving(() => Press(g, "btnCal"));
 				Assert.Equal(result, g.finalResultBox.Text);

@@ -585,7 +585,7 @@ namespace ConditionalChanCalc
                     }
                 }
             }
-            else if (this.ChannelStartPosition == 0)
+            else if ((this.ChannelStartPosition == 0) && (this.FocusedChannelBox != null))
             {
                 for (int i = 0; i < this.FocusedChannelBox.Text.Length; i++)
                 {
@@ -621,6 +621,10 @@ namespace ConditionalChanCalc
                 }
                 else
                 {
+                    if (this.FocusedFormulaBox == null)
+                    {
+                        return;
+                    }
                     if (this.FormulaStartPosition > 0)
                     {
                         this.FormulaStartPosition--;
@@ -780,6 +784,10 @@ namespace ConditionalChanCalc
                 }
                 else
                 {
+                    if (this.FocusedFormulaBox == null)
+                    {
+                        return;
+                    }
                     if (this.FormulaStartPosition < this.FocusedFormulaBox.Text.Length)
                     {
                         this.FormulaStartPosition++;
