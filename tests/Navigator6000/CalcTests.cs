@@ -96,6 +96,7 @@ namespace Tests.Navigator6000
 		[InlineData("10-4-3", "3", -1)]        // - from the left
 		[InlineData("(C01+1)*2", "12", -1)]    // brackets around a channel
 		[InlineData("sqrt(16)+C01", "9", -1)]  // function of a constant
+		[InlineData("C01*.5", "2.5", -1)]      // a number may start with its point
 		[InlineData("C03=C01*2", "10", -1)]    // result goes to the target channel
 		[InlineData("2=C01", "", 21)]          // '=' only after a channel
 		[InlineData("C01++2", "", 22)]         // two operators in a row

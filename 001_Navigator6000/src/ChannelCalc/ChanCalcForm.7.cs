@@ -28,12 +28,13 @@ namespace ChannelCalc
             typedInLength = typedIn.Length;
 	        while (indexOfTypedIn < typedInLength)
 	        {
-		        // A dot that does not follow a digit run produces no token.
-		        if (typedIn[indexOfTypedIn] == '.')
+		        // A dot that does not follow a digit run and starts no number produces no token;
+		        // ".5" is read as one literal.
+		        if (typedIn[indexOfTypedIn] == '.' && (indexOfTypedIn + 1 >= typedInLength || !Char.IsDigit(typedIn[indexOfTypedIn + 1])))
 		        {
 			        indexOfTypedIn ++;
 		        }
-		        else if (Char.IsDigit (typedIn[indexOfTypedIn]))
+		        else if (Char.IsDigit (typedIn[indexOfTypedIn]) || typedIn[indexOfTypedIn] == '.')
 		        {
 			        tempInt = indexOfTypedIn;
 			        lastCharCount = indexOfTypedIn +1;

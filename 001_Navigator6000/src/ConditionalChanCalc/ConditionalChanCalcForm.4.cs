@@ -182,14 +182,15 @@ namespace ConditionalChanCalc
             while (begin < typedIn.Length)
             {
 
-                // A '.' is dropped here only when it starts a token. The number scan below takes
-                // dots into the number, so ".5" is read as 5, while "0.5" is read as one literal.
-                if (typedIn[begin] == '.')
+                // A '.' is dropped here only when it starts a token and no digit follows it. The
+                // number scan below takes dots into the number, so ".5" and "0.5" are each read as
+                // one literal.
+                if (typedIn[begin] == '.' && (begin + 1 >= typedIn.Length || !Char.IsDigit(typedIn[begin + 1])))
                 {
                     begin++;
                 }
                 else
-                    if (Char.IsDigit(typedIn[begin]))
+                    if (Char.IsDigit(typedIn[begin]) || typedIn[begin] == '.')
                     {
                         thestart = begin;
 
@@ -1037,9 +1038,9 @@ namespace ConditionalChanCalc
 
                     string ChanOperator = input.Substring(i + 1, 2);
                     int chanNumber = Convert.ToInt16(ChanOperator);
-                    // Here a channel is only accepted from 1 to 12, while SubstituteVariables and
-                    // FormFormulaList handle up to 18.
-                    if (chanNumber > 12 || chanNumber == 0)
+                    // Here a channel is accepted from 1 to 18, as SubstituteVariables and
+                    // FormFormulaList handle.
+                    if (chanNumber > 18 || chanNumber == 0)
                         throw (new Exception(Navigator6000.MainForm.LangCVT[23]));
                 }
 
