@@ -271,6 +271,30 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void UserAdministrationSavesOnlyConfirmedChangesAndDeletesTheChosenUser()
+		{
+			MainForm form = Start();
+			AddUser(form, "operator", "secret1", "secret1");
+			AddUser(form, "oper", "secret2", "secret2");
+			var edit = (typeof(AppPasswordDlg), (Action<Form>)(f =>
+			{
+				var dlg = (AppPasswordDlg)f;
+				Get<ListBox>(f, "userslistBox").SelectedItem = "operator";
+				Get<TextBox>(f, "passwordtextBox").Text = "changed1";
+				dlg.updatebtn.PerformClick();	// its confirmation box is cancelled
+				Get<ListBox>(f, "userslistBox").SelectedItem = "oper";
+				dlg.deleteBtn.PerformClick();
+				dlg.cancelBtn.PerformClick();
+			}));
+			Ui.Driving(() => Ui.Call(form, "passwordmenuItem_Click", form, EventArgs.Empty), DialogResult.Cancel, edit);
+
+			MainForm.PasswordList.Clear();
+			Start();
+			Assert.Equal(new[] { "Admin", "operator" }, MainForm.PasswordList.Cast<S_Password>().Select(p => p.UserID));
+			Assert.Equal("secret1", User("operator").Psword);
+		}
+
+		[Fact]
 		public void ActivityLogShowsTheLoginsAndIsDeleted()
 		{
 			PasswordsOn();

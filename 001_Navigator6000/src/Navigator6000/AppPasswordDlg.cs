@@ -810,11 +810,11 @@ namespace Navigator6000
 		private bool ArrayHasAUser(int arrayElements, string userID, out int startIndex, out int endIndex)
 		{
 			int i, j;
-			bool hasaUser = true;
+			bool hasaUser = false;
 			startIndex = -1;
 			endIndex = -1;
 			byte[] id = encoding.GetBytes(userID);
-			for(i=0; i<arrayElements; i++)
+			for(i=4; i+id.Length<arrayElements; i++)
 			{
 				for(j=0; j<id.Length; j++)
 				{
@@ -827,6 +827,10 @@ namespace Navigator6000
 						hasaUser=false;
 						break;
 					}
+				}
+				if(hasaUser&&(DataArray[i-4]!='<'||DataArray[i-3]!='<'||DataArray[i-2]!='<'||DataArray[i-1]!='<'||DataArray[i+id.Length]!='\r'))
+				{
+					hasaUser=false;
 				}
 				if(hasaUser)
 				{
@@ -1034,6 +1038,8 @@ namespace Navigator6000
 					}
 					catch
 					{
+						File.Delete(MainForm.APPLICATIONDATAFOLDER + @"\UserList.lst");
+						File.Move(MainForm.APPLICATIONDATAFOLDER + @"\UserList_old.lst", MainForm.APPLICATIONDATAFOLDER + @"\UserList.lst");
 
 					}
 					File.Delete(MainForm.APPLICATIONDATAFOLDER + @"\UserList_old.lst");				
@@ -1061,6 +1067,8 @@ namespace Navigator6000
 			int num=0;
 			int startIndex=0;
 
+			try
+			{
 			do
 			{
 				int startposition = -1;
@@ -1080,8 +1088,10 @@ namespace Navigator6000
 				//not found, write to file directly
 				if(!found)
 				{
-					bw.Write(DataArray, 0, num);
-					startIndex = 0;
+					int keep = (userfs.Position<userfs.Length) ? Math.Min(num, encoding.GetByteCount(userid)+4) : 0;
+					bw.Write(DataArray, 0, num-keep);
+					Array.Copy(DataArray, num-keep, DataArray, 0, keep);
+					startIndex = keep;
 				}	
 				//found
 				else
@@ -1111,14 +1121,17 @@ namespace Navigator6000
 					}
 				}
 			}while(num!=0);
+			}
+			finally
+			{
+				br.Close();
+				userfs.Close();
+				bw.Close();
+				newUserfs.Close();
 
-			br.Close();
-			userfs.Close();
-			bw.Close();
-			newUserfs.Close();
-
-			userfs.Dispose();
-			newUserfs.Dispose();
+				userfs.Dispose();
+				newUserfs.Dispose();
+			}
 
 			//log the deleted user
 			string log = "User " + userid + " was deleted";
@@ -1173,6 +1186,12 @@ namespace Navigator6000
 							passdlg = null;
 							return;
 						}
+					}
+					else
+					{
+						passdlg.Dispose();
+						passdlg = null;
+						return;
 					}
 				}
 			
