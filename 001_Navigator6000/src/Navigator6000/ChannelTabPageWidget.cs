@@ -1830,10 +1830,10 @@ namespace Navigator6000
 									channelPlot.Annotations[1].X = tempPoint.X;
 									channelPlot.Annotations[1].Y = tempPoint.Y - (channelPlot.YAxes[0].Span / 10);
 									channelPlot.Annotations[1].Enabled = true;
-									channelPlot.Annotations.Text[1].Text = TempString;
+									channelPlot.Annotations.TextBox[1].Text = TempString;
 									channelPlot.Annotations[1].Visible = true;
 									channelPlot.Annotations[1].YAxisName = channelPlot.YAxes[0].Name;
-									channelPlot.Annotations.Text[1].ForeColor = Color.White;
+									channelPlot.Annotations.TextBox[1].ForeColor = Color.Black;
 								}
 							}
 						}
