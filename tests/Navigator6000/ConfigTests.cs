@@ -150,6 +150,21 @@ namespace Tests.Navigator6000
 						Assert.Contains(File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt")),
 							l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*Tag\s+Boiler\s+" + tag + @"\s+<<"));
 					}
+					// one user's sessions over the new year (the names carry no year, the file times do) keep their order and own END files
+					int year = DateTime.Now.Year;
+					act = Directory.CreateDirectory(Path.Combine(dir, "newyear")).FullName;
+					foreach (var (name, file, time) in new[] { ("cy-12312300-START-config.xml", start, new DateTime(year - 1, 12, 31, 23, 0, 0)),
+						("cy-01010030-END-config.xml", end, new DateTime(year, 1, 1, 0, 30, 0)), ("cy-01020900-START-config.xml", start, new DateTime(year, 1, 2, 9, 0, 0)),
+						("cy-01021000-END-config.xml", bobEnd, new DateTime(year, 1, 2, 10, 0, 0)) })
+					{
+						File.Copy(file, Path.Combine(act, name));
+						File.SetLastWriteTime(Path.Combine(act, name), time);
+					}
+					Assert.Empty(Ui.Driving(() => Ui.Call(form, "localbtn_Click", form, EventArgs.Empty), DialogResult.OK, folder));
+					Assert.Equal(new[] { "12/31/" + (year - 1) + " 23:00   cy", "01/02/" + year + " 09:00   cy" }, activities.Items.Cast<string>());
+					activities.SelectedIndex = activities.Items.IndexOf("12/31/" + (year - 1) + " 23:00   cy");
+					Assert.Empty(Ui.Driving(() => Ui.Call(form, "startCfgActivityBtn_Click", form, EventArgs.Empty)));
+					Assert.Contains(File.ReadAllLines(Path.Combine(dir, "ConfigDiffReport.txt")), l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*Tag\s+Boiler\s+Boiler 2\s+<<"));
 				}
 				finally { MainForm.AppPath = oldAppPath; }
 			}

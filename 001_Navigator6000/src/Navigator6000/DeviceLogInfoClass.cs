@@ -35,10 +35,10 @@ public class DeviceLogInfoClass : System.IComparable {
 
 		// same userID, check timestamp string
 		if (result == 0) {
-			// Key is MM/dd/yyyy HH:mm followed by selfDT and compared as text, so month sorts
-			// before year. For example, "09/28/2015 14:05" plus selfDT.
-			string left = (this.logDT.Month).ToString("D2") + "/" + (this.logDT.Day).ToString("D2") + "/" + (this.logDT.Year).ToString() + " " + (this.logDT.Hour).ToString("D2") + ":" + (this.logDT.Minute).ToString("D2") + this.selfDT;
-			string right = (compTo.logDT.Month).ToString("D2") + "/" + (compTo.logDT.Day).ToString("D2") + "/" + (compTo.logDT.Year).ToString() + " " + (compTo.logDT.Hour).ToString("D2") + ":" + (compTo.logDT.Minute).ToString("D2") + compTo.selfDT;
+			// Key is yyyy/MM/dd HH:mm followed by selfDT and compared as text, so year sorts
+			// before month. For example, "2015/09/28 14:05" plus selfDT.
+			string left = (this.logDT.Year).ToString("D4") + "/" + (this.logDT.Month).ToString("D2") + "/" + (this.logDT.Day).ToString("D2") + " " + (this.logDT.Hour).ToString("D2") + ":" + (this.logDT.Minute).ToString("D2") + this.selfDT;
+			string right = (compTo.logDT.Year).ToString("D4") + "/" + (compTo.logDT.Month).ToString("D2") + "/" + (compTo.logDT.Day).ToString("D2") + " " + (compTo.logDT.Hour).ToString("D2") + ":" + (compTo.logDT.Minute).ToString("D2") + compTo.selfDT;
 
 			result = left.CompareTo(right);
 
