@@ -253,6 +253,7 @@ namespace Navigator6000
 		private void okbtn_Click(object sender, System.EventArgs e)
 		{
 			string ss = (string)channelscomboBox.SelectedItem;
+			if (ss == null) return;
 			// This keeps " 3" from "CH 3". int.Parse accepts the leading space, giving channel
 			// index 2.
 			ss = ss.Substring(ss.IndexOf(" "));
