@@ -421,6 +421,7 @@ namespace Navigator6000
             }
             catch (Exception ex)
             {
+                dataChartPlot.EndUpdate();
                 MessageBox.Show(ex.Message);
                 return false;
             }
