@@ -22,9 +22,9 @@ namespace Navigator6000
 			}
 			if( viewTabControl.SelectedTab == dttabPage && datatabControl.SelectedIndex == 0 )
 			{
+				int chanIndex = 0;
 				try
 				{					
-					int chanIndex = 0;
 					string tabPageName = statisticsTabControl.SelectedTab.Name;
 					// The channel number is the text after the last space in the tab name, and it
 					// is 1-based. Every ChannelPages access below uses chanIndex - 1.
@@ -288,6 +288,10 @@ namespace Navigator6000
 				}
 				catch( Exception ex )
 				{
+					this.Cursor = Cursors.Default;
+					// The summary tab has no channel number, so Search there does nothing.
+					if( chanIndex > 0 )
+						System.Windows.Forms.MessageBox.Show( ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1 );
 				}
 			}						
 		}
