@@ -59,6 +59,21 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void IntervalReportGoesOnAfterAGapAndKeepsTheRangesLastRow()
+		{
+			// a row every 90 s: minutes 0, 1, 3, 4 and 6, the range ending on the last
+			Recorded.Open(form, Recorded.Record("gap.dat", T0, TimeSpan.FromSeconds(90), 5, 1, (c, k) => k));
+			CheckOnly(0, 1);
+			Ui.Get<ComboBox>(form, "reportIntervalcomboBox").SelectedIndex = 0;
+			Ui.Get<CheckBox>(form, "fillDateCheckbox").Checked = true;
+			Ui.Get<CheckBox>(form, "fillTimeCheckbox").Checked = true;
+			Ui.Get<DateTimePicker>(form, "fromDateTimePicker").Value = T0;
+			Ui.Get<DateTimePicker>(form, "endDateTimePicker").Value = T0.AddSeconds(360);
+			string[] lines = Export("intervalReportBtn", "gap.csv");
+			Assert.Equal(new[] { "10:00:10", "10:01:40", "10:03:10", "10:04:40", "10:06:10" }, lines.Skip(5).Select(l => l.Substring(11, 8)));
+		}
+
+		[Fact]
 		public void MktOfAChannelFollowsTheArrheniusMean()
 		{
 			MainForm form2 = Recorded.Start();

@@ -23,6 +23,7 @@ namespace Navigator6000
 			string temp2 = "";
 			int found = -1;
 			bool SelectDateToExport = false;
+			System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 			this.Cursor = Cursors.WaitCursor;
 
 			try
@@ -31,10 +32,9 @@ namespace Navigator6000
 				ArrayList selectedindexs = new ArrayList();
 				ArrayList inrangeIndexs = new ArrayList();
 				
-				System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 				// Parsing and number formatting below run under en-US so that decimals use a dot
-				// and do not clash with the comma separator. The saved culture is restored only on
-				// the success path near the end.
+				// and do not clash with the comma separator. The saved culture is restored when
+				// the method leaves.
 				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
                 // Excel is started before the file is written, so a machine without Excel fails
@@ -279,8 +279,7 @@ namespace Navigator6000
 				}
 				catch(Exception ex)
 				{
-                    // When writing fails, the method returns without opening Excel and without
-                    // restoring the culture saved in ci.
+                    // When writing fails, the method returns without opening Excel.
                     MessageBox.Show(ex.Message);
 					this.Cursor = Cursors.Default;
 					return;
@@ -361,6 +360,10 @@ namespace Navigator6000
 			catch
 			{
 				System.Windows.Forms.MessageBox.Show("No excel installed.");
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = ci;
 			}
 			this.Cursor = Cursors.Default;
 		}
@@ -579,6 +582,11 @@ namespace Navigator6000
 					}
 
 				}				
+				if(!fromIndexFound)
+				{
+					MessageBox.Show("No data in the selected range.");
+					return false;
+				}
 				// If no row passed the end, the range runs to the last row. toIndex values of 0
 				// set by an earlier match are also affected by this test, because only the
 				// toIndexFound flag tells them apart.
@@ -682,8 +690,9 @@ namespace Navigator6000
 		}
 		
 		/// <summary>
-		/// Writes one row per chosen interval to a CSV file the user picks. Every failure is
-		/// silently swallowed, and the log entry is written even if the dialog was cancelled.
+		/// Writes one row per chosen interval to a CSV file the user picks. Write failures are
+		/// shown to the user; other failures are silently swallowed, and the log entry is
+		/// written even if the dialog was cancelled.
 		/// </summary>
 		private void intervalReportBtn_Click(object sender, System.EventArgs e)
 		{
@@ -775,13 +784,13 @@ namespace Navigator6000
 						}
 						else
 						{
-							// With no range, the upper bound is the row count, which
-							// GetIntervalReportRows treats as exclusive.
-							selectedToIndex = MyDB.MyDataSet.Tables["Point"].Rows.Count;
+							// With no range, the upper bound is the last row, which
+							// GetIntervalReportRows treats as inclusive.
+							selectedToIndex = MyDB.MyDataSet.Tables["Point"].Rows.Count - 1;
 						}
 
-						// The loop there uses p < toIndex, so an inclusive toIndex from
-						// GetSelectedRange drops its last row.
+						// The loop there uses p <= toIndex, matching the inclusive toIndex from
+						// GetSelectedRange.
 						indexs = GetIntervalReportRows(selectedFromIndex, selectedToIndex);
 
 						if(indexs.Count == 0)
@@ -836,8 +845,11 @@ namespace Navigator6000
 
 						fs.Close();
 					}
-					catch
+					catch(Exception ex)
 					{
+						MessageBox.Show(ex.Message);
+						this.Cursor = Cursors.Default;
+						return;
 					}
 				}
 
@@ -852,8 +864,8 @@ namespace Navigator6000
 		}
 
 		/// <summary>
-		/// The first row is always kept. A later row is kept only when its truncated time is
-		/// exactly one interval after the last kept row, so any gap longer than one interval stops
+		/// The first row is always kept. A later row is kept only when its truncated time is a
+		/// whole number of intervals after the last kept row, so a missing sample does not stop
 		/// further matches. For example, with a 15-minute interval, rows at 10:00, 10:15 and 10:31
 		/// keep only 10:00 and 10:15.
 		/// </summary>
@@ -920,7 +932,7 @@ namespace Navigator6000
 
 			indexs.Add(fromIndex);
 			
-			for(p = fromIndex + 1; p < toIndex; p++)
+			for(p = fromIndex + 1; p <= toIndex; p++)
 			{
 				part1 = MyDB.MyDataSet.Tables["Point"].Rows[p][2].ToString();
 				w1 = part1.Substring(0, part1.LastIndexOf(":"));
@@ -931,7 +943,7 @@ namespace Navigator6000
 				workingDateTime = DateTime.Parse(dateS1, DefaultCulture);
 				workingDateTime = GetCorrectTimeWithIntervalType(workingDateTime, intervalType);
 				calculateTS = workingDateTime - startDateTime;
-				if(calculateTS.CompareTo(ts) == 0)
+				if((calculateTS.Ticks > 0) && (calculateTS.Ticks % ts.Ticks == 0))
 				{
 					startDateTime = workingDateTime;
 					indexs.Add(p);
