@@ -644,14 +644,12 @@ namespace Navigator6000
                         else if (m_ClientUsed == "MODBUS")
                         {
                             // For a device that is also recording or in real-time view, a larger
-                            // rate is refused with a message. In this branch no new rate is stored
-                            // for that device.
-                            if (m_ModbusDeviceMgrServer[srvNum].IsRecording || m_ModbusDeviceMgrServer[srvNum].IsRealTimeView)
+                            // rate is refused with a message. Any other rate for that device goes
+                            // through the same checks as for other devices.
+                            if ((m_ModbusDeviceMgrServer[srvNum].IsRecording || m_ModbusDeviceMgrServer[srvNum].IsRealTimeView)
+                                && dlg.UpdateRate > m_ModbusDeviceMgrServer[srvNum].UpdateRate)
                             {
-                                if (dlg.UpdateRate > m_ModbusDeviceMgrServer[srvNum].UpdateRate)
-                                {
-                                    MessageBox.Show("This device is used for recording / real time view too. The update rate can not be modified.");
-                                }
+                                MessageBox.Show("This device is used for recording / real time view too. The update rate can not be modified.");
                             }
                             else if (dlg.UpdateRate != 2000 && dlg.UpdateRate != 4000)
                             {
