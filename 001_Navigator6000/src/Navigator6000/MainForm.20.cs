@@ -179,11 +179,12 @@ namespace Navigator6000
 			string text3 = "";
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
+				StreamWriter streamWriter = null;
 				try
 				{
 					// Passing false to append means an existing file with the chosen name is
 					// overwritten, not extended.
-					StreamWriter streamWriter = new StreamWriter(saveFileDialog.FileName, false);
+					streamWriter = new StreamWriter(saveFileDialog.FileName, false);
 					if (MainForm.m_ClientUsed == "NORDY")
 					{
 						string text = "";
@@ -319,6 +320,10 @@ namespace Navigator6000
 				}
 				catch (Exception)
 				{
+					if (streamWriter != null)
+					{
+						streamWriter.Close();
+					}
 				}
 			}
 			// The dialog is disposed whether or not the user confirmed and whether or not saving
