@@ -239,6 +239,15 @@ namespace Navigator6000
         private bool ReadModbusServerFromFile(NavigatorStructClass.S_ModbusServre[] modbusServer, XmlDocument xmlDoc, string serverType, bool addToTV)
         {
             int x, y;
+            // Recording blocks the whole load, and this check runs before any slot is changed.
+            for (x = 0; x < modbusServer.Length; x++)
+            {
+                if (modbusServer[x].IP != "" && modbusServer[x].IsRecording)
+                {
+                    MessageBox.Show("Device " + modbusServer[x].IP.ToString() + " is used for recording. Please delete it from record widget first.");
+                    return false;
+                }
+            }
             // First pass: release what this role held. A slot used only by this role is
             // reinitialized; a slot shared with the other role keeps its data and only loses this
             // role's flag.
@@ -246,13 +255,6 @@ namespace Navigator6000
             {
                 if (modbusServer[x].IP != "") //represent the modbusServer has been initialized already
                 {
-                    // Recording blocks the whole load, and this check runs before any slot is
-                    // changed.
-                    if (modbusServer[x].IsRecording)
-                    {
-                        MessageBox.Show("Device " + modbusServer[x].IP.ToString() + " is used for recording. Please delete it from record widget first.");
-                        return false;
-                    }
                     if (serverType == ModbusForDeviceManager)
                     {
                         if (!modbusServer[x].IsRealTimeView && !modbusServer[x].IsRecording)
@@ -278,14 +280,20 @@ namespace Navigator6000
                 }
             }
             // Second pass: each server in the file either takes the first free slot or joins a
-            // slot whose IP matches. Slots are scanned in order, so a free slot found before the
-            // matching one is used first.
+            // slot whose IP matches. A free slot is taken only when no slot already holds the
+            // same IP.
             XmlNodeList Ser = xmlDoc.SelectNodes("/HeadTag/Servers/S_erver");
             foreach (XmlNode node in Ser)
             {
+                bool known = false;
                 for (x = 0; x < modbusServer.Length; x++)
                 {
-                    if (modbusServer[x].IP == "")
+                    if (modbusServer[x].IP != "" && modbusServer[x].IP == node.ChildNodes.Item(0).InnerText)
+                        known = true;
+                }
+                for (x = 0; x < modbusServer.Length; x++)
+                {
+                    if (modbusServer[x].IP == "" && !known)
                     {
                         //read xml file to modbusServer[x]
                         modbusServer[x].IP = node.ChildNodes.Item(0).InnerText;
