@@ -166,7 +166,13 @@ namespace Tests.Navigator6000
 			using (MainForm form = FormWithLocalServer())
 			{
 				AddItems(form, "Channel.CombA_01");
+				// A second server with no items yet: its grid is empty and Run still runs.
+				MainForm.OpcServers[1].Path = "127.0.0.1";
+				MainForm.OpcServers[1].appID = MainForm.OpcServers[0].appID;
+				MainForm.OpcServers[1].Description = "spare";
+				MainForm.OpcServers[1].ServerID = 1;
 				Assert.Empty(Ui.Driving(() => Ui.Call(form, "runBtn_Click", form, EventArgs.Empty)));
+				Assert.Equal("Stop", Ui.Get<Button>(form, "runBtn").Text);
 
 				DataTable table = MainForm.OpcServers[0].Grid.DeviceDataTable;
 				Ui.Until(() => (string)table.Rows[0][2] != "");

@@ -421,9 +421,9 @@ namespace Navigator6000
                                     }
                                 }//end loop OpcItem
                                 // This reads dt.Rows[0], which exists only if at least one tag
-                                // name was non-empty. Otherwise it throws, and the catch below
-                                // reports the failure.
-                                calheight += (int)(g.MeasureString((String)dt.Rows[0][0], OpcServers[i].Grid.TableDataGrid().Font).Height + 5);
+                                // name was non-empty, so it is skipped when the table is empty.
+                                if (dt.Rows.Count > 0)
+                                    calheight += (int)(g.MeasureString((String)dt.Rows[0][0], OpcServers[i].Grid.TableDataGrid().Font).Height + 5);
 
                                 OpcServers[i].Grid.SetSize(gridwidth, calheight);
                                 totalheight = totalheight + calheight;
@@ -468,8 +468,8 @@ namespace Navigator6000
 					// set button
 					if (serverTV.Nodes.Count > 0)
 					{
-						// The label changes only if the build above did not throw. After a failure
-						// the button still reads Run, although devices are started below.
+						// The label is also set in the catch below, because devices are started
+						// after a failure too.
 						runBtn.Text = "Stop";
 						runBtn.BackColor = Color.Red;
                         runwidgetbtn.Text = "Stop";
@@ -483,6 +483,10 @@ namespace Navigator6000
 					// Any failure while building the grids ends up here, and the device start
 					// below still runs.
 					MessageBox.Show("Can not add server to the grid");
+					runBtn.Text = "Stop";
+					runBtn.BackColor = Color.Red;
+					runwidgetbtn.Text = "Stop";
+					runwidgetbtn.BackColor = Color.Red;
 				}
 // ============================================================= Grid body ends
 
