@@ -290,7 +290,7 @@ namespace Navigator6000
 
                     // Adds one more row height after the loop. This applies even when the ten-row
                     // limit has been reached.
-                    h += (int)(graph.MeasureString(System.Convert.ToString(table.Rows[0][0]), OpcGrid.TableDataGrid().Font).Height) + 5;
+                    h += (int)(graph.MeasureString(table.Rows.Count > 0 ? System.Convert.ToString(table.Rows[0][0]) : columnStyle.HeaderText, OpcGrid.TableDataGrid().Font).Height) + 5;
 
                     OpcGrid.SetSize(w, h);
 
@@ -451,14 +451,20 @@ namespace Navigator6000
                     else
                     {
                         // A file that is not valid XML, or that has no /HeadTag/Type node, throws
-                        // an exception. The empty catch then ends the rebuild silently, leaving
-                        // only the entries added before that file.
-                        doc.Load(devFiles[i]);
-                        XmlNode node = doc.SelectSingleNode("/HeadTag/Type");
-                        String RecordType = node.InnerText;
-                        if (RecordType == "ServerFile")
+                        // an exception. That file is skipped and the remaining files are still
+                        // checked.
+                        try
                         {
-                            filesComboBox.Items.Add(devFilesN[i]);
+                            doc.Load(devFiles[i]);
+                            XmlNode node = doc.SelectSingleNode("/HeadTag/Type");
+                            String RecordType = node.InnerText;
+                            if (RecordType == "ServerFile")
+                            {
+                                filesComboBox.Items.Add(devFilesN[i]);
+                            }
+                        }
+                        catch
+                        {
                         }
                     }
                 }
