@@ -38,10 +38,10 @@ namespace Navigator6000
                 // the item's position in that array.
                 OpcServers[GroupIndex].OpcItem[itmindex].Value = vv;
                 OpcServers[GroupIndex].OpcItem[itmindex].TimeStamp = TimeStamps[i];
-                // A null value throws here, before the try block, and stops the rest of the batch.
-                OpcServers[GroupIndex].OpcItem[itmindex].vvt = vv.GetType();
+                // A null value leaves vvt null, and the rest of the batch is still handled.
+                OpcServers[GroupIndex].OpcItem[itmindex].vvt = (vv != null) ? vv.GetType() : null;
                 //start the child item analyses                 
-                string valstring = Convert.ToString(vv);
+                string valstring = Convert.ToString(vv, DefaultCulture);
                 // A value with no comma is a plain scalar and goes straight to the grid. Only
                 // comma-separated strings are split into child items.
                 int index = valstring.IndexOf(',');
@@ -68,20 +68,19 @@ namespace Navigator6000
                         if (subitmtagname == "CombA")
                         {
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[0];
-                            // Each child entry is taken out, updated and put back at the same
+                            // Each child entry is updated, then taken out and put back at the same
                             // position, so the ChildrenItems order (0 = value, 1 = status, 2 =
                             // time) stays fixed for readers.
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(0);
                             childitm.Value = float.Parse((string)strings[0], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(0);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(0, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[1];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(1);
                             childitm.Value = byte.Parse(strings[1]);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(1);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(1, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[2];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(2);
                             OpcChildItmDTBuff[0] = byte.Parse(strings[2]);
                             OpcChildItmDTBuff[1] = byte.Parse(strings[3]);
                             OpcChildItmDTBuff[2] = byte.Parse(strings[4]);
@@ -110,6 +109,7 @@ namespace Navigator6000
                             OpcChildItmDT = OpcChildItmDT.AddDays(days);
                             OpcChildItmDT = OpcChildItmDT.AddMilliseconds(ms);
                             childitm.Value = OpcChildItmDT;
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(2);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(2, (object)childitm);
                             // Restores the shared base date. If this is skipped, days and
                             // milliseconds from later items pile up on top of this one.
@@ -122,28 +122,28 @@ namespace Navigator6000
                         else if (subitmtagname == "CombB")
                         {
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[0];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(0);
                             childitm.Value = float.Parse((string)strings[0], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(0);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(0, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[1];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(1);
                             childitm.Value = float.Parse((string)strings[1], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(1);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(1, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[2];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(2);
                             childitm.Value = float.Parse(strings[2], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(2);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(2, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[3];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(3);
                             childitm.Value = (string)strings[3];
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(3);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(3, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[4];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(4);
                             childitm.Value = (string)strings[4];
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(4);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(4, (object)childitm);
                             if (ShowLive)
                             {
@@ -153,53 +153,53 @@ namespace Navigator6000
                         else if (subitmtagname == "CombC")
                         {
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[0];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(0);
                             childitm.Value = float.Parse((string)strings[0], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(0);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(0, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[1];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(1);
                             childitm.Value = float.Parse((string)strings[1], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(1);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(1, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[2];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(2);
                             childitm.Value = float.Parse(strings[2], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(2);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(2, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[3];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(3);
                             childitm.Value = float.Parse(strings[3], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(3);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(3, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[4];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(4);
                             childitm.Value = float.Parse(strings[4], DefaultCulture);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(4);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(4, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[5];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(5);
                             childitm.Value = byte.Parse(strings[5]);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(5);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(5, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[6];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(6);
                             childitm.Value = byte.Parse(strings[6]);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(6);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(6, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[7];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(7);
                             childitm.Value = byte.Parse(strings[7]);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(7);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(7, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[8];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(8);
                             childitm.Value = byte.Parse(strings[8]);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(8);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(8, (object)childitm);
 
                             childitm = (OPC_ChildItem.ChildItm)OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems[9];
-                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(9);
                             childitm.Value = byte.Parse(strings[9]);
+                            OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.RemoveAt(9);
                             OpcServers[GroupIndex].OpcItem[itmindex].ChildrenItems.Insert(9, (object)childitm);
                             if (ShowLive)
                             {
@@ -267,9 +267,9 @@ namespace Navigator6000
             //find the saved record device index
             for (i = 0; i < m_RecordDataCharts.Length; i++)
             {
-                // If no chart path matches, i ends equal to m_RecordDataCharts.Length, and the
-                // indexing after the loop throws.
-                if (m_RecordDataCharts[i].m_recordWgt.m_DevicePath == m_RecordOpcServers[GroupIndex].Path)
+                // If no chart path matches, i ends equal to m_RecordDataCharts.Length, and no
+                // point is saved after the loop.
+                if (m_RecordDataCharts[i] != null && m_RecordDataCharts[i].m_recordWgt.m_DevicePath == m_RecordOpcServers[GroupIndex].Path)
                 {
                     break;
                 }
@@ -284,7 +284,7 @@ namespace Navigator6000
 
                 m_RecordOpcServers[GroupIndex].OpcItem[itmindex].Value = vv;
                 m_RecordOpcServers[GroupIndex].OpcItem[itmindex].TimeStamp = TimeStamps[j];
-                m_RecordOpcServers[GroupIndex].OpcItem[itmindex].vvt = vv.GetType();
+                m_RecordOpcServers[GroupIndex].OpcItem[itmindex].vvt = (vv != null) ? vv.GetType() : null;
                 try
                 {
                     string tagNamestr = m_RecordOpcServers[GroupIndex].OpcItem[itmindex].TagName;
@@ -367,6 +367,10 @@ namespace Navigator6000
                 }
                 m_RecordOpcServers[GroupIndex].ReceiveData = true;
             }
+            if (i >= m_RecordDataCharts.Length)
+            {
+                return;
+            }
             // The mask is capped at 0x03FFFF, the lowest 18 bits. A sum above that is replaced by
             // all 18 bits, not masked.
             if (casttimepattner > (UInt64)(0x03FFFF))
@@ -397,8 +401,8 @@ namespace Navigator6000
             {
                 
                 UInt64 pattner;
-                // The mask is declared outside the chart loop, so bits from one chart carry into
-                // the saves of later charts on the same tick.
+                // The mask is declared outside the chart loop and cleared for each chart before
+                // its channels are added.
                 UInt64 casttimepattner = 0;
                 for (i = 0; i < m_RecordDataCharts.Length; i++)
                 {
@@ -424,12 +428,11 @@ namespace Navigator6000
                         if (!m_RecordDataCharts[i].m_IsFirstRecordData)//if it is first record create a prev time else calculate the time span
                         {
                             TimeSpan ts = newtime - prevtime;
-                            // Too early for the next sample. Returning here also skips every chart
-                            // after this one until the next tick.
+                            // Too early for the next sample. Only this chart is skipped until the
+                            // next tick.
                             if (ts.TotalMilliseconds < m_RecordDataCharts[i].m_recordWgt.m_RecordRate)
                             {
-                                ModeBusRecordTimer.Enabled = true;
-                                return;
+                                continue;
                             }
                         }
                         else
@@ -438,6 +441,7 @@ namespace Navigator6000
                             // moved forward after later samples in this method.
                             m_RecordDataCharts[i].m_recordWgt.PrevRecordTime = newtime;
                         }
+                        casttimepattner = 0;
                         for (int j = 0; j < m_RecordDataCharts[i].m_recordWgt.m_RecordChannels.Count; j++)
                         {
                             pattner = (UInt64)0x0001;
