@@ -122,6 +122,9 @@ namespace Tests.Navigator6000
 				try
 				{
 					Ui.Driving(() => Ui.Get<ComboBox>(form, "widgetsComboBox").SelectedIndex = 5, DialogResult.OK);
+					var placed = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[0];
+					placed.Labels[0] = new labelControl { m_Index = 0, m_Id = "", m_Name = "" };
+					placed.Labels[0].label.Text = "Tank <1> & 2";
 					Ui.Driving(() => Ui.Call(form, "saveProjectBtn_Click", null, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(path));
 					Assert.True(File.Exists(path));
 
@@ -131,6 +134,7 @@ namespace Tests.Navigator6000
 					Assert.Empty(boxes);
 					Assert.Single(form.TheSmallDoubleViewWidgets);
 					Assert.Same(Ui.Get<Panel>(form, "realtimeviewtoppanel"), ((Control)form.TheSmallDoubleViewWidgets[0]).Parent);
+					Assert.Equal("Tank <1> & 2", ((SmallDisplayDoubleWidget)form.TheSmallDoubleViewWidgets[0]).Labels[0].label.Text);
 				}
 				finally { File.Delete(path); }
 			}

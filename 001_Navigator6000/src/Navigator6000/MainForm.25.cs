@@ -51,7 +51,7 @@ namespace Navigator6000
 
             if (saveFileDialogPJ.ShowDialog() == DialogResult.OK)
             {
-                // Any exception ends the save with no message shown. Pruning deleted widgets
+                // Any exception ends the save with an error message. Pruning deleted widgets
                 // before the failure still stays in effect.
                 try
                 {
@@ -351,7 +351,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -419,7 +419,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -478,7 +478,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -538,7 +538,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -605,7 +605,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -668,7 +668,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -744,7 +744,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -819,7 +819,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -845,7 +845,7 @@ namespace Navigator6000
 
                         strContainer += "<Trend>";
                         strContainer += "<Activate>"; strContainer += it.IsActivated; strContainer += "</Activate>";
-                        strContainer += "<DisplayName>"; strContainer += trend_S.DisplayName; strContainer += "</DisplayName>";
+                        strContainer += "<DisplayName>"; strContainer += System.Security.SecurityElement.Escape(trend_S.DisplayName); strContainer += "</DisplayName>";
                         strContainer += "<DisplayStyle>"; strContainer += trend_S.DisplayStyle.ToString(); strContainer += "</DisplayStyle>";
                         // "F" gives the culture's default number of decimals, for example 1000
                         // becomes "1000.00" on a default machine.
@@ -910,7 +910,7 @@ namespace Navigator6000
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
-                                strContainer += "<Text>"; strContainer += it.Labels[idx].label.Text; strContainer += "</Text>"; 
+                                strContainer += "<Text>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].label.Text); strContainer += "</Text>"; 
                                 strContainer += "<Width>"; strContainer += it.Labels[idx].Width.ToString(); strContainer += "</Width>";
                                 strContainer += "<Height>"; strContainer += it.Labels[idx].Height.ToString(); strContainer += "</Height>";
                                 strContainer += "<OverRange>"; strContainer += it.Labels[idx].overangeMsg; strContainer += "</OverRange>";
@@ -974,8 +974,10 @@ namespace Navigator6000
                         projectscomboBox.SelectedItem = fileNameExtracted;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "Save File", MessageBoxButtons.OK,
+                                MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
             }
 
