@@ -246,49 +246,49 @@ namespace Navigator6000
                                 // emptied. The lists are filled again by the project loader.
                                 for (int i0 = 0; i0 < TheSmallThermometerWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheSmallThermometerWidgets[i0] as SmallThermometerWgt).Controls.Count; i1++)
+                                    for (int i1 = (TheSmallThermometerWidgets[i0] as SmallThermometerWgt).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheSmallThermometerWidgets[i0] as SmallThermometerWgt).Controls[i1].Dispose();
                                 }
                                 TheSmallThermometerWidgets.Clear();
                                 for (int i0 = 0; i0 < TheThermometerWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheThermometerWidgets[i0] as LargeThermometerWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheThermometerWidgets[i0] as LargeThermometerWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheThermometerWidgets[i0] as LargeThermometerWidget).Controls[i1].Dispose();
                                 }
                                 TheThermometerWidgets.Clear();
                                 for (int i0 = 0; i0 < TheSmallDigitalWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheSmallDigitalWidgets[i0] as SmallDigitalWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheSmallDigitalWidgets[i0] as SmallDigitalWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheSmallDigitalWidgets[i0] as SmallDigitalWidget).Controls[i1].Dispose();
                                 }
                                 TheSmallDigitalWidgets.Clear();
                                 for (int i0 = 0; i0 < TheDigitalWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheDigitalWidgets[i0] as LargeDigitalWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheDigitalWidgets[i0] as LargeDigitalWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheDigitalWidgets[i0] as LargeDigitalWidget).Controls[i1].Dispose();
                                 }
                                 TheDigitalWidgets.Clear();
                                 for (int i0 = 0; i0 < TheSmallDoubleWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheSmallDoubleWidgets[i0] as SmallDisplayDoubleWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheSmallDoubleWidgets[i0] as SmallDisplayDoubleWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheSmallDoubleWidgets[i0] as SmallDisplayDoubleWidget).Controls[i1].Dispose();
                                 }
                                 TheSmallDoubleWidgets.Clear();
                                 for (int i0 = 0; i0 < TheDoubleWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheDoubleWidgets[i0] as LargeDisplayDoubleWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheDoubleWidgets[i0] as LargeDisplayDoubleWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheDoubleWidgets[i0] as LargeDisplayDoubleWidget).Controls[i1].Dispose();
                                 }
                                 TheDoubleWidgets.Clear();
                                 for (int i0 = 0; i0 < TheSmallBarWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheSmallBarWidgets[i0] as SmallBarWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheSmallBarWidgets[i0] as SmallBarWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheSmallBarWidgets[i0] as SmallBarWidget).Controls[i1].Dispose();
                                 }
                                 TheSmallBarWidgets.Clear();
                                 for (int i0 = 0; i0 < TheBarWidgets.Count; i0++)
                                 {
-                                    for (int i1 = 0; i1 < (TheBarWidgets[i0] as LargeBarWiget).Controls.Count; i1++)
+                                    for (int i1 = (TheBarWidgets[i0] as LargeBarWiget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheBarWidgets[i0] as LargeBarWiget).Controls[i1].Dispose();
                                 }
                                 TheBarWidgets.Clear();
@@ -301,7 +301,7 @@ namespace Navigator6000
                                     TrendWidget.Trend_Struct ts = (TheTrendWidgets[i0] as TrendWidget).Trend_S;
                                     ts.RotateTimer.Dispose();
                                     (TheTrendWidgets[i0] as TrendWidget).Trend_S = ts;
-                                    for (int i1 = 0; i1 < (TheTrendWidgets[i0] as TrendWidget).Controls.Count; i1++)
+                                    for (int i1 = (TheTrendWidgets[i0] as TrendWidget).Controls.Count - 1; i1 >= 0; i1--)
                                         (TheTrendWidgets[i0] as TrendWidget).Controls[i1].Dispose();
                                 }
                                 TheTrendWidgets.Clear();
