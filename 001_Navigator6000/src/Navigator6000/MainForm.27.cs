@@ -23,8 +23,8 @@ namespace Navigator6000
 		/// <summary>
 		/// Rebuilds the design page from a saved project file. It first restores the data-server
 		/// setup for the active client type, then creates one widget per Widget node in document
-		/// order. Widgets are added to the page as each is finished. Because the catch at the end
-		/// is empty, any exception stops the load with no message. Widgets already added stay on
+		/// order. Widgets are added to the page as each is finished. Any exception stops the load
+		/// and is reported to the user in a message box. Widgets already added stay on
 		/// the page, and the rest are not created.
 		/// </summary>
 		private void LoadProjectFileToWidget(string fname)
@@ -126,7 +126,7 @@ namespace Navigator6000
 				// With no resolver, external references in the file, such as a DTD, are not
 				// fetched while loading.
 				doc_prjtFile.XmlResolver = null;
-				// A missing file or malformed XML throws here and is swallowed by the empty catch,
+				// A missing file or malformed XML throws here and is reported by the catch,
 				// so no servers or widgets are loaded.
 				doc_prjtFile.Load(fname);
 
@@ -2259,7 +2259,10 @@ namespace Navigator6000
 				//---------------------------------------------------------------------------------------------------
 
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "Project file load error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 		#endregion
 	}
