@@ -70,7 +70,7 @@ namespace Navigator6000
                         // This continue belongs to the widget loop, not to this block. A
                         // terminated device skips this thermometer's range update and labels for
                         // the whole pass, not just its value.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -213,7 +213,7 @@ namespace Navigator6000
 
                             // Inside the label loop, this continue skips only this label; the
                             // widget's other labels still update.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -302,7 +302,7 @@ namespace Navigator6000
                         }
                         // Skips the rest of this widget for the pass, including its range and
                         // labels.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -431,7 +431,7 @@ namespace Navigator6000
                             }
 
                             // Skips only this label; the other labels of the widget still update.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -511,7 +511,7 @@ namespace Navigator6000
                         }
 
                         // Skips the whole widget for this pass, labels included.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -612,7 +612,7 @@ namespace Navigator6000
                                 }
                             }
                             // Skips only this label.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -689,7 +689,7 @@ namespace Navigator6000
                         }
 
                         // Skips the whole widget for this pass, labels included.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -783,7 +783,7 @@ namespace Navigator6000
                                 }
                             }
                             // Skips only this label.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -862,7 +862,7 @@ namespace Navigator6000
                         }
 
                         // Skips the whole widget for this pass, labels included.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -967,7 +967,7 @@ namespace Navigator6000
                             }
 
                             // Skips only this label.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -1045,7 +1045,7 @@ namespace Navigator6000
                         }
 
                         // Skips the whole widget for this pass, labels included.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -1143,7 +1143,7 @@ namespace Navigator6000
                             }
 
                             // Skips only this label.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -1222,7 +1222,7 @@ namespace Navigator6000
                             }
                         }
                         // Skips the whole widget for this pass, labels included.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -1341,7 +1341,7 @@ namespace Navigator6000
                             }
 
                             // Skips only this label.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }
@@ -1418,7 +1418,7 @@ namespace Navigator6000
                             }
                         }
                         // Skips the whole widget for this pass, labels included.
-                        if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                        if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                         {
                             continue;
                         }
@@ -1532,7 +1532,7 @@ namespace Navigator6000
                             }
 
                             // Skips only this label.
-                            if (m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
+                            if (deviceNo < 50 && m_ModbusDeviceMgrServer[deviceNo].myModbus.m_MdbusTerminate == true)
                             {
                                 continue;
                             }

@@ -63,7 +63,7 @@ namespace Navigator6000
                                             
                                         int Id = 0;
                                         // If no device matches the IP, the loop ends with Id equal
-                                        // to 50, and that index is then used as is.
+                                        // to 50, and the value read for it is empty.
                                         for(Id = 0; Id < 50; Id++)
                                         {
                                             if(m_ModbusDeviceMgrServer[Id].IP == strIp)
@@ -73,7 +73,7 @@ namespace Navigator6000
                                         }
 
                                         
-                                        if (m_ModbusDeviceMgrServer[Id].myModbus.m_MdbusTerminate)
+                                        if (Id < 50 && m_ModbusDeviceMgrServer[Id].myModbus.m_MdbusTerminate)
                                         {
                                             // A device whose Modbus link is terminating is
                                             // skipped, so nothing is plotted for this channel on
@@ -299,7 +299,7 @@ namespace Navigator6000
 
                                             // The continue here skips to the next label; the rest
                                             // of this label's update is not run.
-                                            if (m_ModbusDeviceMgrServer[Id].myModbus.m_MdbusTerminate)
+                                            if (Id < 50 && m_ModbusDeviceMgrServer[Id].myModbus.m_MdbusTerminate)
                                             {
                                                 continue;
                                             }
