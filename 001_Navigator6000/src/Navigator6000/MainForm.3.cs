@@ -1077,7 +1077,8 @@ namespace Navigator6000
 					if (sReader != null)
 						sReader.Close();
 
-                    ((MenuItem)(m_LanguageS.LanguageMenuList[m_LanguageS.LanguageSelected])).Checked = true;
+                    if (m_LanguageS.LanguageSelected >= 0 && m_LanguageS.LanguageSelected < m_LanguageS.LanguageMenuList.Count)
+                        ((MenuItem)(m_LanguageS.LanguageMenuList[m_LanguageS.LanguageSelected])).Checked = true;
                 }
  
                 //This is the maximum, minimum summary when Summarize button is pressed in the TableView dialog
@@ -1147,8 +1148,10 @@ namespace Navigator6000
                 // saved for the next start.
                 WriteDefaultSetups();
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error");
+            }
 
 
 
