@@ -243,7 +243,8 @@ namespace Navigator6000
                 int childItm = 0;
 
                 // The timer is stopped while a tick runs, so a slow tick or an open message box
-                // cannot start another tick. It is restarted only at line 592.
+                // cannot start another tick. It is restarted at the end of the tick, or in the
+                // outer catch if the tick throws.
                 trendUpdateTimer.Enabled = false;
 
                 if (m_ClientUsed == "NORDY")
@@ -321,11 +322,9 @@ namespace Navigator6000
                                             string[] parts;
                                             string partStr;
                                             parts = OpcServers[server].OpcItem[tag].TagName.Split('.');
-                                            // The second dotted part of the tag name must have at
-                                            // least five characters. Otherwise Substring throws,
-                                            // and that exception ends this tick's updates for
-                                            // every widget.
-                                            partStr = parts[1].Substring(0, 5);
+                                            // A tag name without a second dotted part of at least
+                                            // five characters is not treated as a CombA item.
+                                            partStr = (parts.Length > 1 && parts[1].Length >= 5) ? parts[1].Substring(0, 5) : "";
                                             // For a CombA item's "Value" child, the point is
                                             // stamped with the time held in child item 2 instead
                                             // of the local clock. That flag also selects the OPC
@@ -675,8 +674,8 @@ namespace Navigator6000
                     ModbusUpdateTrendWidget();
                 }
 
-                // The timer stays off once no trend widgets are left. It also stays off if
-                // anything above throws into the outer catch, which swallows the error.
+                // The timer stays off once no trend widgets are left. If anything above throws,
+                // the outer catch swallows the error and restarts the timer the same way.
                 if (TheTrendWidgets.Count > 0)
                 {
                     trendUpdateTimer.Enabled = true;
@@ -684,6 +683,10 @@ namespace Navigator6000
             }
             catch
             {
+                if (TheTrendWidgets.Count > 0)
+                {
+                    trendUpdateTimer.Enabled = true;
+                }
             }
         }
 

@@ -702,7 +702,7 @@ namespace Navigator6000
 				{
 					v = child.Value;
 					string[] parts = m_OpcRealTimeViewServers[server].OpcItem[tag].TagName.Split('.');
-					if (parts[1].Substring(0, 5) == "CombA" && child.TagName == "Value")
+					if (parts.Length > 1 && parts[1].Length >= 5 && parts[1].Substring(0, 5) == "CombA" && child.TagName == "Value")
 						combATime = ((OPC_ChildItem.ChildItm)m_OpcRealTimeViewServers[server].OpcItem[tag].ChildrenItems[2]).Value;
 				}
 			}
@@ -859,6 +859,8 @@ namespace Navigator6000
 			}
 			catch
 			{
+				if (TheTrendViewWidgets.Count > 0)
+					viewTrendUpdatetimer.Enabled = true;
 			}
 		}
 		#endregion
