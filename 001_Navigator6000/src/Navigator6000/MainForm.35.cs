@@ -268,7 +268,7 @@ namespace Navigator6000
                         m_RecordOpcServers[i].DataActivityCount = 0;
                         // A successful record reconnect also clears the chart's own activity
                         // counter.
-                        m_RecordDataCharts[i].m_activityCounter = 0;
+                        if (m_RecordDataCharts[i] != null) m_RecordDataCharts[i].m_activityCounter = 0;
                         Application.DoEvents();
                         break;
                     }
