@@ -182,14 +182,15 @@ namespace Navigator6000
                     MyDB = new DB();
                     MyDB.Create();
                 
-                    for(j = 0; j < ConfigTable.Rows.Count; j++)
+                    for(j = 0; ConfigTable != null && j < ConfigTable.Rows.Count; j++)
                     {
                         newrow = MyDB.MyDataSet.Tables["Config"].NewRow();
                         for(int k = 0; k < ConfigTable.Columns.Count; k++)
                             newrow[k] = ConfigTable.Rows[j][k];
                         MyDB.MyDataSet.Tables["Config"].Rows.Add(newrow);
                     }
-                    ConfigTable.Dispose();
+                    if (ConfigTable != null)
+                        ConfigTable.Dispose();
                     ConfigTable = null;
                 }
             }
