@@ -543,7 +543,23 @@ namespace Navigator6000
 				}
 				PreviouseTagPage = viewTabControl.SelectedTab;
 			}
-			catch {}
+			catch (Exception ex)
+			{
+				if(ProgressBarDlg!=null)
+				{
+					ProgressBarDlg.Close();
+					ProgressBarDlg.Dispose();
+					ProgressBarDlg = null;
+				}
+				dataGrid.ResumeLayout();
+				dataChartPlot.ResumeLayout();
+				alarmGrid.ResumeLayout();
+				eventGrid.ResumeLayout();
+				memoGrid.ResumeLayout();
+				// A chunk with no rows, e.g. after a cancelled password, ends the step quietly.
+				if(MyDB.MyDataSet.Tables["Point"].Rows.Count>0)
+					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			// This runs even after an exception. Forward stays enabled while unread files or
 			// undisplayed rows remain.
 			if(m_SelectedFiles.FinishFileCount < m_SelectedFiles.FileNames.Count)
