@@ -325,9 +325,10 @@ namespace Navigator6000
             }
             catch (Exception err)
             {
-                // Every failure in this method is caught and ignored, so the button is always
+                // Every failure in this method is caught and reported, so the button is always
                 // re-enabled below.
                 string msg = err.Message;
+                MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
 			
 			recordwgtBtn.Enabled = true;
