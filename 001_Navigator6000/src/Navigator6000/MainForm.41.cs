@@ -1937,7 +1937,7 @@ namespace Navigator6000
                             {
                                 if (m_ModbusDeviceMgrServer[j].IP != "")
                                 {
-                                    if (!m_ModbusDeviceMgrServer[j].IsDeviceManager || !m_ModbusDeviceMgrServer[j].IsRecording)
+                                    if (!m_ModbusDeviceMgrServer[j].IsDeviceManager && !m_ModbusDeviceMgrServer[j].IsRecording)
                                     {
                                         m_ModbusDeviceMgrServer[j].myModbus.ModbusInit(m_ModbusDeviceMgrServer[j], j, ModbusForRealTimeView);
                                         // Marks the device as running for the real-time view.
