@@ -60,9 +60,8 @@ namespace Navigator6000
 		        // update local array
 		        m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].Value     = o;
                 m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].TimeStamp = TimeStamps[i];
-                // This runs outside the try block, so a failure here is not swallowed the way the
-                // parsing below is.
-                m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].vvt       = o.GetType();
+                // This runs outside the try block. A null value leaves vvt null.
+                m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].vvt       = (o != null) ? o.GetType() : null;
                 
     	        // Any failure in this block is swallowed: a tag name without a dot, a short
     	        // segment, a non-string value, too few fields or a bad number. Children already
@@ -87,21 +86,20 @@ namespace Navigator6000
     	        						// Each child is taken out and put back at the same index,
     	        						// so every child keeps its position in ChildrenItems.
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[0];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(0);
     	        						// Floats are parsed with DefaultCulture, so the decimal
     	        						// separator does not depend on the machine's regional
     	        						// settings. byte.Parse uses the current culture and
     	        						// accepts only 0 to 255.
     	        						TmpChildItem.Value = float.Parse(MyVal[0], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(0);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(0, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[1];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(1);
     	        						TmpChildItem.Value = byte.Parse(MyVal[1]);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(1);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(1, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[2];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(2);
         		
         		
 								        // Fields 2 to 9 carry an encoded time as eight bytes.
@@ -139,6 +137,7 @@ namespace Navigator6000
 								        OpcChildItmDT       = OpcChildItmDT.AddMilliseconds (MSecs);
 								        TmpChildItem.Value  = OpcChildItmDT;
 								        
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(2);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert (2, TmpChildItem);
     	        					    // The base is restored only on this path. If a parse above
     	        					    // throws, the restore is skipped.
@@ -148,86 +147,86 @@ namespace Navigator6000
  
     	        		case "CombB":	//	CombB
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[0];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(0);
     	        						TmpChildItem.Value = float.Parse(MyVal[0], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(0);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(0, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[1];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(1);
     	        						TmpChildItem.Value = float.Parse(MyVal[1], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(1);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(1, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[2];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(2);
     	        						TmpChildItem.Value = float.Parse(MyVal[2], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(2);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(2, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[3];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(3);
     	        						// Children 3 and 4 of CombB keep the raw field text
     	        						// instead of a parsed number.
     	        						TmpChildItem.Value = MyVal[3];
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(3);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(3, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[4];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(4);
     	        						TmpChildItem.Value = MyVal[4];
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(4);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(4, TmpChildItem);
         		
     	        						break;
     	        						
     	        		case "CombC":	//	CombC
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[0];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(0);
     	        						TmpChildItem.Value = float.Parse(MyVal[0], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(0);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(0, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[1];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(1);
     	        						TmpChildItem.Value = float.Parse(MyVal[1], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(1);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(1, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[2];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(2);
     	        						TmpChildItem.Value = float.Parse(MyVal[2], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(2);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(2, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[3];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(3);
     	        						TmpChildItem.Value = float.Parse(MyVal[3], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(3);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(3, TmpChildItem);
         		
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[4];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(4);
     	        						TmpChildItem.Value = float.Parse(MyVal[4], DefaultCulture);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(4);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(4, TmpChildItem);
 
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[5];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(5);
     	        						// For CombC, fields 0 to 4 are floats and fields 5 to 9
     	        						// are single bytes. Each field is stored in the child with
     	        						// the same index.
     	        						TmpChildItem.Value = byte.Parse(MyVal[5]);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(5);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(5, TmpChildItem);
 
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[6];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(6);
     	        						TmpChildItem.Value = byte.Parse(MyVal[6]);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(6);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(6, TmpChildItem);
 
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[7];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(7);
     	        						TmpChildItem.Value = byte.Parse(MyVal[7]);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(7);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(7, TmpChildItem);
 
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[8];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(8);
     	        						TmpChildItem.Value = byte.Parse(MyVal[8]);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(8);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(8, TmpChildItem);
 
     	        						TmpChildItem = (ChildItm) m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems[9];
-    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(9);
     	        						TmpChildItem.Value = byte.Parse(MyVal[9]);
+    	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.RemoveAt(9);
     	        						m_OpcRealTimeViewServers[GroupIndex].OpcItem[clientId].ChildrenItems.Insert(9, TmpChildItem);
         		
     	        						break;
