@@ -22,8 +22,8 @@ namespace Navigator6000
         // re-entered by the next tick. It is switched back on only after the outer try/catch, so
         // an exception anywhere still leaves the timer running.
         viewWidgetUpdatetimer.Enabled = false;
-        // An exception that escapes the per-widget catches ends this pass for every widget not yet
-        // reached. The most likely cause is a malformed id that int.Parse rejects, or an index
+        // An exception while one widget is read ends the refresh of that widget only, and the pass
+        // goes on with the next widget. The most likely cause is a malformed id that int.Parse rejects, or an index
         // outside the server, item or child lists. The next tick starts again from the first
         // widget.
         try
@@ -41,6 +41,8 @@ namespace Navigator6000
         for (i = 0; i < TheSmallThermometerViewWidgets.Count; i++)
         {
         SmallThermometerWgt stw = (SmallThermometerWgt)TheSmallThermometerViewWidgets[i];
+        try
+        {
         if (stw.IsActivated)
         {
         SmallThermometerWgt.Thermometer_struct thermo = stw.Thermometer_S;
@@ -306,10 +308,14 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // large thermometer
         for (i = 0; i < TheThermometerViewWidgets.Count; i++)
         {
         LargeThermometerWidget ltw = (LargeThermometerWidget)TheThermometerViewWidgets[i];
+        try
+        {
         if (ltw.IsActivated)
         {
         LargeThermometerWidget.Thermometer_struct thermo = ltw.Thermometer_S;
@@ -527,10 +533,14 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // small digital
         for (i = 0; i < TheSmallDigitalViewWidgets.Count; i++)
         {
         SmallDigitalWidget sdw = (SmallDigitalWidget)TheSmallDigitalViewWidgets[i];
+        try
+        {
         if (sdw.IsActivated)
         {
         SmallDigitalWidget.Digital_Struct digital = sdw.Digital_S;
@@ -723,10 +733,14 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // large digital
         for (i = 0; i < TheDigitalViewWidgets.Count; i++)
         {
         LargeDigitalWidget ldw = (LargeDigitalWidget)TheDigitalViewWidgets[i];
+        try
+        {
         if (ldw.IsActivated)
         {
         LargeDigitalWidget.Digital_Struct digital = ldw.Digital_S;
@@ -908,6 +922,8 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // small double
         for (i = 0; i < TheSmallDoubleViewWidgets.Count; i++)
         {
@@ -915,6 +931,8 @@ namespace Navigator6000
         // the only place that sets it true.
         bool combA;
         SmallDisplayDoubleWidget sdw = (SmallDisplayDoubleWidget)TheSmallDoubleViewWidgets[i];
+        try
+        {
         if (sdw.IsActivated)
         {
         SmallDisplayDoubleWidget.Digital_Struct digital = sdw.Digital_S;
@@ -1103,11 +1121,15 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // large double
         for (i = 0; i < TheDoubleViewWidgets.Count; i++)
         {
         bool combA;
         LargeDisplayDoubleWidget ldw = (LargeDisplayDoubleWidget)TheDoubleViewWidgets[i];
+        try
+        {
         if (ldw.IsActivated)
         {
         LargeDisplayDoubleWidget.Digital_Struct digital = ldw.Digital_S;
@@ -1284,10 +1306,14 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // small bar
         for (i = 0; i < TheSmallBarViewWidgets.Count; i++)
         {
         SmallBarWidget sbw = (SmallBarWidget)TheSmallBarViewWidgets[i];
+        try
+        {
         if (sbw.IsActivated)
         {
         SmallBarWidget.Bar_struct bar = sbw.Bar_S;
@@ -1521,10 +1547,14 @@ namespace Navigator6000
         }
         }
         }
+        catch { }
+        }
         // large bar
         for (i = 0; i < TheBarViewWidgets.Count; i++)
         {
         LargeBarWiget lbw = (LargeBarWiget)TheBarViewWidgets[i];
+        try
+        {
         if (lbw.IsActivated)
         {
         LargeBarWiget.Bar_struct bar = lbw.Bar_S;
@@ -1741,6 +1771,8 @@ namespace Navigator6000
         }
         }
         }
+        }
+        catch { }
         }
         }
         else if (m_ClientUsed == "MODBUS")
