@@ -736,8 +736,9 @@ namespace Navigator6000
 
 		/// <summary>
 		/// Builds a month/day/year string and parses it with DefaultCulture, so the result depends
-		/// on that culture reading the parts in this order. The Unix form has no time here and
-		/// always gets 23:59; any month name not in the list becomes 12. The DOS form passes its
+		/// on that culture reading the parts in this order. The Unix form gets 23:59 unless its
+		/// year column holds a time of day, which is then used with the current year; any month
+		/// name not in the list becomes 12. The DOS form passes its
 		/// month number and time through as given.
 		/// </summary>
 		private DateTime ConvertFTPDTToFileDT(string monS, string dayS, string years, string time, bool newFormat)
@@ -786,6 +787,12 @@ namespace Navigator6000
 					default:
 						month = "12";
 						break;
+				}
+
+				if (years.Contains(":"))
+				{
+					time = years;
+					years = DateTime.Now.Year.ToString();
 				}
 
 				dt = month + "/" + dayS + "/" + years + " " + time;
@@ -888,7 +895,10 @@ namespace Navigator6000
 				fs.Dispose();
 				fs = null;
 
-                UploadFile(opd.FileName, str, fileSize);
+                if (!UploadFile(opd.FileName, str, fileSize))
+                {
+                    MessageBox.Show("Upload failed.");
+                }
 			}
 			m_statuslable.Visible = false;
 			m_statusprogressbar.Visible = false;
