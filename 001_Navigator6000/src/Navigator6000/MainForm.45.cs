@@ -83,8 +83,14 @@ namespace Navigator6000
                 // text and returned.
                 this.livedisplaystatustextBox.Text = MainForm.LangCVT[50];
             }
-            catch { }
-            // Also runs after an exception is swallowed above, so the wait cursor never stays on.
+            catch (Exception ex)
+            {
+                this.livedisplaytimer.Enabled = false;
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                this.startlivediplaybtn.Enabled = true;
+                this.livedisplaystatustextBox.Text = MainForm.LangCVT[49];
+            }
+            // Also runs after an exception is handled above, so the wait cursor never stays on.
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
         private void stoplivedisplaybtn_Click(object sender, System.EventArgs e)
