@@ -186,6 +186,7 @@ namespace Navigator6000
                     chancalpanel.Visible = false;
                     movingavgpanel.Visible = false;
                     energypanel.Visible = false;
+                    chanscalepanel.Enabled = true;
                     tcompcheckBox.Visible = false;
                     degcheckBox.Visible = false;
                 }
