@@ -91,6 +91,36 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void RecorderUserAddedAgainNeedsItsOldPasswordAndDeleteNeedsAChosenUser()
+		{
+			for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
+				if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
+			using (var form = new MainForm())
+			{
+				MainForm.DataChart.Passwords.Password[1].UserId = "oper";
+				MainForm.DataChart.Passwords.Password[1].Name = "opass1";
+				Ui.Call(form, "LoadConfig");
+				Ui.Get<TextBox>(form, "useridtextBox").Text = "oper";
+				Ui.Get<TextBox>(form, "userpwtextBox").Text = "newpass";
+				Ui.Get<ComboBox>(form, "userlevelcomboBox").SelectedIndex = 0;
+				Ui.Get<ComboBox>(form, "userautologoutcomboBox").SelectedIndex = 0;
+				Ui.Get<DateTimePicker>(form, "userexpiredateTimePicker").Value = DateTime.Today.AddDays(5);
+				var confirm = (typeof(ConfirPasswordDlg), (Action<Form>)(f =>
+				{
+					((ConfirPasswordDlg)f).confirPasstextBox.Text = "newpass";
+					((ConfirPasswordDlg)f).okbtn.PerformClick();
+				}));
+				var boxes = Ui.Driving(() => Ui.Call(form, "useraddbtn_Click", form, EventArgs.Empty), DialogResult.Yes, confirm);
+				Assert.Contains("Old Password is required", boxes.Last());
+				Assert.Equal("opass1", MainForm.DataChart.Passwords.Password[1].Name);
+
+				Ui.Get<ListBox>(form, "userlistBox").SelectedIndex = -1;
+				Ui.Call(form, "userdelete_Click", form, EventArgs.Empty);
+				Assert.Equal("oper", MainForm.DataChart.Passwords.Password[1].UserId);
+			}
+		}
+
+		[Fact]
 		public void SavedConfigReadsBackEqualAndSavesAgainUnchanged()
 		{
 			FillSample();

@@ -678,7 +678,7 @@ namespace Navigator6000
                 {
                     if (DC6000LangNames[num] == oldname)
                     {
-                        languagecomboBox.SelectedIndex = num;
+                        languagecomboBox.SelectedIndex = languagecomboBox.Items.IndexOf(oldname);
                         break;
                     }
                     num++;
@@ -800,7 +800,8 @@ namespace Navigator6000
                     index = i;
                     if (MessageBox.Show("User Exists. Update?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.No)
                         return;
-                    break;
+                    userupdatebtn_Click(sender, e);
+                    return;
                 }
             }
             // The expiry date must be later than today.
@@ -982,7 +983,7 @@ namespace Navigator6000
             int num;
 
             num = DataChart.MaxLimits.maxPasswords;
-            if (useridtextBox.Text == "")
+            if (useridtextBox.Text == "" || userlistBox.SelectedIndex < 0)
                 return;
             for (i = 0; i < num; i++)
             {
