@@ -81,6 +81,14 @@ namespace Tests.Navigator6000
 				Ui.Call(form, "LoadConfig");
 				TextBox tag = Ui.Get<TextBox>(form, "pttagtextBox");
 				Assert.Equal("Boiler", tag.Text);
+				// a relay type that its box doesn't list is kept, and the settings after it are applied
+				MainForm.DataChart.DigitalIO.DigIO[0].RelayType = "Pulse";
+				Assert.Empty(Ui.Driving(() =>
+				{
+					Ui.Call(form, "contactsetupbtn_Click", form, EventArgs.Empty);
+					Ui.Get<CheckBox>(form, "contactmasterenablecheckBox").Checked = true;
+					Ui.Call(form, "contactapplybtn_Click", form, EventArgs.Empty);
+				}));
 
 				tag.Text = "Boiler 2";
 				Assert.Empty(Ui.Driving(() => Ui.Call(form, "configsaveasbtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(Path.Combine(dir, "saved.xml"))));
@@ -88,6 +96,8 @@ namespace Tests.Navigator6000
 			Open("saved");
 			Assert.Equal("Boiler 2", MainForm.DataChart.Channels.Channel[0].Tag);
 			Assert.Equal("Overview", MainForm.DataChart.Displays.Display[0].Name);
+			Assert.Equal("Pulse", MainForm.DataChart.DigitalIO.DigIO[0].RelayType);
+			Assert.True(MainForm.DataChart.DigitalIO.OutMasterEnable);
 		}
 
 		[Fact]

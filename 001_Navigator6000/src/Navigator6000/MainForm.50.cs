@@ -389,19 +389,19 @@ namespace Navigator6000
                 DataChart.DigitalIO.DigIO[10].Resettable = contact11opencheckBox.Checked;
                 DataChart.DigitalIO.DigIO[11].Resettable = contact12opencheckBox.Checked;
 
-                // A box with no selection makes its index -1 here, which throws.
-                DataChart.DigitalIO.DigIO[0].RelayType = contact1typecomboBox.Items[contact1typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[1].RelayType = contact2typecomboBox.Items[contact2typecomboBox.SelectedIndex].ToString(); ;
-                DataChart.DigitalIO.DigIO[2].RelayType = contact3typecomboBox.Items[contact3typecomboBox.SelectedIndex].ToString(); ;
-                DataChart.DigitalIO.DigIO[3].RelayType = contact4typecomboBox.Items[contact4typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[4].RelayType = contact5typecomboBox.Items[contact5typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[5].RelayType = contact6typecomboBox.Items[contact6typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[6].RelayType = contact7typecomboBox.Items[contact7typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[7].RelayType = contact8typecomboBox.Items[contact8typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[8].RelayType = contact9typecomboBox.Items[contact9typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[9].RelayType = contact10typecomboBox.Items[contact10typecomboBox.SelectedIndex].ToString();
-                DataChart.DigitalIO.DigIO[10].RelayType = contact11typecomboBox.Items[contact11typecomboBox.SelectedIndex].ToString(); ;
-                DataChart.DigitalIO.DigIO[11].RelayType = contact12typecomboBox.Items[contact12typecomboBox.SelectedIndex].ToString(); ;
+                // A box with no selection keeps its stored relay type.
+                DataChart.DigitalIO.DigIO[0].RelayType = contact1typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[0].RelayType : contact1typecomboBox.Items[contact1typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[1].RelayType = contact2typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[1].RelayType : contact2typecomboBox.Items[contact2typecomboBox.SelectedIndex].ToString(); ;
+                DataChart.DigitalIO.DigIO[2].RelayType = contact3typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[2].RelayType : contact3typecomboBox.Items[contact3typecomboBox.SelectedIndex].ToString(); ;
+                DataChart.DigitalIO.DigIO[3].RelayType = contact4typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[3].RelayType : contact4typecomboBox.Items[contact4typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[4].RelayType = contact5typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[4].RelayType : contact5typecomboBox.Items[contact5typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[5].RelayType = contact6typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[5].RelayType : contact6typecomboBox.Items[contact6typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[6].RelayType = contact7typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[6].RelayType : contact7typecomboBox.Items[contact7typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[7].RelayType = contact8typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[7].RelayType : contact8typecomboBox.Items[contact8typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[8].RelayType = contact9typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[8].RelayType : contact9typecomboBox.Items[contact9typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[9].RelayType = contact10typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[9].RelayType : contact10typecomboBox.Items[contact10typecomboBox.SelectedIndex].ToString();
+                DataChart.DigitalIO.DigIO[10].RelayType = contact11typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[10].RelayType : contact11typecomboBox.Items[contact11typecomboBox.SelectedIndex].ToString(); ;
+                DataChart.DigitalIO.DigIO[11].RelayType = contact12typecomboBox.SelectedIndex < 0 ? DataChart.DigitalIO.DigIO[11].RelayType : contact12typecomboBox.Items[contact12typecomboBox.SelectedIndex].ToString(); ;
                
 
                 DataChart.DigitalIO.DigIO[0].OutEnable = contact1checkBox.Checked;
