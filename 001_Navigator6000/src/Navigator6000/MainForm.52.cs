@@ -612,7 +612,7 @@ namespace Navigator6000
 							if (ftpfilesy.isFile) {
 								if (!DeleteFileFTP(ftpfilesy.fileName)) {
 									status = false;
-									break;
+									return status;
 								}
 								m_SubFolderDeletingFTPFiles.RemoveAt(j);
 							} else {
