@@ -165,7 +165,7 @@ namespace Navigator6000
                                         dailyReport.totalSamples = 0;
                                         dailyReport.startDT = RecordTime;
                                         dailyReport.endDT = RecordTime;
-                                        if (Buffer42Float!=float.NaN)
+                                        if (!float.IsNaN(Buffer42Float))
                                         {
                                             dailyReport.totalSampleValue += Buffer42Float;
 
@@ -176,7 +176,8 @@ namespace Navigator6000
                                             PointHistory[i - 4].Value = Convert.ToSingle(s42);
                                         }
                                         row[i] = PointHistory[i - 4].Value;
-                                        AddDailyReportToChannel(i - 4, Buffer42Float, dailyReport);
+                                        if (!float.IsNaN(Buffer42Float))
+                                            AddDailyReportToChannel(i - 4, Buffer42Float, dailyReport);
                                         continue;
                                     }
 
@@ -200,13 +201,17 @@ namespace Navigator6000
                                     catch { goto NEXT_RECORD; }
 
                                 case "System.String":
-                                    if (remote_Table == "Memo") goto Get_String;
                                     buffer = "";
                                     try
                                     {
                                         buffer1 = ifileBR.ReadString();
                                     }
                                     catch { goto NEXT_RECORD; }
+                                    if (remote_Table == "Memo")
+                                    {
+                                        buffer = buffer1;
+                                        goto Set_String;
+                                    }
 
                                     if (buffer1 == "")
                                     {
