@@ -15,6 +15,7 @@ namespace Navigator6000
             string s = "";
             int i = 0;
             int k = 0;
+            CultureInfo savedCulture = Thread.CurrentThread.CurrentCulture;
             try
             {
                 // The caller's culture is saved here and put back at the end, so the switch to
@@ -732,11 +733,13 @@ namespace Navigator6000
                 // sheet. The instance stays open and is left for the operator to close.
                 ex.Visible = true;
 
-                // The caller's culture is restored only when every step above has completed.
+                // The caller's culture is restored here when every step above has completed, and
+                // in the catch below otherwise.
                 Thread.CurrentThread.CurrentCulture = ci;
             }
             catch
             {
+                Thread.CurrentThread.CurrentCulture = savedCulture;
                 // Any exception outside the file writing shows this message, including failures
                 // while opening or formatting the workbook, not only a missing Excel.
                 System.Windows.Forms.MessageBox.Show("No excel installed.");
