@@ -169,7 +169,7 @@ namespace Navigator6000
                             mDs.Tables["Header"].EndLoadData();
                             mDs.Tables["Trailer"].EndLoadData();
                             mDs.Tables["Config"].EndLoadData();
-                            this.m_FilePosition = fs.Position - 1L;
+                            this.m_FilePosition = fs.Position - 3L;
                             this.m_FileOpened = Fn;
                             r.Close();
                             fs.Close();
@@ -520,25 +520,7 @@ namespace Navigator6000
                     Bw.Write((byte) mDs.Tables[TableName].Rows[rowIndex][0]);
                     Bw.Write((ushort) mDs.Tables[TableName].Rows[rowIndex][1]);
                     stamp = (string) mDs.Tables[TableName].Rows[rowIndex][2];
-                    ch = stamp[0];
-                    part = ch.ToString();
-                    ch = stamp[1];
-                    part = part + ch.ToString();
-                    month = int.Parse(part);
-                    ch = stamp[3];
-                    part = ch.ToString();
-                    ch = stamp[4];
-                    part = part + ch.ToString();
-                    day = int.Parse(part);
-                    ch = stamp[6];
-                    part = ch.ToString();
-                    ch = stamp[7];
-                    part = part + ch.ToString();
-                    ch = stamp[8];
-                    part = part + ch.ToString();
-                    ch = stamp[9];
-                    part = part + ch.ToString();
-                    year = int.Parse(part);
+                    GetCorrectDateFormat(stamp.Substring(0, stamp.IndexOf(' ')), out month, out day, out year);
                     ch = stamp[11];
                     part = ch.ToString();
                     ch = stamp[12];
@@ -695,8 +677,8 @@ namespace Navigator6000
             DateTime t = new DateTime(0L);
             int column;
             int charIndex;
-            int mask;
-            int bit;
+            ulong mask;
+            ulong bit;
             FileStream input = null;
             BinaryReader r = null;
             DataRow row;
@@ -714,6 +696,14 @@ namespace Navigator6000
                 {
                     try
                     {
+                        if (r.ReadByte() != 0x55)
+                        {
+                            continue;
+                        }
+                        if (r.ReadByte() != 170)
+                        {
+                            continue;
+                        }
                         mode = r.ReadByte();
                     }
                     catch
@@ -758,13 +748,13 @@ namespace Navigator6000
                     }
                     row = this.MyDB.MyDataSet.Tables[tableName].NewRow();
                     row[0] = mode;
-                    row[1] = r.ReadByte();
+                    row[1] = r.ReadUInt16();
                     time = t;
                     time = time.AddTicks(r.ReadInt64());
                     row[2] = time.ToString("MM/dd/yyyy HH:mm:ss") + " " + time.Millisecond;
-                    row[3] = r.ReadInt32();
-                    mask = (int) row[3];
-                    bit = 1;
+                    row[3] = r.ReadUInt64();
+                    mask = (ulong) row[3];
+                    bit = 1L;
                     for (column = 4; column < this.MyDB.MyDataSet.Tables[tableName].Columns.Count; bit = bit << 1, column++)
                     {
                         if ((mask & bit) == bit)
@@ -827,6 +817,10 @@ namespace Navigator6000
                             else if (typeName == "System.Int16")
                             {
                                 row[column] = r.ReadInt16();
+                            }
+                            else if (typeName == "System.UInt16")
+                            {
+                                row[column] = r.ReadUInt16();
                             }
                         }
                         else
