@@ -191,7 +191,8 @@ namespace Navigator6000 {
 
                 // If any channel cursor is on, the multi-channel value cursor is active, and a
                 // second press turns it off through the toolbar toggle.
-                b = dataChartPlot.DataCursors.Channels[1].Visible ||
+                b = dataChartPlot.DataCursors.Channels[0].Visible ||
+                   dataChartPlot.DataCursors.Channels[1].Visible ||
                    dataChartPlot.DataCursors.Channels[2].Visible ||
                    dataChartPlot.DataCursors.Channels[3].Visible ||
                    dataChartPlot.DataCursors.Channels[4].Visible ||
@@ -337,8 +338,7 @@ namespace Navigator6000 {
 				}
 				else
 				{
-					// Channels[0] is checked here, unlike the value-cursor button, which starts at
-					// Channels[1].
+					// Channels[0] is checked here, as in the value-cursor button.
 					b = dataChartPlot.DataCursors.Channels[0].Visible ||
 						dataChartPlot.DataCursors.Channels[1].Visible ||
 						dataChartPlot.DataCursors.Channels[2].Visible ||
