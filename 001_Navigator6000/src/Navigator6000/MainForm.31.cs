@@ -453,7 +453,7 @@ namespace Navigator6000
 
                                     // A device flagged as terminated skips the rest of this
                                     // channel, including its limit refresh.
-                                    if (MainForm.m_ModbusDeviceMgrServer[k].myModbus.m_MdbusTerminate) continue;
+                                    if (k < 50 && MainForm.m_ModbusDeviceMgrServer[k].myModbus.m_MdbusTerminate) continue;
 
                                     itemValue = GetModbusItemValue(MainForm.m_ModbusDeviceMgrServer, k, AllianceIndex);
                                 }
@@ -660,7 +660,7 @@ namespace Navigator6000
                                     }
 
                                     // A terminated device leaves this label showing its old text.
-                                    if (MainForm.m_ModbusDeviceMgrServer[k].myModbus.m_MdbusTerminate) continue;
+                                    if (k < 50 && MainForm.m_ModbusDeviceMgrServer[k].myModbus.m_MdbusTerminate) continue;
 
                                     itemValue = GetModbusItemValue(MainForm.m_ModbusDeviceMgrServer, k, AllianceIndex);
                                 }

@@ -68,7 +68,7 @@ namespace Navigator6000
 							// A terminated device aborts this whole widget for the pass (continue
 							// on the outer loop). Its scale range and labels are then also left
 							// untouched.
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -216,7 +216,7 @@ namespace Navigator6000
 							}
 							// A terminated device skips only this label. The remaining labels are
 							// still processed.
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -296,7 +296,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -420,7 +420,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -496,7 +496,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -598,7 +598,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -671,7 +671,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -767,7 +767,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -841,7 +841,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -949,7 +949,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -1022,7 +1022,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -1122,7 +1122,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -1196,7 +1196,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -1315,7 +1315,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -1389,7 +1389,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
@@ -1502,7 +1502,7 @@ namespace Navigator6000
 									break;
 								}
 							}
-							if(m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
+							if(devIndex < 50 && m_ModbusDeviceMgrServer[devIndex].myModbus.m_MdbusTerminate)
 							{
 								continue;
 							}
