@@ -161,6 +161,10 @@ namespace Tests.Navigator6000
 				dashboard.Controls.Add(display);
 				dashboard.Show();
 				MainForm.TheSmallDoubleWidgets.Add(display);
+				// A thermometer refreshed before it, bound to an item the server no longer holds, stops only itself.
+				var stale = new SmallThermometerWgt { IsActivated = true };
+				stale.Thermometer_S.id = "0.1";
+				MainForm.TheSmallThermometerWidgets.Add(stale);
 
 				Ui.Call(form, "widgetUpdateTimer_Tick", null, EventArgs.Empty);
 				Assert.Equal(42.5, display.displayDoubleCtl.Value);

@@ -42,9 +42,11 @@ namespace Navigator6000
                     // SmallThermometerWgt
                     for (i = 0; i < TheSmallThermometerWidgets.Count; i++)
                         {
+                            try
+                            {
                             // The list holds untyped entries. An entry of another type throws
-                            // here, outside any inner try, so the outer catch ends the pass and no
-                            // later widget of any kind is refreshed on that tick.
+                            // here, and the catch around this widget skips it for that tick while
+                            // later widgets are still refreshed.
                             SmallThermometerWgt wgt = (SmallThermometerWgt)TheSmallThermometerWidgets[i];
                             if (wgt.IsDeleted) // widget deleted?
                             {
@@ -80,7 +82,7 @@ namespace Navigator6000
                                 // child in that item's ChildrenItems; parts after the third are
                                 // ignored. For example, "2.5" is item 5 of server 2 and "2.5.1" is
                                 // its child 1. A non-numeric part, or fewer than two parts, throws
-                                // here outside the inner try and ends the whole pass.
+                                // here outside the inner try and ends this widget's update.
                                 string[] actionVariables1 = struc.id.Split('.');
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
@@ -177,8 +179,8 @@ namespace Navigator6000
                             {
                                 // When useOPCItem is set, the scale minimum and maximum follow two
                                 // further items, minId and maxId. Each is resolved like the value
-                                // id, and a malformed minId or maxId ends the whole pass in the
-                                // same way.
+                                // id, and a malformed minId or maxId ends this widget's update in
+                                // the same way.
                                 string TheValue = "";
 
                                 // Get minimum value.
@@ -269,7 +271,7 @@ namespace Navigator6000
 
                                         // Label ids use the same two- or three-part index form as
                                         // the value id. A malformed one throws outside the inner
-                                        // try and stops the pass.
+                                        // try and stops this widget's update.
                                         string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                         in1 = int.Parse(actionVariables1[0]);
                                         in2 = int.Parse(actionVariables1[1]);
@@ -333,12 +335,19 @@ namespace Navigator6000
                                     }
                                 }
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }//][.................................for (i = 0; i < TheSmallThermometerWidgets.Count; i++)
                     // ..................................................
 
                     // ThermometerWgt
                     for (i = 0; i < TheThermometerWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Large thermometers follow the same rules as the small ones: lazy
                             // removal of deleted widgets, the same id format, over-range handling,
                             // alarm setpoints, live scale limits and labels.
@@ -365,7 +374,7 @@ namespace Navigator6000
                                 TheValue = "";
 
                                 // The same dot-separated index id as for small thermometers. A
-                                // non-numeric part or fewer than two parts ends the whole pass.
+                                // non-numeric part or fewer than two parts ends this widget's update.
                                 string[] actionVariables1 = struc.id.Split('.');
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
@@ -530,7 +539,7 @@ namespace Navigator6000
                                         TheValue = "";
 
                                         // A malformed label id throws outside the inner try and
-                                        // stops the pass for all later widgets.
+                                        // stops this widget's update.
                                         string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                         in1 = int.Parse(actionVariables1[0]);
                                         in2 = int.Parse(actionVariables1[1]);
@@ -582,12 +591,19 @@ namespace Navigator6000
                                     }
                                 }
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }//][.................................End  ThermometerWgt
                     // ..................................................
 
                     // SmallDigitalWidget
                     for (i = 0; i < TheSmallDigitalWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Small digital readouts show the value in digitalAnalogWgt, with
                             // overrangeLabel placed over the same spot.
                             SmallDigitalWidget wgt = (SmallDigitalWidget)TheSmallDigitalWidgets[i];
@@ -609,7 +625,7 @@ namespace Navigator6000
 
                                 string[] actionVariables1 = struc.id.Split('.');
                                 // The same index id as the thermometers. A non-numeric part or
-                                // fewer than two parts ends the whole pass.
+                                // fewer than two parts ends this widget's update.
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
 
@@ -722,7 +738,7 @@ namespace Navigator6000
                                             TheValue = "";
 
                                             // Label ids use the same index form. A malformed one
-                                            // throws outside the inner try and ends the pass.
+                                            // throws outside the inner try and ends this widget's update.
                                             string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                             in1 = int.Parse(actionVariables1[0]);
                                             in2 = int.Parse(actionVariables1[1]);
@@ -779,12 +795,19 @@ namespace Navigator6000
                                 }	   //..for iLabel
                             }		 //..  txt labels
 
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }			//..for (i = 0; i < TheSmallDigitalWidgets.Count; i++)
                     // ..................
 
                     // LargeDigitalWidget
                     for (i = 0; i < TheDigitalWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Large digital readouts behave exactly like the small ones: automatic
                             // precision, an overlapping over-range label, exclusive setpoints and
                             // independently bound labels.
@@ -807,8 +830,8 @@ namespace Navigator6000
                                 TheValue = "";
 
                                 string[] actionVariables1 = struc.id.Split('.');
-                                // A non-numeric part or fewer than two parts ends the whole pass,
-                                // not just this widget.
+                                // A non-numeric part or fewer than two parts ends this widget's
+                                // update only.
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
 
@@ -915,7 +938,7 @@ namespace Navigator6000
                                             TheValue = "";
 
                                             // Same index form as the value id. A malformed id ends
-                                            // the pass.
+                                            // this widget's update.
                                             string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                             in1 = int.Parse(actionVariables1[0]);
                                             in2 = int.Parse(actionVariables1[1]);
@@ -969,12 +992,19 @@ namespace Navigator6000
                                 }	   //..for iLabel
                             }		 //..  txt labels
 
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }			//..for (i = 0; i < TheDigitalWidgets.Count; i++)
                     // ......................End LargeDigitalWidget
 
                     // SmallDoubleDisplayDoubleWidget
                     for (i = 0; i < TheSmallDoubleWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Display-double widgets differ from the digital readouts in one step:
                             // the value is rounded to the shown precision before the over-range
                             // and alarm checks.
@@ -997,7 +1027,7 @@ namespace Navigator6000
                                 TheValue = "";
 
                                 string[] actionVariables1 = struc.id.Split('.');
-                                // A non-numeric part or fewer than two parts ends the whole pass.
+                                // A non-numeric part or fewer than two parts ends this widget's update.
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
 
@@ -1110,7 +1140,7 @@ namespace Navigator6000
                                                 TheValue = "";
 
                                                 // A malformed label id throws outside the inner try
-                                                // and stops the pass.
+                                                // and stops this widget's update.
                                                 string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                                 in1 = int.Parse(actionVariables1[0]);
                                                 in2 = int.Parse(actionVariables1[1]);
@@ -1163,12 +1193,19 @@ namespace Navigator6000
                                 }	   //..for iLabel
                             }		 //..  txt labels
 
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }			//..for (i = 0; i < TheSmallDoubleWidgets.Count; i++)
                     // .........................End Small Display Double Widget
 
                     // LargeDoubleDisplayDoubleWidget
                     for (i = 0; i < TheDoubleWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Large display-double widgets follow the small ones, including
                             // rounding to the shown precision before any check.
                             LargeDisplayDoubleWidget wgt = (LargeDisplayDoubleWidget)TheDoubleWidgets[i];
@@ -1190,7 +1227,7 @@ namespace Navigator6000
                                 TheValue = "";
 
                                 string[] actionVariables1 = struc.id.Split('.');
-                                // A non-numeric part or fewer than two parts ends the whole pass.
+                                // A non-numeric part or fewer than two parts ends this widget's update.
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
 
@@ -1345,6 +1382,11 @@ namespace Navigator6000
                                 }	   //..for iLabel
                             }		 //..  txt labels
 
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }			//..for (i = 0; i < TheDoubleWidgets.Count; i++)
                     // .............................end Large Display Double Widget
                     // ..................
@@ -1352,6 +1394,8 @@ namespace Navigator6000
                     // SmallBarWiget
                     for (i = 0; i < TheSmallBarWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Small bar gauges show the value with pointer 0 of gaugeLinear and
                             // mark alarms only through three colour sections; there is no alarm
                             // label.
@@ -1374,7 +1418,7 @@ namespace Navigator6000
                                 TheValue = "";
 
                                 string[] actionVariables11 = struc.id.Split('.');
-                                // A non-numeric part or fewer than two parts ends the whole pass.
+                                // A non-numeric part or fewer than two parts ends this widget's update.
                                 in1 = int.Parse(actionVariables11[0]);
                                 in2 = int.Parse(actionVariables11[1]);
 
@@ -1467,7 +1511,7 @@ namespace Navigator6000
                                 // Get minimum value.
                                 string[] actionVariables1 = struc.minId.Split('.');
                                 // minId uses the same index form. A malformed one throws outside
-                                // the inner try and ends the pass.
+                                // the inner try and ends this widget's update.
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
 
@@ -1547,7 +1591,7 @@ namespace Navigator6000
                                         TheValue = "";
 
                                         // A malformed label id throws outside the inner try and
-                                        // ends the pass.
+                                        // ends this widget's update.
                                         string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                         in1 = int.Parse(actionVariables1[0]);
                                         in2 = int.Parse(actionVariables1[1]);
@@ -1600,12 +1644,19 @@ namespace Navigator6000
                                     }
                             }		 //..  txt labels
 
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }			//..for (i = 0; i < TheSmallBarWidgets.Count; i++)
                     // .................End SmallBarWidget
 
                     // BarWgt
                     for (i = 0; i < TheBarWidgets.Count; i++)
                         {
+                            try
+                            {
                             // Large bar gauges follow the small ones exactly: pointer 0 for the
                             // value, three colour sections for alarms, live scale limits and
                             // labels.
@@ -1627,7 +1678,7 @@ namespace Navigator6000
                                 TheValue = "";
 
                                 string[] actionVariables11 = struc.id.Split('.');
-                                // A non-numeric part or fewer than two parts ends the whole pass.
+                                // A non-numeric part or fewer than two parts ends this widget's update.
                                 in1 = int.Parse(actionVariables11[0]);
                                 in2 = int.Parse(actionVariables11[1]);
 
@@ -1708,8 +1759,8 @@ namespace Navigator6000
 
                                 // Get minimum value.
                                 string[] actionVariables1 = struc.minId.Split('.');
-                                // A malformed minId throws outside the inner try and ends the
-                                // pass.
+                                // A malformed minId throws outside the inner try and ends this
+                                // widget's update.
                                 in1 = int.Parse(actionVariables1[0]);
                                 in2 = int.Parse(actionVariables1[1]);
 
@@ -1788,7 +1839,7 @@ namespace Navigator6000
                                         TheValue = "";
 
                                         // A malformed label id throws outside the inner try and
-                                        // ends the pass.
+                                        // ends this widget's update.
                                         string[] actionVariables1 = wgt.Labels[iLabel].m_Id.Split('.');
                                         in1 = int.Parse(actionVariables1[0]);
                                         in2 = int.Parse(actionVariables1[1]);
@@ -1841,6 +1892,11 @@ namespace Navigator6000
                                     }
                             }		 //..  txt labels
 
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.WriteLine(ex);
+                            }
                         }								//..for (i = 0; i < TheBarWidgets.Count; i++)
                     // ...............................End BarWgt
                 }								///... Real OPC level tasks end
@@ -1858,8 +1914,8 @@ namespace Navigator6000
             }
 
             // This line runs after the outer catch, so a pass that fails part-way still restarts
-            // the timer. An id that keeps failing stops each pass at the same widget, and widgets
-            // after it are not refreshed on any tick.
+            // the timer. An id that keeps failing stops only its own widget's update, and the
+            // other widgets are still refreshed on every tick.
             widgetUpdateTimer.Enabled = true;
         }
     }
