@@ -35,6 +35,7 @@ namespace Navigator6000
         /// </summary>
         private bool UpdateMbusRegs = false;
         private System.Windows.Forms.Timer DisplayTimer;
+        private SynchronizationContext UiContext;
         public void Dispose()
         {
         }
@@ -44,6 +45,7 @@ namespace Navigator6000
         /// </summary>
         public MyModbus()
         {
+            UiContext = SynchronizationContext.Current;
             UpdateTimer = new System.Windows.Forms.Timer();
             UpdateTimer.Tick += new System.EventHandler(UpdateTimer_Tick);
 
@@ -125,8 +127,8 @@ namespace Navigator6000
 
         }
         /// <summary>
-        /// The timer stays on during the grid update: the polling thread switches it on whenever
-        /// it finds it off, which would move its ticks to that thread.
+        /// The timer stays on during the grid update: the polling thread has it switched on, on the
+        /// thread that created it, whenever it finds it off.
         /// </summary>
         private void DisplayTimer_Tick(object sender, EventArgs e)
         {
@@ -209,15 +211,16 @@ namespace Navigator6000
             if (!ModBusClient.Connected)
             {
                 ModBusStream.Close();
+                ModBusClient = new TcpClient();
                 goto Go;
             }
             // The flag is cleared before the reads, so a tick that arrives during a long cycle
             // schedules exactly one more cycle.
             UpdateMbusRegs = false;
 
-            if ((!DisplayTimer.Enabled)&&(MainForm.m_ModbusDeviceMgrServer[ModbusIndex].IsDeviceManager))
+            if ((!DisplayTimer.Enabled)&&(MainForm.m_ModbusDeviceMgrServer[ModbusIndex].IsDeviceManager)&&(UiContext != null))
             {
-                DisplayTimer.Enabled = true;
+                UiContext.Post(delegate { if (!m_MdbusTerminate) DisplayTimer.Enabled = true; }, null);
             }
 
             // Request 19 returns clock, statuses and values in one frame. If it fails, the rest of
@@ -227,14 +230,13 @@ namespace Navigator6000
                 goto Q1;
 
 
-            // Takes the largest channel status rather than OR-ing them, so bits 8 to 10 are seen
-            // only when the highest status value carries them.
+            // ORs the channel statuses together, so bits 8 to 10 are seen when any channel
+            // carries them.
             ModbusStatus = 0;
             for( int channel=0; channel< MainForm.MaxChannels; channel++)
             {
                 ushort O1 = myModbus.channels[channel].status;
-                if (O1 > ModbusStatus)
-                   ModbusStatus = O1;
+                ModbusStatus |= O1;
             }
 
             // Bit 10 means tags, bit 9 means engineering units and bit 8 means limits and alarms.
