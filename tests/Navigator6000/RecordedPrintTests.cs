@@ -59,6 +59,23 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void GraphPreviewFromThePrintBoxRefusesAnEmptyMargin()
+		{
+			Ui.Get<TabControl>(form, "datatabControl").SelectedTab = Ui.Get<TabPage>(form, "graphTabPage");
+			Exception error = null;
+			var messages = Ui.Driving(() => RecordedGraphTests.Press(form, "printtablebtn"), DialogResult.OK,
+				(typeof(PrintDlg), f =>
+				{
+					Ui.Get<TextBox>(f, "marginbottomtextBox").Text = "";
+					try { ((PrintDlg)f).previewBtn.PerformClick(); }
+					catch (Exception e) { error = e; }
+					f.Close();
+				}));
+			Assert.Null(error);
+			Assert.Contains("format", Assert.Single(messages));
+		}
+
+		[Fact]
 		public void GraphPrintsAllPagesWithTheSignature()
 		{
 			Ui.Get<TabControl>(form, "datatabControl").SelectedTab = Ui.Get<TabPage>(form, "graphTabPage");

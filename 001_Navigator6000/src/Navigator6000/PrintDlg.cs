@@ -594,10 +594,18 @@ namespace Navigator6000
         {
             MainForm.m_PrintPreviewFromPrintButton = true;
             m_MainFormPlot.PrintAdapter.SizingStyle = PlotPrintSizingStyle.pzStretchFit;
-            m_MainFormPlot.PrintAdapter.MarginBottom = Double.Parse(marginbottomtextBox.Text.Trim(), CultureInfo.InvariantCulture);
-            m_MainFormPlot.PrintAdapter.MarginTop = Double.Parse(margintoptextbox.Text.Trim(), CultureInfo.InvariantCulture);
-            m_MainFormPlot.PrintAdapter.MarginLeft = Double.Parse(marginletftextBox.Text.Trim(), CultureInfo.InvariantCulture);
-            m_MainFormPlot.PrintAdapter.MarginRight = Double.Parse(marginrighttextBox.Text.Trim(), CultureInfo.InvariantCulture);
+            try
+            {
+                m_MainFormPlot.PrintAdapter.MarginBottom = Double.Parse(marginbottomtextBox.Text.Trim(), CultureInfo.InvariantCulture);
+                m_MainFormPlot.PrintAdapter.MarginTop = Double.Parse(margintoptextbox.Text.Trim(), CultureInfo.InvariantCulture);
+                m_MainFormPlot.PrintAdapter.MarginLeft = Double.Parse(marginletftextBox.Text.Trim(), CultureInfo.InvariantCulture);
+                m_MainFormPlot.PrintAdapter.MarginRight = Double.Parse(marginrighttextBox.Text.Trim(), CultureInfo.InvariantCulture);
+            }
+            catch (FormatException err)
+            {
+                MessageBox.Show(err.Message);
+                return;
+            }
 
             plotheadertextBox.Lines = ReturnLastEmptyArray(plotheadertextBox.Lines);
 
@@ -765,7 +773,7 @@ namespace Navigator6000
                 // fMode 14 is DM_OUT_BUFFER (2) | DM_IN_PROMPT (4) | DM_IN_BUFFER (8). It seeds
                 // the driver's own dialog with pDevMode, shows it, and writes the user's result
                 // into devModeData.
-                DocumentProperties(this.Handle,
+                int dialogResult = DocumentProperties(this.Handle,
                 IntPtr.Zero,
                 printerSettings.PrinterName,
                 devModeData,
@@ -777,8 +785,12 @@ namespace Navigator6000
                 // Both the printer and its default page settings take the edited DEVMODE, so
                 // orientation and paper chosen in the driver dialog show up in
                 // DefaultPageSettings.
-                printerSettings.SetHdevmode(devModeData);
-                printerSettings.DefaultPageSettings.SetHdevmode(devModeData);
+                // The result is 1 (IDOK) only when the user accepts the driver dialog.
+                if (dialogResult == 1)
+                {
+                    printerSettings.SetHdevmode(devModeData);
+                    printerSettings.DefaultPageSettings.SetHdevmode(devModeData);
+                }
 
                 GlobalFree(hDevMode);
                 Marshal.FreeHGlobal(devModeData);
