@@ -348,6 +348,14 @@ namespace Navigator6000
                     }
                 }
             }
+            catch (IOException ex)
+            {
+                MessageBox.Show("Can't update the project file " + m_Fname + ". " + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show("Can't update the project file " + m_Fname + ". " + ex.Message);
+            }
             catch
             {
             }
