@@ -423,7 +423,7 @@ namespace Navigator6000
                             }
                             else
                             {
-                                MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.ResetStart = DateTime.Parse(strTime);
+                                MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.ResetStart = DateTime.Parse(strTime, MainForm.DefaultCulture);
                             }
                             strTime = GetStringValue(GetNodeList(chanNode, "Point.MovingAvg.LastReset"), "");
                             if (strTime == "")
@@ -432,7 +432,7 @@ namespace Navigator6000
                             }
                             else
                             {
-                                MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.LastReset = DateTime.Parse(strTime);
+                                MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.LastReset = DateTime.Parse(strTime, MainForm.DefaultCulture);
                             }
                             MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.RollingAverageEnable = GetBoolValue(GetNodeList(chanNode, "Point.MovingAvg.RollingAverageEnable"));
                             MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.RollAvgSampleIntvl = getIntValue(GetNodeList(chanNode, "Point.MovingAvg.RollAvgSampleIntvl"), MainForm.DataChart.Channels.Channel[chan].Point.MovingAvg.RollAvgSampleIntvl);
@@ -518,7 +518,7 @@ namespace Navigator6000
                             }
                             else
                             {
-                                MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.ResetStart = DateTime.Parse(strTime);
+                                MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.ResetStart = DateTime.Parse(strTime, MainForm.DefaultCulture);
                             }
                             strTime = GetStringValue(GetNodeList(chanNode, "Point.MinMaxAvg.LastReset"), "");
                             if (strTime == "")
@@ -527,7 +527,7 @@ namespace Navigator6000
                             }
                             else
                             {
-                                MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.LastReset = DateTime.Parse(strTime);
+                                MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.LastReset = DateTime.Parse(strTime, MainForm.DefaultCulture);
                             }
                             MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.ResetPointIndex = getIntValue(GetNodeList(chanNode, "Point.MinMaxAvg.ResetPoint"), MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.ResetPointIndex);
                             MainForm.DataChart.Channels.Channel[chan].Point.MinMaxAvg.AlarmResetEnable = GetBoolValue(GetNodeList(chanNode, "Point.MinMaxAvg.AlarmResetEnable"));
