@@ -307,10 +307,10 @@ namespace Navigator6000
 
 		private float GetFloatValue(XmlNodeList NodeList,float defValue)
 		{
-			// Null, an empty list or empty text give the default. Otherwise the current culture
+			// Null, an empty list or empty text give the default. Otherwise the invariant culture
 			// parses the text, and bad text throws to the caller.
 			if((NodeList != null) && (NodeList.Count!=0) && (NodeList[0].InnerText != ""))
-				return float.Parse(NodeList[0].InnerText);
+				return float.Parse(NodeList[0].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 			else
 				return defValue;
 		}
