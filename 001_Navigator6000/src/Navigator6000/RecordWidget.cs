@@ -1187,13 +1187,14 @@ namespace Navigator6000
                     return;
                 }
 
+                string devicePath;
                 if (datachartcomboBox.SelectedIndex != 0)
                 {
-                    m_DevicePath = (string)datachartcomboBox.SelectedItem;
+                    devicePath = (string)datachartcomboBox.SelectedItem;
                 }
                 else
                 {
-                    m_DevicePath = iptextbox1.Text.Trim() + "."
+                    devicePath = iptextbox1.Text.Trim() + "."
                             + iptextbox2.Text.Trim() + "."
                             + iptextBox3.Text.Trim() + "."
                             + iptextBox4.Text.Trim();
@@ -1205,7 +1206,7 @@ namespace Navigator6000
                 // the catch below.
                 rate = (int)((Convert.ToSingle(recordRatetextBox.Text.Trim())) * 1000);
 
-                if (!IsUpdateRateOK(m_DevicePath, rate))
+                if (!IsUpdateRateOK(devicePath, rate))
                     return;
                 else
                     m_RecordRate = rate;
@@ -1225,7 +1226,7 @@ namespace Navigator6000
                     {
                         if (MainForm.m_RecordDataCharts[a] != null)
                         {
-                            if (m_DevicePath == MainForm.m_RecordDataCharts[a].m_recordWgt.m_DevicePath)
+                            if (devicePath == MainForm.m_RecordDataCharts[a].m_recordWgt.m_DevicePath)
                             {
                                 MessageBox.Show("The device is used by another record widget. " +
                                     "Please choose different data chart.", strTitle,
@@ -1245,7 +1246,7 @@ namespace Navigator6000
                             {
                                 break;
                             }
-                            if (m_DevicePath == MainForm.m_ModbusDeviceMgrServer[a].IP)
+                            if (devicePath == MainForm.m_ModbusDeviceMgrServer[a].IP)
                             {
                                 if ((MainForm.m_ModbusDeviceMgrServer[a].IsDeviceManager == true) ||
                                     (MainForm.m_ModbusDeviceMgrServer[a].IsRealTimeView == true))
@@ -1265,6 +1266,7 @@ namespace Navigator6000
                     }
                 }
 
+                m_DevicePath = devicePath;
                 m_DeviceDescription = descriptionTextBox.Text.Trim();
 
                 // Cleared so that unticked channels drop out. The list then follows check box
