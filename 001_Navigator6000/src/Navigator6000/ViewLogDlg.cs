@@ -188,7 +188,8 @@ namespace Navigator6000
 					sw = null;
 				}
 			}
-			catch{
+			catch(Exception ex){
+				MessageBox.Show("The activity log could not be saved. " + ex.Message);
 			}
 			sfd.Dispose();
 			sfd = null;
@@ -270,7 +271,15 @@ namespace Navigator6000
 					// The footer shows m_PrintPageCount + 1, so this reset makes numbering start
 					// at 1.
 					m_PrintPageCount = 0;
-					logprintDocument.Print();
+					try{
+						logprintDocument.Print();
+					}
+					finally{
+						if(m_LogReader != null){
+							m_LogReader.Close();
+							m_LogReader = null;
+						}
+					}
 					string ErrorString = " printed - Exhibitor Activity Log";
 					WriteToLogFile(ErrorString);
 				}
