@@ -405,8 +405,13 @@ namespace DC6FTPManager
                     _FTPFile.path = dir + resultfilename;
                     _FTPFile.fileSize = long.Parse(info[4]);
 
-                    // Parse errors from the size or date throw out of this method.
-                    _FTPFile.fileDT = ConvertFTPDTToFileDT(info[5], info[6], info[7], "", true);
+                    // Parse errors from the size or date throw out of this method. A time in the
+                    // year slot marks a recent entry, dated in the current or previous year.
+                    _FTPFile.fileDT = ConvertFTPDTToFileDT(info[5], info[6], info[7].Contains(":") ? DateTime.Now.Year.ToString() : info[7], "", true);
+                    if (info[7].Contains(":") && _FTPFile.fileDT.Date > DateTime.Now.Date)
+                    {
+                        _FTPFile.fileDT = _FTPFile.fileDT.AddYears(-1);
+                    }
 
                     if (filename[0] == 'd')
                     {
@@ -2046,6 +2051,7 @@ namespace DC6FTPManager
                 // each one lists empty and can be removed, so a child is removed before its
                 // parent.
                 i = 0;
+                Boolean removed = false;
                 while (m_ParentFolderDeletingFTPFiles.Count > 0)
                 {
                     FTPFile_S _FTPFile = (FTPFile_S)m_ParentFolderDeletingFTPFiles[i];
@@ -2054,15 +2060,23 @@ namespace DC6FTPManager
                     {
                         m_FTPClient.RemoveDir(_FTPFile.path);
                         m_ParentFolderDeletingFTPFiles.RemoveAt(i);
+                        removed = true;
                     }
                     else
                     {
                         ++i;
                     }
                     // Wraps back to the start after the last entry, and also after a removal at
-                    // the end. The loop leaves once the list is empty.
+                    // the end. The loop leaves once the list is empty, or after a full pass that
+                    // removed nothing.
                     if (i == m_ParentFolderDeletingFTPFiles.Count)
                     {
+                        if (!removed)
+                        {
+                            result = false;
+                            break;
+                        }
+                        removed = false;
                         i = 0;
                     }
                 }
@@ -2273,6 +2287,11 @@ namespace DC6FTPManager
 
                     localmachinetreeView_DoubleClick(localmachinetreeView, null);
                     DownloadDirectoryFTP(localmachinetreeView.SelectedNode, tn, ip, userid, password, locaFile);
+                    m_ExpandTree = false;
+                    m_SeletedNode = deviceNode;
+                    string curDir = GetTVFileName(filetreeView);
+                    curDir = curDir.Substring(0, curDir.LastIndexOf('\\'));
+                    CreateFTPFileList(curDir, GetFileList(curDir, ip, userid, password));
                 }
                 else
                 {

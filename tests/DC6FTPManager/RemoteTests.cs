@@ -73,6 +73,8 @@ namespace Tests.DC6FTPManager
 			Directory.CreateDirectory(Path.Combine(folder, "sub"));
 			File.WriteAllText(Path.Combine(folder, "a.csv"), "1,2,3");
 			File.WriteAllBytes(Path.Combine(folder, "sub", "b.dat"), Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray());
+			// Listed after the subfolder, so it is fetched once the subfolder is done.
+			File.WriteAllText(Path.Combine(folder, "z.csv"), "4,5,6");
 			TreeNode remote = Browse("USB HD");
 			TreeNode target = app.OpenLocal(local);
 
@@ -88,6 +90,7 @@ namespace Tests.DC6FTPManager
 			Assert.Single(boxes);
 			Assert.Equal("1,2,3", File.ReadAllText(Path.Combine(local, name, "a.csv")));
 			Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "sub", "b.dat")), File.ReadAllBytes(Path.Combine(local, name, "sub", "b.dat")));
+			Assert.Equal("4,5,6", File.ReadAllText(Path.Combine(local, name, "z.csv")));
 		}
 
 		[Fact]
