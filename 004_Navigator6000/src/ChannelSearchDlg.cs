@@ -41,10 +41,9 @@ namespace Navigator6000
 			fromTimePicker.CustomFormat = "HH:mm:ss";
 			toTimePicker.Format = DateTimePickerFormat.Custom;
 			toTimePicker.CustomFormat = "HH:mm:ss";
-			// Tick 0 is midnight 1 January 0001; this stays the date part unless a calendar event
-			// fires.
-			FromTime = new DateTime(0);
-			ToTime = new DateTime(0);
+			// The date part starts as each calendar's initial selection and follows its events.
+			FromTime = fromMonthCanlendar.SelectionStart;
+			ToTime = toMonthCalendar.SelectionStart;
 			// Setting index 0 needs at least one item; InitializeComponent adds only "Point".
 			catalogComboBox.SelectedIndex = 0;
 			Catalog = 0;
