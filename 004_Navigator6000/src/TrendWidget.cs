@@ -658,7 +658,7 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 						if(trendplot.Channels.Count > 0){
 							while(trendplot.Channels.Count > 0) {
 								trendplot.Channels.RemoveAt(0);
-								Trend_S.Channel_S.RemoveAt(0);
+								if(Trend_S.Channel_S.Count > 0) Trend_S.Channel_S.RemoveAt(0);
 							}
 						}							
 					}
@@ -673,7 +673,7 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 							}
 							if(foundflag == false) {
 								trendplot.Channels.RemoveAt(i);
-								Trend_S.Channel_S.RemoveAt(i);
+								if(i < Trend_S.Channel_S.Count) Trend_S.Channel_S.RemoveAt(i);
 								// Step back after a removal so that the element shifted into slot
 								// i is still checked.
 								i--;
@@ -743,6 +743,9 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 								Channel_Struct aChannelStruct = new Channel_Struct();
 								aChannelStruct.id = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).id;
 								aChannelStruct.name = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).name;
+								aChannelStruct.useInternalAlarm = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).useInternalAlarm;
+								aChannelStruct.YMin = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).YMin;
+								aChannelStruct.YMax = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).YMax;
 								aChannelStruct.HAlarmSP = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).HAlarmSP;
 								aChannelStruct.LAlarmSP = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).LAlarmSP;
 								aChannelStruct.AlarmColor = ((TrendWidget.Channel_Struct) tWidgetStruct.Channel_S[i]).AlarmColor;
