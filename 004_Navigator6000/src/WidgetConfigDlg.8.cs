@@ -172,9 +172,9 @@ namespace Navigator6000
                                     j = m_smallthermoWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    // Label text, names and IDs are inserted into the XML exactly
-                                    // as they stand.
-                                    xmldata += "<Text>" + m_smallthermoWidget.Labels[i].label.Text + "</Text>";
+                                    // Label text is escaped for XML, while names and IDs are
+                                    // inserted exactly as they stand.
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_smallthermoWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_smallthermoWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -299,7 +299,7 @@ namespace Navigator6000
                                     j = m_thermoWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_thermoWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_thermoWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_thermoWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -402,7 +402,7 @@ namespace Navigator6000
                                     j = m_smalldigitalWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_smalldigitalWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_smalldigitalWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_smalldigitalWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -500,7 +500,7 @@ namespace Navigator6000
                                     j = m_digitalWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_digitalWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_digitalWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_digitalWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -608,7 +608,7 @@ namespace Navigator6000
                                     j = m_smalldoubleWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_smalldoubleWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_smalldoubleWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_smalldoubleWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -709,7 +709,7 @@ namespace Navigator6000
                                     j = m_doubleWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_doubleWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_doubleWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_doubleWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -837,7 +837,7 @@ namespace Navigator6000
                                     j = m_smallbarWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_smallbarWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_smallbarWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_smallbarWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -955,7 +955,7 @@ namespace Navigator6000
                                     j = m_barWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_barWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_barWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_barWidget.Labels[i].Width.ToString() + "</Width>";
 
@@ -998,7 +998,7 @@ namespace Navigator6000
                             xmldata += "<Trend>";
                             xmldata += "<Activate>" + this.m_trendTabCtl.m_trendWidget.IsActivated + "</Activate>";
 
-                            xmldata += "<DisplayName>" + TrendAttri.DisplayName + "</DisplayName>";
+                            xmldata += "<DisplayName>" + System.Security.SecurityElement.Escape(TrendAttri.DisplayName) + "</DisplayName>";
 
                             xmldata += "<DisplayStyle>" + TrendAttri.DisplayStyle.ToString() + "</DisplayStyle>";
 
@@ -1112,7 +1112,7 @@ namespace Navigator6000
                                     j = m_trendTabCtl.m_trendWidget.Labels[i].m_Precision;
                                     xmldata += "<Precision>" + j.ToString() + "</Precision>";
 
-                                    xmldata += "<Text>" + m_trendTabCtl.m_trendWidget.Labels[i].label.Text + "</Text>";
+                                    xmldata += "<Text>" + System.Security.SecurityElement.Escape(m_trendTabCtl.m_trendWidget.Labels[i].label.Text) + "</Text>";
 
                                     xmldata += "<Width>" + m_trendTabCtl.m_trendWidget.Labels[i].Width.ToString() + "</Width>";
 
