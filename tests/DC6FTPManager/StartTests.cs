@@ -59,7 +59,7 @@ namespace Tests.DC6FTPManager
 				Directory.CreateDirectory(bin);
 				File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf %s \"$1\" > \"" + opened + "\"\n");
 				System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
-				File.Copy(Path.Combine(Repo(), "002_DC6FTPManager", "FTP Manager.doc"), Path.Combine(app.Dir, "FTP Manager.doc"));
+				File.Copy(Path.Combine(Repo(), "DC6FTPManager", "FTP Manager.doc"), Path.Combine(app.Dir, "FTP Manager.doc"));
 				string path = Environment.GetEnvironmentVariable("PATH");
 				Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
 				try { Assert.Empty(Ui.Driving(() => Ui.Call(app.Form, "helppictureBox_Click", null, EventArgs.Empty))); }
