@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N25 calculated channel (ChanCalcForm) and conditional channel
+	/// <summary>Calculated channel (ChanCalcForm) and conditional channel
 	/// (ConditionalChanCalcForm), hosted and captioned as MainForm's channel setup does.</summary>
 	[Collection("Navigator6000")]
 	public class CalcTests : IDisposable

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N25 save config as (WriteConfig, WriteDisplayCfg) and reading it back (ReadConfig,
-	/// ReadDisplayCfg); N26 the recorder change log (ConfigCompareCtl, ConfigDiffReport.txt).</summary>
+	/// <summary>Save config as (WriteConfig, WriteDisplayCfg) and reading it back (ReadConfig,
+	/// ReadDisplayCfg); the recorder change log (ConfigCompareCtl, ConfigDiffReport.txt).</summary>
 	[Collection("Navigator6000")]
 	public class ConfigTests : IDisposable
 	{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N11 Excel export and N13 daily report: the CSV is written and opened in Excel (the
+	/// <summary>Excel export and daily report: the CSV is written and opened in Excel (the
 	/// Excel stand-in), with no "No excel installed." box.</summary>
 	public class ExcelTests : IDisposable
 	{

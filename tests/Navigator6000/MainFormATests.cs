@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N1-N5, N15-N17: the main window as the program starts it (unregistered, level 0),
+	/// <summary>The main window as the program starts it (unregistered, level 0),
 	/// registration, login, users, activity log, options, language, about and help.</summary>
 	public class MainFormATests : IDisposable
 	{

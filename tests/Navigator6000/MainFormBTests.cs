@@ -9,8 +9,8 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N7 editing and deleting a user annotation on the graph (kept in the data file's
-	/// annotation file) and N18 adding an OPC server from OpcServerBrowser.</summary>
+	/// <summary>Editing and deleting a user annotation on the graph (kept in the data file's
+	/// annotation file) and adding an OPC server from OpcServerBrowser.</summary>
 	public class MainFormBTests : IDisposable
 	{
 		public MainFormBTests() { Recorded.Install(); }

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N18 browse an OPC server's items and its .dev files, N19 live OPC values into the
-	/// device table, N20/N21 OPC projects (OPC client: the SLIK-DA stand-in and its server on this
+	/// <summary>Browse an OPC server's items and its .dev files, live OPC values into the
+	/// device table, OPC projects (OPC client: the SLIK-DA stand-in and its server on this
 	/// machine).</summary>
 	public class OpcTests
 	{

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N8 and N9: a channel's statistics tab and the search by time that fills its grid.</summary>
+	/// <summary>A channel's statistics tab and the search by time that fills its grid.</summary>
 	public class RecordedChannelTests : IDisposable
 	{
 		static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 0, 0);

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N11 and N12: the checked columns exported as CSV, the interval report, MKT.</summary>
+	/// <summary>The checked columns exported as CSV, the interval report, MKT.</summary>
 	public class RecordedExportTests : IDisposable
 	{
 		static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 0, 10);

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N7: the graph tools on an opened recording.</summary>
+	/// <summary>The graph tools on an opened recording.</summary>
 	public class RecordedGraphTests : IDisposable
 	{
 		static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 0, 0);

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N14: memos on the graph: a text memo and an image memo (MemoImageDlg, printed).</summary>
+	/// <summary>Memos on the graph: a text memo and an image memo (MemoImageDlg, printed).</summary>
 	public class RecordedMemoTests : IDisposable
 	{
 		static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 0, 0);

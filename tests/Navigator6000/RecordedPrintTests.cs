@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N10: print preview and print (to a file printer) of the graph and the table,
+	/// <summary>Print preview and print (to a file printer) of the graph and the table,
 	/// with the print signature.</summary>
 	public class RecordedPrintTests : IDisposable
 	{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N13: the daily report over the recorder's hourly files.</summary>
+	/// <summary>The daily report over the recorder's hourly files.</summary>
 	public class RecordedReportTests : IDisposable
 	{
 		readonly MainForm form = Recorded.Start();

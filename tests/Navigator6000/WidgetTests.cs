@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Navigator6000
 {
-	/// <summary>N20 dashboard widgets (add, edit, delete, .wgt templates, trend setup, live values) and N21 view projects.</summary>
+	/// <summary>Dashboard widgets (add, edit, delete, .wgt templates, trend setup, live values) and view projects.</summary>
 	public class WidgetTests : IDisposable
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "wgt-" + Guid.NewGuid().ToString("N"));
