@@ -166,8 +166,7 @@ namespace Navigator6000
 				if ((parentType == "System.Windows.Forms.Panel") && (((Panel)parent).Name == "realtimeviewtoppanel")) return;
 				WidgetConfigDlg newWidget = new WidgetConfigDlg(this);
 				newWidget.m_clientused = this.m_clientused;
-				// Kind code for this class in WidgetConfigDlg; SmallBarWidget passes 6.
-				newWidget.WidgetType = 7;
+				newWidget.WidgetType = (int)WidgetConfigDlg.Widget.LargeBar;
 				DialogResult result = newWidget.ShowDialog();
 				if (result == System.Windows.Forms.DialogResult.OK)
 				{

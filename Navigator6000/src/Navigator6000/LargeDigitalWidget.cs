@@ -241,8 +241,7 @@ namespace Navigator6000
 				if ((parentType == "System.Windows.Forms.Panel") && (((Panel)parent).Name == "realtimeviewtoppanel")) return;
 				WidgetConfigDlg newWidget = new WidgetConfigDlg(this);
 				newWidget.m_clientused = this.m_clientused;
-				// Kind code WidgetConfigDlg receives for this class; SmallBarWidget passes 6.
-				newWidget.WidgetType = 3;
+				newWidget.WidgetType = (int)WidgetConfigDlg.Widget.LargeDigital;
 				DialogResult result = newWidget.ShowDialog();
 				if (result == System.Windows.Forms.DialogResult.OK)
 				{

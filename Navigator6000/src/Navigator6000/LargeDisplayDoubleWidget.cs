@@ -235,8 +235,7 @@ namespace Navigator6000
 				if ((parentType == "System.Windows.Forms.Panel") && (((Panel)parent).Name == "realtimeviewtoppanel")) return;
 				WidgetConfigDlg newWidget = new WidgetConfigDlg(this);
 				newWidget.m_clientused = this.m_clientused;
-				// Kind code WidgetConfigDlg receives for this class; LargeDigitalWidget passes 3.
-				newWidget.WidgetType = 5;
+				newWidget.WidgetType = (int)WidgetConfigDlg.Widget.LargeDisplayDouble;
 				DialogResult result = newWidget.ShowDialog();
 				if (result == System.Windows.Forms.DialogResult.OK)
 				{

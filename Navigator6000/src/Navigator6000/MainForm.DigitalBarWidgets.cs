@@ -17,7 +17,7 @@ namespace Navigator6000
                 wgtCfg.m_clientused = m_ClientUsed;
                 // WidgetType 3 pairs with m_digitalWidget: only that member of the dialog is read
                 // below, so the type and the member must change together.
-                wgtCfg.WidgetType = 3;
+                wgtCfg.WidgetType = (int)WidgetConfigDlg.Widget.LargeDigital;
                 // Cancelling the dialog adds nothing to the panel or the list, and the dialog is
                 // still disposed.
                 if (wgtCfg.ShowDialog() == DialogResult.OK)
@@ -134,7 +134,7 @@ namespace Navigator6000
             {
                 WidgetConfigDlg wgtCfg = new WidgetConfigDlg(serverTV, AppPath, m_LanguageS.LanguageSelected);
                 wgtCfg.m_clientused = m_ClientUsed;
-                wgtCfg.WidgetType = 4;
+                wgtCfg.WidgetType = (int)WidgetConfigDlg.Widget.SmallDisplayDouble;
                 if (wgtCfg.ShowDialog() == DialogResult.OK)
                 {
 
@@ -229,7 +229,7 @@ namespace Navigator6000
             {
                 WidgetConfigDlg wgtCfg = new WidgetConfigDlg(serverTV, AppPath, m_LanguageS.LanguageSelected);
                 wgtCfg.m_clientused = m_ClientUsed;
-                wgtCfg.WidgetType = 5;
+                wgtCfg.WidgetType = (int)WidgetConfigDlg.Widget.LargeDisplayDouble;
                 if (wgtCfg.ShowDialog() == DialogResult.OK)
                 {
 
@@ -316,7 +316,7 @@ namespace Navigator6000
             {
                 WidgetConfigDlg wgtCfg = new WidgetConfigDlg(serverTV, AppPath, m_LanguageS.LanguageSelected);
                 wgtCfg.m_clientused = m_ClientUsed;
-                wgtCfg.WidgetType = 6;
+                wgtCfg.WidgetType = (int)WidgetConfigDlg.Widget.SmallBar;
                 if (wgtCfg.ShowDialog() == DialogResult.OK)
                 {
                     SmallBarWidget data;
@@ -420,7 +420,7 @@ namespace Navigator6000
             {
                 WidgetConfigDlg wgtCfg = new WidgetConfigDlg(serverTV, AppPath, m_LanguageS.LanguageSelected);
                 wgtCfg.m_clientused = m_ClientUsed;
-                wgtCfg.WidgetType = 7;
+                wgtCfg.WidgetType = (int)WidgetConfigDlg.Widget.LargeBar;
                 if (wgtCfg.ShowDialog() == DialogResult.OK)
                 {
                     LargeBarWiget data;

@@ -22,7 +22,7 @@ namespace Navigator6000
             {
                 WidgetConfigDlg dlg = new WidgetConfigDlg(serverTV, AppPath, m_LanguageS.LanguageSelected);
                 dlg.m_clientused = m_ClientUsed;
-                dlg.WidgetType = 8; //TrendWidgetID
+                dlg.WidgetType = (int)WidgetConfigDlg.Widget.Trend;
                 DialogResult res = dlg.ShowDialog();
                 if (res == DialogResult.OK)
                 {

@@ -166,8 +166,7 @@ namespace Navigator6000
 				if ((parentType == "System.Windows.Forms.Panel") && (((Panel)parent).Name == "realtimeviewtoppanel")) return;
 				WidgetConfigDlg newWidget = new WidgetConfigDlg(this);
 				newWidget.m_clientused = this.m_clientused;
-				// Kind code for this class in WidgetConfigDlg; LargeDigitalWidget passes 3.
-				newWidget.WidgetType = 6;
+				newWidget.WidgetType = (int)WidgetConfigDlg.Widget.SmallBar;
 				DialogResult result = newWidget.ShowDialog();
 				if (result == System.Windows.Forms.DialogResult.OK)
 				{

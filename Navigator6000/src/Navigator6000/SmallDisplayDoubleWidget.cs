@@ -180,7 +180,7 @@ namespace Navigator6000
                 
                 WidgetConfigDlg WidgetConfigDialog = new WidgetConfigDlg(this);
                 WidgetConfigDialog.m_clientused = this.m_clientused;
-                WidgetConfigDialog.WidgetType = 4;
+                WidgetConfigDialog.WidgetType = (int)WidgetConfigDlg.Widget.SmallDisplayDouble;
                 DialogResult dlgRes = WidgetConfigDialog.ShowDialog();
                 if (dlgRes == DialogResult.OK)
                 {

@@ -218,7 +218,7 @@ namespace Navigator6000
 
                 WidgetConfigDlg WidgetConfigDialog = new WidgetConfigDlg(this);
                 WidgetConfigDialog.m_clientused = this.m_clientused;
-                WidgetConfigDialog.WidgetType = 0;
+                WidgetConfigDialog.WidgetType = (int)WidgetConfigDlg.Widget.SmallThermometer;
                 DialogResult dlgRes = WidgetConfigDialog.ShowDialog();
                 if (dlgRes == DialogResult.OK)
                 { // retrieve information from dialog

@@ -21,7 +21,7 @@ namespace Navigator6000
             m_apppath = sourceWidget.m_apppath;
             m_LanguageSelected = sourceWidget.m_LanguageSelected;
             ShowDeleteBtn = true;
-            WidgetType = 6;
+            WidgetType = (int)WidgetConfigDlg.Widget.SmallBar;
             m_smallbarWidget = new SmallBarWidget();
 
             int i, j, k;
@@ -126,7 +126,7 @@ namespace Navigator6000
             m_apppath = sourceWidget.m_apppath;
             m_LanguageSelected = sourceWidget.m_LanguageSelected;
             ShowDeleteBtn = true;
-            WidgetType = 7;
+            WidgetType = (int)WidgetConfigDlg.Widget.LargeBar;
             m_barWidget = new LargeBarWiget();
 
             int i, j, k;

@@ -68,7 +68,7 @@ namespace Navigator6000
 
                 // The trend widget keeps its label controls in m_trendTabCtl, so its label number
                 // is read later in the trend branch instead.
-                if (this.WidgetType != 8)
+                if (this.WidgetType != (int)WidgetConfigDlg.Widget.Trend)
                 {
                     if (this.setuptabControl.SelectedIndex == 1)  
                     {

@@ -30,7 +30,7 @@ namespace Navigator6000
             m_apppath = sourceWidget.m_apppath;
             m_LanguageSelected = sourceWidget.m_LanguageSelected;
             ShowDeleteBtn = true;
-            WidgetType = 8; //indicates Trend Widget
+            WidgetType = (int)WidgetConfigDlg.Widget.Trend;
             m_trendTabCtl = new TrendSetupTabCtl();
             TrendSetupLanguageChange();
             // The app path and language have to be copied from the source first, because the

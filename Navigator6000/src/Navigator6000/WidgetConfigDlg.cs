@@ -181,7 +181,7 @@ namespace Navigator6000
 			// The copy constructors set this flag to true and the add path sets it to false, so
 			// whether the dialog offers delete depends on which constructor built it.
 			ShowDeleteBtn		= true;
-			WidgetType = 0;
+			WidgetType = (int)WidgetConfigDlg.Widget.SmallThermometer;
 			// The dialog edits this fresh widget rather than the caller's source widget, so Cancel
 			// can throw the copy away and leave the source untouched.
 			m_smallthermoWidget = new SmallThermometerWgt();
@@ -295,7 +295,7 @@ namespace Navigator6000
 			m_LanguageSelected = sourceThermoWidget.m_LanguageSelected;
 
 			ShowDeleteBtn		= true;
-			WidgetType = 1;
+			WidgetType = (int)WidgetConfigDlg.Widget.LargeThermometer;
 			// Same copy sequence as the small thermometer; the only differences are the widget
 			// types and the thermopanel host.
 			m_thermoWidget = new LargeThermometerWidget();
@@ -385,7 +385,7 @@ namespace Navigator6000
 			
 			ShowDeleteBtn						= true;
 			m_TextString						= new string[2];
-			WidgetType							= 2;
+			WidgetType							= (int)WidgetConfigDlg.Widget.SmallDigital;
 			// Digital widgets have no scale, and their struct carries no OPC flag or min/max
 			// bindings. Only id, name, alarm and overrange fields are copied.
 			m_smalldigitalWidget				= new SmallDigitalWidget();			
@@ -469,7 +469,7 @@ namespace Navigator6000
 
 			ShowDeleteBtn						= true;
 			m_TextString						= new string[2];
-			WidgetType							= 3;
+			WidgetType							= (int)WidgetConfigDlg.Widget.LargeDigital;
 			// Same sequence as the small digital copy, with panelDigital as the label host.
 			m_digitalWidget						= new LargeDigitalWidget();
 						
@@ -545,7 +545,7 @@ namespace Navigator6000
             m_LanguageSelected = sourceWidget.m_LanguageSelected;
             ShowDeleteBtn = true;
             m_TextString = new string[2];
-            WidgetType = 4;
+            WidgetType = (int)WidgetConfigDlg.Widget.SmallDisplayDouble;
             m_smalldoubleWidget = new SmallDisplayDoubleWidget();
             SmallDisplayDoubleWidget.Digital_Struct src = sourceWidget.Digital_S;
             SmallDisplayDoubleWidget.Digital_Struct dest = m_smalldoubleWidget.Digital_S;
@@ -627,7 +627,7 @@ namespace Navigator6000
 
             ShowDeleteBtn = true;
             m_TextString = new string[2];
-            WidgetType = 5;
+            WidgetType = (int)WidgetConfigDlg.Widget.LargeDisplayDouble;
             // Same sequence as the small display double copy, with the large widget's panelDisplay
             // as the label host.
             m_doubleWidget = new LargeDisplayDoubleWidget();

@@ -184,7 +184,7 @@ namespace Navigator6000
                 
                 WidgetConfigDlg WidgetConfigDialog = new WidgetConfigDlg(this);
                 WidgetConfigDialog.m_clientused = this.m_clientused;
-                WidgetConfigDialog.WidgetType = 2;
+                WidgetConfigDialog.WidgetType = (int)WidgetConfigDlg.Widget.SmallDigital;
                 DialogResult dlgRes = WidgetConfigDialog.ShowDialog();
                 if (dlgRes == DialogResult.OK)
                 {
@@ -580,7 +580,7 @@ namespace Navigator6000
 
                 WidgetConfigDlg WidgetConfigDialog = new WidgetConfigDlg(this);
                 WidgetConfigDialog.m_clientused = this.m_clientused;
-                WidgetConfigDialog.WidgetType = 1;
+                WidgetConfigDialog.WidgetType = (int)WidgetConfigDlg.Widget.LargeThermometer;
                 DialogResult dlgRes = WidgetConfigDialog.ShowDialog();
                 if (dlgRes == DialogResult.OK)
                 { // retrieve information from dialog
