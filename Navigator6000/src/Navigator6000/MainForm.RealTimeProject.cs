@@ -417,7 +417,7 @@ namespace Navigator6000
                             switch (WidgetTypeRead)
                             {
                                  ///////////////  small thermometer widget //////////////////
-                                case 0:
+                                case (int)WidgetConfigDlg.Widget.SmallThermometer:
                                     // insert object
                                     SmallThermometerWgt newthermom = new SmallThermometerWgt();
                                     SmallThermometerWgt.Thermometer_struct TheThermometerStruct;
@@ -587,7 +587,7 @@ namespace Navigator6000
                                     TheSmallThermometerViewWidgets.Add(newthermom);
                                     break;
                                  ///////////////  thermometer widget //////////////////
-                                case 1:
+                                case (int)WidgetConfigDlg.Widget.LargeThermometer:
                                     // insert object
                                     LargeThermometerWidget bigthermom = new LargeThermometerWidget();
                                     LargeThermometerWidget.Thermometer_struct TheBigThermometerStruct;
@@ -742,7 +742,7 @@ namespace Navigator6000
                                     TheThermometerViewWidgets.Add(bigthermom);
                                     break;
                                  ///////////////  small digital widget //////////////////
-                                case 2:
+                                case (int)WidgetConfigDlg.Widget.SmallDigital:
                                     // insert object
                                     SmallDigitalWidget newdigitalanalog = new SmallDigitalWidget();
                                     SmallDigitalWidget.Digital_Struct TheDigitalStruct;
@@ -877,7 +877,7 @@ namespace Navigator6000
                                     TheSmallDigitalViewWidgets.Add(newdigitalanalog);
                                     break;
                                  ///////////////  digital widget //////////////////
-                                case 3:
+                                case (int)WidgetConfigDlg.Widget.LargeDigital:
                                     // insert object
                                     LargeDigitalWidget bigdigitalanalog = new LargeDigitalWidget();
                                     LargeDigitalWidget.Digital_Struct TheBigDigitalStruct;
@@ -1015,7 +1015,7 @@ namespace Navigator6000
                                     TheDigitalViewWidgets.Add(bigdigitalanalog);
                                     break;
                                  ///////////////  small Display double widget //////////////////
-                                case 4:
+                                case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                                     // insert object
                                     SmallDisplayDoubleWidget newdisplaydouble = new SmallDisplayDoubleWidget();
                                     SmallDisplayDoubleWidget.Digital_Struct TheDisplayDoubleStruct;
@@ -1161,7 +1161,7 @@ namespace Navigator6000
                                     TheSmallDoubleViewWidgets.Add(newdisplaydouble);
                                     break;
                                  ///////////////  Display double widget //////////////////
-                                case 5:
+                                case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                                     // insert object
                                     LargeDisplayDoubleWidget bigdisplaydouble = new LargeDisplayDoubleWidget();
                                     LargeDisplayDoubleWidget.Digital_Struct TheBigDisplayDoubleStruct;
@@ -1310,7 +1310,7 @@ namespace Navigator6000
                                     TheDoubleViewWidgets.Add(bigdisplaydouble);
                                     break;
                                  ///////////////  Small Bar widget //////////////////
-                                case 6:
+                                case (int)WidgetConfigDlg.Widget.SmallBar:
                                     // insert object
                                     SmallBarWidget newbar = new SmallBarWidget();
                                     SmallBarWidget.Bar_struct TheBarStruct;
@@ -1489,7 +1489,7 @@ namespace Navigator6000
                                     TheSmallBarViewWidgets.Add(newbar);
                                     break;
                                  ///////////////  Bar widget //////////////////
-                                case 7:
+                                case (int)WidgetConfigDlg.Widget.LargeBar:
                                     // insert object
                                     LargeBarWiget bigbar = new LargeBarWiget();
                                     LargeBarWiget.Bar_struct TheBigBarStruct;
@@ -1657,7 +1657,7 @@ namespace Navigator6000
                                     TheBarViewWidgets.Add(bigbar);
                                     break;
                                 /////////////// trend widget //////////////////
-                            case 8:
+                            case (int)WidgetConfigDlg.Widget.Trend:
                                     // insert object
                                     TrendWidget newtrend = new TrendWidget(AppPath, m_LanguageS.LanguageSelected);
                                     

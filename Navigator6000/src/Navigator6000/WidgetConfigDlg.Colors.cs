@@ -36,28 +36,28 @@ namespace Navigator6000
                 int index = Convert.ToInt32(ushort.Parse(str)) - 1;
                 switch (WidgetType)
                 {
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         m_smallthermoWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         m_thermoWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 2:
+                    case (int)WidgetConfigDlg.Widget.SmallDigital:
                         m_smalldigitalWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 3:
+                    case (int)WidgetConfigDlg.Widget.LargeDigital:
                         m_digitalWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 4:
+                    case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                         m_smalldoubleWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 5:
+                    case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                         m_doubleWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         m_smallbarWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         m_barWidget.Labels[index].label.ForeColor = labelcolorPicker.SelectedColor;
                         break;
                 }
@@ -93,22 +93,22 @@ namespace Navigator6000
                 {
                     // Only the thermometers (0, 1) and the bar gauges (6, 7) have a scale range.
                     // Every other widget type falls through and is left unchanged.
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         ((ScaleRange)m_smallthermoWidget.chanthermometer.ScaleRange).Min = min;
                         ((ScaleRange)m_smallthermoWidget.chanthermometer.ScaleRange).Span = max - min;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         ((ScaleRange)m_thermoWidget.chanthermometer.ScaleRange).Min = min;
                         ((ScaleRange)m_thermoWidget.chanthermometer.ScaleRange).Span = max - min;
                         break;
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         ((ScaleRange)m_smallbarWidget.gaugeLinear.ScaleRange).Min = min;
                         ((ScaleRange)m_smallbarWidget.gaugeLinear.ScaleRange).Span = max - min;
                         // Pointer 0 of the bar gauge is moved to the new minimum so it starts at
                         // the bottom of the new range.
                         m_smallbarWidget.gaugeLinear.Pointers[0].Value = (ValueDouble)min;
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         ((ScaleRange)m_barWidget.gaugeLinear.ScaleRange).Min = min;
                         ((ScaleRange)m_barWidget.gaugeLinear.ScaleRange).Span = max - min;
                         m_barWidget.gaugeLinear.Pointers[0].Value = (ValueDouble)min;
@@ -137,15 +137,15 @@ namespace Navigator6000
                 int min = Convert.ToInt32(int.Parse(str1));
                 switch (WidgetType)
                 {
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         ((ScaleRange)m_smallthermoWidget.chanthermometer.ScaleRange).Min = min;
                         ((ScaleRange)m_smallthermoWidget.chanthermometer.ScaleRange).Span = max - ((ScaleRange)m_smallthermoWidget.chanthermometer.ScaleRange).Min;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         ((ScaleRange)m_thermoWidget.chanthermometer.ScaleRange).Min = min;
                         ((ScaleRange)m_thermoWidget.chanthermometer.ScaleRange).Span = max - ((ScaleRange)m_thermoWidget.chanthermometer.ScaleRange).Min;
                         break;
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         ((ScaleRange)m_smallbarWidget.gaugeLinear.ScaleRange).Min = min;
                         ((ScaleRange)m_smallbarWidget.gaugeLinear.ScaleRange).Span = max - ((ScaleRange)m_smallbarWidget.gaugeLinear.ScaleRange).Min;
                         // Colour section 2 ends at the new maximum, so its upper edge follows the
@@ -154,7 +154,7 @@ namespace Navigator6000
                         // applied.
                         m_smallbarWidget.gaugeLinear.ColorSections[2].Stop = max;
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         ((ScaleRange)m_barWidget.gaugeLinear.ScaleRange).Min = min;
                         ((ScaleRange)m_barWidget.gaugeLinear.ScaleRange).Span = max - ((ScaleRange)m_barWidget.gaugeLinear.ScaleRange).Min;
                         m_barWidget.gaugeLinear.ColorSections[2].Stop = max;
@@ -175,32 +175,32 @@ namespace Navigator6000
             {
                 switch (WidgetType)
                 {
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         ((ScaleTickBase)((ScaleDisplay)m_smallthermoWidget.chanthermometer.ScaleDisplay).TickMajor).Color = tickMajorcolorPicker.SelectedColor;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         ((ScaleTickBase)((ScaleDisplay)m_thermoWidget.chanthermometer.ScaleDisplay).TickMajor).Color = tickMajorcolorPicker.SelectedColor;
                         break;
-                    case 2:
+                    case (int)WidgetConfigDlg.Widget.SmallDigital:
                         ((SevenSegmentBase)m_smalldigitalWidget.digitalAnalogWgt).Outline.Color = tickMajorcolorPicker.SelectedColor;
                         m_smalldigitalWidget.overrangeLabel.BackColor = tickMajorcolorPicker.SelectedColor; 
                         break;
-                    case 3:
+                    case (int)WidgetConfigDlg.Widget.LargeDigital:
                         ((SevenSegmentBase)m_digitalWidget.digitalAnalogWgt).Outline.Color = tickMajorcolorPicker.SelectedColor;
                         m_digitalWidget.overrangeLabel.BackColor = tickMajorcolorPicker.SelectedColor; 
                         break;
-                    case 4:
+                    case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                         ((ControlBase)m_smalldoubleWidget.displayDoubleCtl).BackColor= tickMajorcolorPicker.SelectedColor;
                         m_smalldoubleWidget.overrangeLabel.BackColor = tickMajorcolorPicker.SelectedColor;
                         break;
-                    case 5:
+                    case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                         ((ControlBase)m_doubleWidget.displayDoubleCtl).BackColor = tickMajorcolorPicker.SelectedColor;
                         m_doubleWidget.overrangeLabel.BackColor = tickMajorcolorPicker.SelectedColor;  
                         break;
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         ((ScaleTickBase)((ScaleDisplay)m_smallbarWidget.gaugeLinear.ScaleDisplay).TickMajor).Color = tickMajorcolorPicker.SelectedColor;
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         ((ScaleTickBase)((ScaleDisplay)m_barWidget.gaugeLinear.ScaleDisplay).TickMajor).Color = tickMajorcolorPicker.SelectedColor;  
                         break;
 
@@ -220,28 +220,28 @@ namespace Navigator6000
             {
                 switch (WidgetType)
                 {
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         ((ScaleTickLabel)((ScaleDisplay)m_smallthermoWidget.chanthermometer.ScaleDisplay).TickMajor).ForeColor = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         ((ScaleTickLabel)((ScaleDisplay)m_thermoWidget.chanthermometer.ScaleDisplay).TickMajor).ForeColor = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 2:
+                    case (int)WidgetConfigDlg.Widget.SmallDigital:
                         ((ControlBase)m_smalldigitalWidget.digitalAnalogWgt).Border.Color = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 3:
+                    case (int)WidgetConfigDlg.Widget.LargeDigital:
                         ((ControlBase)m_digitalWidget.digitalAnalogWgt).Border.Color = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 4:
+                    case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                         ((ControlBase)m_smalldoubleWidget.displayDoubleCtl).Border.Color = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 5:
+                    case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                         ((ControlBase)m_doubleWidget.displayDoubleCtl).Border.Color = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         ((ControlBase)m_smallbarWidget.gaugeLinear).ForeColor = tickmajorforecolorPicker.SelectedColor;
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         ((ControlBase)m_barWidget.gaugeLinear).ForeColor = tickmajorforecolorPicker.SelectedColor;
                         break;
 
@@ -259,16 +259,16 @@ namespace Navigator6000
             {
                 switch (WidgetType)
                 {
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         ((ScaleTickBase)((ScaleDisplay)m_smallthermoWidget.chanthermometer.ScaleDisplay).TickMinor).Color = tickminorcolorPicker.SelectedColor;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         ((ScaleTickBase)((ScaleDisplay)m_thermoWidget.chanthermometer.ScaleDisplay).TickMinor).Color = tickminorcolorPicker.SelectedColor;
                         break; 
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         ((ScaleTickBase)((ScaleDisplay)m_smallbarWidget.gaugeLinear.ScaleDisplay).TickMinor).Color = tickminorcolorPicker.SelectedColor;  
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         ((ScaleTickBase)((ScaleDisplay)m_barWidget.gaugeLinear.ScaleDisplay).TickMinor).Color = tickminorcolorPicker.SelectedColor;
                         break;
 
@@ -287,34 +287,34 @@ namespace Navigator6000
             {
                 switch (WidgetType)
                 {
-                    case 0:
+                    case (int)WidgetConfigDlg.Widget.SmallThermometer:
                         m_smallthermoWidget.chanthermometer.Pointer.ForeColor = valuecolorPicker.SelectedColor;
                         break;
-                    case 1:
+                    case (int)WidgetConfigDlg.Widget.LargeThermometer:
                         m_thermoWidget.chanthermometer.Pointer.ForeColor = valuecolorPicker.SelectedColor;
                         break;
-                    case 2:
+                    case (int)WidgetConfigDlg.Widget.SmallDigital:
                         ((SevenSegmentBase)m_smalldigitalWidget.digitalAnalogWgt).Segment.ColorOn = valuecolorPicker.SelectedColor;
                         m_smalldigitalWidget.overrangeLabel.ForeColor = valuecolorPicker.SelectedColor;
                         break;
-                    case 3:
+                    case (int)WidgetConfigDlg.Widget.LargeDigital:
                         ((SevenSegmentBase)m_digitalWidget.digitalAnalogWgt).Segment.ColorOn = valuecolorPicker.SelectedColor;
                         m_digitalWidget.overrangeLabel.ForeColor = valuecolorPicker.SelectedColor;
                         break;
-                    case 4:
+                    case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                         ((ControlBase)m_smalldoubleWidget.displayDoubleCtl).ForeColor = valuecolorPicker.SelectedColor;
                         m_smalldoubleWidget.overrangeLabel.ForeColor = valuecolorPicker.SelectedColor;
                         break;
-                    case 5:
+                    case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                         ((ControlBase)m_doubleWidget.displayDoubleCtl).ForeColor = valuecolorPicker.SelectedColor;
                         m_doubleWidget.overrangeLabel.ForeColor = valuecolorPicker.SelectedColor;
                         break;
-                    case 6:
+                    case (int)WidgetConfigDlg.Widget.SmallBar:
                         // Only pointer 0 of the bar gauge is recoloured, and it is the same
                         // pointer the minimum handler moves.
                         m_smallbarWidget.gaugeLinear.Pointers[0].Color = valuecolorPicker.SelectedColor;
                         break;
-                    case 7:
+                    case (int)WidgetConfigDlg.Widget.LargeBar:
                         m_barWidget.gaugeLinear.Pointers[0].Color = valuecolorPicker.SelectedColor;
                         break;
 

@@ -36,7 +36,7 @@ namespace Navigator6000
             float num6;
             switch (this.WidgetType)
             {
-                case 0:
+                case (int)WidgetConfigDlg.Widget.SmallThermometer:
                     if (this.m_smallthermoWidget == null)
                     {
                         this.m_smallthermoWidget = new SmallThermometerWgt();
@@ -94,7 +94,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 1:
+                case (int)WidgetConfigDlg.Widget.LargeThermometer:
                     if (this.m_thermoWidget == null)
                     {
                         this.m_thermoWidget = new LargeThermometerWidget();
@@ -138,7 +138,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 2:
+                case (int)WidgetConfigDlg.Widget.SmallDigital:
                     // The over-range message applies only to the digital and double display types
                     // (cases 2 to 5). The other cases leave it as the designer set it.
                     this.overangeLabel.Visible = true;
@@ -196,7 +196,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 3:
+                case (int)WidgetConfigDlg.Widget.LargeDigital:
                     this.overangeLabel.Visible = true;
                     this.overangeTextBox.Visible = true;
                     if (this.m_digitalWidget == null)
@@ -243,7 +243,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 4:
+                case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                     this.overangeLabel.Visible = true;
                     this.overangeTextBox.Visible = true;
                     if (this.m_smalldoubleWidget == null)
@@ -292,7 +292,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 5:
+                case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                     this.overangeLabel.Visible = true;
                     this.overangeTextBox.Visible = true;
                     if (this.m_doubleWidget == null)
@@ -337,7 +337,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 6:
+                case (int)WidgetConfigDlg.Widget.SmallBar:
                     if (this.m_smallbarWidget == null)
                     {
                         this.m_smallbarWidget = new SmallBarWidget();
@@ -391,7 +391,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 7:
+                case (int)WidgetConfigDlg.Widget.LargeBar:
                     if (this.m_barWidget == null)
                     {
                         this.m_barWidget = new LargeBarWiget();
@@ -437,7 +437,7 @@ namespace Navigator6000
                     this.deleteBtn.Visible = false;
                     break;
 
-                case 8:
+                case (int)WidgetConfigDlg.Widget.Trend:
                     // The trend setup tab control needs a wider form than the gauge pages.
                     base.Size = new Size(850, 360);
                     if (this.m_trendTabCtl == null)

@@ -15,7 +15,7 @@ namespace Navigator6000
             MessageBoxButtons messageboxButtons = MessageBoxButtons.OK;
             switch (WidgetType)
             {
-                case 7: // bar widget               
+                case (int)WidgetConfigDlg.Widget.LargeBar: // bar widget               
                     // Section 0 ends at the low alarm setpoint and section 2 starts at the high
                     // one; equal values pass, only an overlap is rejected.
                     if (m_barWidget.gaugeLinear.ColorSections[0].Stop > m_barWidget.gaugeLinear.ColorSections[2].Start)
@@ -25,7 +25,7 @@ namespace Navigator6000
                         return;
                     }
                     break;
-                case 8: // trend widget
+                case (int)WidgetConfigDlg.Widget.Trend: // trend widget
                     TrendWidget.Trend_Struct m_trendStruct = m_trendTabCtl.m_trendWidget.Trend_S;
                     // Every channel is checked and the first one with its low setpoint above its
                     // high stops the close; equal setpoints are accepted.
@@ -156,7 +156,7 @@ namespace Navigator6000
                     }
                     switch (WidgetType)
                     {
-                        case 0: // small thermometer
+                        case (int)WidgetConfigDlg.Widget.SmallThermometer: // small thermometer
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -206,7 +206,7 @@ namespace Navigator6000
                                 m_smallthermoWidget.Thermometer_S = thermostruct;
                             }
                             break;
-                        case 1: // large thermometer
+                        case (int)WidgetConfigDlg.Widget.LargeThermometer: // large thermometer
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -248,7 +248,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 2: // small digital
+                        case (int)WidgetConfigDlg.Widget.SmallDigital: // small digital
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -267,7 +267,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 3: // large digital
+                        case (int)WidgetConfigDlg.Widget.LargeDigital: // large digital
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -284,7 +284,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 4: // small double
+                        case (int)WidgetConfigDlg.Widget.SmallDisplayDouble: // small double
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -301,7 +301,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 5: // large double
+                        case (int)WidgetConfigDlg.Widget.LargeDisplayDouble: // large double
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -318,7 +318,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 6: // small bar
+                        case (int)WidgetConfigDlg.Widget.SmallBar: // small bar
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -360,7 +360,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 7: // large bar
+                        case (int)WidgetConfigDlg.Widget.LargeBar: // large bar
                             if (this.setuptabControl.SelectedIndex == 1)
                             {
                                 labelNametextBox.Text = dataNodePath;
@@ -402,7 +402,7 @@ namespace Navigator6000
                             }
 	                        break;
 
-                        case 8: // trend
+                        case (int)WidgetConfigDlg.Widget.Trend: // trend
                             int tabindex = this.m_trendTabCtl.trendTabControl.SelectedIndex;
                             switch (tabindex)
                             {

@@ -63,7 +63,7 @@ namespace Navigator6000
                     // the reader which tag set follows WidgetType.
                     switch (this.WidgetType)
                     {
-                        case 0://Small Thermometer
+                        case (int)WidgetConfigDlg.Widget.SmallThermometer://Small Thermometer
                             smallThermoAttri = this.m_smallthermoWidget.Thermometer_S;
                             
                             // The declaration says utf-8, which matches the StreamWriter opened
@@ -219,7 +219,7 @@ namespace Navigator6000
                             break;
                         // This branch matches case 0 apart from the root element name and the
                         // widget instance, so the two formats must change together.
-                        case 1://large thermometer
+                        case (int)WidgetConfigDlg.Widget.LargeThermometer://large thermometer
                             largeThermoAttri = this.m_thermoWidget.Thermometer_S;
 
                             xmldata = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
@@ -331,7 +331,7 @@ namespace Navigator6000
                             break;
                         // Digital readouts have no scale range or tick colors. They store outline,
                         // border and lit-segment colors, along with precision settings.
-                        case 2:
+                        case (int)WidgetConfigDlg.Widget.SmallDigital:
                             //small digital widget
                             smallDigitalAttri = this.m_smalldigitalWidget.Digital_S;
 
@@ -434,7 +434,7 @@ namespace Navigator6000
                             break;
                         // This branch is the same layout as case 2, written under
                         // LargeDigitalAnalog.
-                        case 3:
+                        case (int)WidgetConfigDlg.Widget.LargeDigital:
                             //large digital widget
 
                             largDigitalAttri = this.m_digitalWidget.Digital_S;
@@ -533,7 +533,7 @@ namespace Navigator6000
                         // The double display reuses the digital element names with different
                         // sources. OutlineColor is BackColor and ScaleColor is ForeColor, so a
                         // shared reader sees the same tag set.
-                        case 4:
+                        case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                             //small double display widget 
                             smallDoubleDigitalAttri = this.m_smalldoubleWidget.Digital_S;
 
@@ -640,7 +640,7 @@ namespace Navigator6000
                             break;
                         // This branch is the same layout as case 4, written under
                         // LargeDisplayDouble.
-                        case 5:
+                        case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                             //Large Double display
                             largeDoubleDigitalAttri = this.m_doubleWidget.Digital_S;
 
@@ -739,7 +739,7 @@ namespace Navigator6000
                             widgetscomboBox.SelectedItem = CurWgtFileName;
                             break;
                         // Small bar gauge.
-                        case 6:
+                        case (int)WidgetConfigDlg.Widget.SmallBar:
                             smallBarAttri = this.m_smallbarWidget.Bar_S;
 
                             xmldata = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
@@ -869,7 +869,7 @@ namespace Navigator6000
                             break;
                         // This branch is the same layout as case 6, written under LargeBar,
                         // including the reversed section mapping.
-                        case 7://large bar
+                        case (int)WidgetConfigDlg.Widget.LargeBar://large bar
 
                             largeBarAttri = this.m_barWidget.Bar_S;
 
@@ -987,7 +987,7 @@ namespace Navigator6000
                             break;
                         // The trend section stores timing and axis settings, then one Channel
                         // element per plot channel.
-                        case 8:
+                        case (int)WidgetConfigDlg.Widget.Trend:
                             //save trend widget
                             TrendAttri = this.m_trendTabCtl.m_trendWidget.Trend_S;
 

@@ -89,28 +89,28 @@ namespace Navigator6000
 			int index = System.UInt16.Parse(strIndex)-1;
 
 			switch (WidgetType) {
-				case 0:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 					f.Font = m_smallthermoWidget.Labels[index].label.Font;
 					break;
-				case 1:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 					f.Font = m_thermoWidget.Labels[index].label.Font;
 					break;
-				case 2:
+				case (int)WidgetConfigDlg.Widget.SmallDigital:
 					f.Font = m_smalldigitalWidget.Labels[index].label.Font;
 					break;
-				case 3:
+				case (int)WidgetConfigDlg.Widget.LargeDigital:
 					f.Font = m_digitalWidget.Labels[index].label.Font;
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					f.Font = m_smalldoubleWidget.Labels[index].label.Font;
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					f.Font = m_doubleWidget.Labels[index].label.Font;
 					break;
-				case 6:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 					f.Font = m_smallbarWidget.Labels[index].label.Font;
 					break;
-				case 7:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 					f.Font = m_barWidget.Labels[index].label.Font;
 					break;
 			}
@@ -121,7 +121,7 @@ namespace Navigator6000
 			fonttextBox.Text = f.Font.Name + ", " + f.Font.Size + "pt, " + f.Font.Style;
 
 			switch (WidgetType) {
-				case 0:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 					// Builds a new Font from the dialog's name, size and style so the label does
 					// not hold the dialog's own Font object.
 					m_smallthermoWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
@@ -129,31 +129,31 @@ namespace Navigator6000
 					// current text.
 					m_smallthermoWidget.Labels[index].Size = GetResonableSize(m_smallthermoWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 1:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 					m_thermoWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_thermoWidget.Labels[index].Size = GetResonableSize(m_thermoWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 2:
+				case (int)WidgetConfigDlg.Widget.SmallDigital:
 					m_smalldigitalWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_smalldigitalWidget.Labels[index].Size = GetResonableSize(m_smalldigitalWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 3:
+				case (int)WidgetConfigDlg.Widget.LargeDigital:
 					m_digitalWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_digitalWidget.Labels[index].Size = GetResonableSize(m_digitalWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					m_smalldoubleWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_smalldoubleWidget.Labels[index].Size = GetResonableSize(m_smalldoubleWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					m_doubleWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_doubleWidget.Labels[index].Size = GetResonableSize(m_doubleWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 6:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 					m_smallbarWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_smallbarWidget.Labels[index].Size = GetResonableSize(m_smallbarWidget.Labels[index].label.Text, f.Font);
 					break;
-				case 7:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 					m_barWidget.Labels[index].label.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_barWidget.Labels[index].Size = GetResonableSize(m_barWidget.Labels[index].label.Text, f.Font);
 					break;
@@ -168,22 +168,22 @@ namespace Navigator6000
 			// WidgetType values 2 and 3 have no case here, so no scale font is read or written for
 			// those types.
 			switch (WidgetType) {
-				case 0:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 					f.Font = m_smallthermoWidget.chanthermometer.Font;
 					break;
-				case 1:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 					f.Font = m_thermoWidget.chanthermometer.Font;
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					f.Font = m_smalldoubleWidget.displayDoubleCtl.Font;
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					f.Font = m_doubleWidget.displayDoubleCtl.Font;
 					break;
-				case 6:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 					f.Font = m_smallbarWidget.gaugeLinear.Font;
 					break;
-				case 7:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 					f.Font = m_barWidget.gaugeLinear.Font;
 					break;
 			}
@@ -194,26 +194,26 @@ namespace Navigator6000
 			scaleFonttextBox.Text = f.Font.Name + ", " + f.Font.Size + "pt, " + f.Font.Style;
 
 			switch (WidgetType) {
-				case 0:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 					m_smallthermoWidget.chanthermometer.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					break;
-				case 1:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 					m_thermoWidget.chanthermometer.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					m_smalldoubleWidget.displayDoubleCtl.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					// The overrange label shares the same Font instance as the display so both
 					// always render alike.
 					m_smalldoubleWidget.overrangeLabel.Font = m_smalldoubleWidget.displayDoubleCtl.Font;
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					m_doubleWidget.displayDoubleCtl.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					m_doubleWidget.overrangeLabel.Font = m_doubleWidget.displayDoubleCtl.Font;
 					break;
-				case 6:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 					m_smallbarWidget.gaugeLinear.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					break;
-				case 7:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 					m_barWidget.gaugeLinear.Font = new System.Drawing.Font(f.Font.Name, f.Font.Size, f.Font.Style);
 					break;
 			}
@@ -236,31 +236,31 @@ namespace Navigator6000
 		/// </summary>
 		private void activatecheckBox_CheckStateChanged(object sender, System.EventArgs e) {
 			switch (WidgetType) {
-				case 0:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 					m_smallthermoWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 1:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 					m_thermoWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 2:
+				case (int)WidgetConfigDlg.Widget.SmallDigital:
 					m_smalldigitalWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 3:
+				case (int)WidgetConfigDlg.Widget.LargeDigital:
 					m_digitalWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					m_smalldoubleWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					m_doubleWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 6:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 					m_smallbarWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 7:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 					m_barWidget.IsActivated = activatecheckBox.Checked;
 					break;
-				case 8:
+				case (int)WidgetConfigDlg.Widget.Trend:
 					m_trendTabCtl.m_trendWidget.IsActivated = activatecheckBox.Checked;
 					break;
 			}
@@ -272,16 +272,16 @@ namespace Navigator6000
 			precisionlabel.Visible = !autoprecisioncheckBox.Checked;
 			precisionnumericUpDown.Visible = !autoprecisioncheckBox.Checked;
 			switch (WidgetType) {
-				case 2:
+				case (int)WidgetConfigDlg.Widget.SmallDigital:
 					m_smalldigitalWidget.AutoPrecision = autoprecisioncheckBox.Checked;
 					break;
-				case 3:
+				case (int)WidgetConfigDlg.Widget.LargeDigital:
 					m_digitalWidget.AutoPrecision = autoprecisioncheckBox.Checked;
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					m_smalldoubleWidget.AutoPrecision = autoprecisioncheckBox.Checked;
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					m_doubleWidget.AutoPrecision = autoprecisioncheckBox.Checked;
 					break;
 			}	
@@ -289,17 +289,17 @@ namespace Navigator6000
 		
 		private void precisionnumericUpDown_ValueChanged(object sender, System.EventArgs e) {
 			switch (WidgetType) {
-				case 2:
+				case (int)WidgetConfigDlg.Widget.SmallDigital:
 					// The cast truncates the NumericUpDown decimal value to a whole digit count.
 					m_smalldigitalWidget.digitalAnalogWgt.Precision = (int)((NumericUpDown)sender).Value;
 					break;
-				case 3:
+				case (int)WidgetConfigDlg.Widget.LargeDigital:
 					m_digitalWidget.digitalAnalogWgt.Precision = (int)((NumericUpDown)sender).Value;
 					break;
-				case 4:
+				case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 					m_smalldoubleWidget.displayDoubleCtl.TextFormatting.Precision = (int)((NumericUpDown)sender).Value;
 					break;
-				case 5:
+				case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 					m_doubleWidget.displayDoubleCtl.TextFormatting.Precision = (int)((NumericUpDown)sender).Value;
 					break;
 			}	
@@ -345,7 +345,7 @@ namespace Navigator6000
 				// error, so the widget keeps its last valid setpoint until the text parses again.
 				double val = double.Parse(str);
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						// Read the settings, change one field and assign them back. Only the
 						// assignment stores the change, and if Thermometer_S returns a struct,
 						// setting HAlarmSP directly on the property would not compile.
@@ -353,32 +353,32 @@ namespace Navigator6000
 						temp_S.HAlarmSP = val;
 						m_smallthermoWidget.Thermometer_S = temp_S;
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						var temp_S1 = m_thermoWidget.Thermometer_S;
 						temp_S1.HAlarmSP = val;
 						m_thermoWidget.Thermometer_S = temp_S1;
 						break;
-					case 2:
+					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						var temp_S2 = m_smalldigitalWidget.Digital_S;
 						temp_S2.HAlarmSP = val;
 						m_smalldigitalWidget.Digital_S = temp_S2;
 						break;
-					case 3:
+					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						var temp_S3 = m_digitalWidget.Digital_S;
 						temp_S3.HAlarmSP = val;
 						m_digitalWidget.Digital_S = temp_S3;
 						break;
-					case 4:
+					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						var temp_S4 = m_smalldoubleWidget.Digital_S;
 						temp_S4.HAlarmSP = val;
 						m_smalldoubleWidget.Digital_S = temp_S4;
 						break;
-					case 5:
+					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						var temp_S5 = m_doubleWidget.Digital_S;
 						temp_S5.HAlarmSP = val;
 						m_doubleWidget.Digital_S = temp_S5;
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						// The bar has three colour bands. Section 0 runs from the scale minimum to
 						// the low setpoint, section 1 from the low to the high setpoint, and
 						// section 2 from the high setpoint up. Moving the high setpoint moves both
@@ -386,7 +386,7 @@ namespace Navigator6000
 						m_smallbarWidget.gaugeLinear.ColorSections[2].Start = val;
 						m_smallbarWidget.gaugeLinear.ColorSections[1].Stop = val;
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						m_barWidget.gaugeLinear.ColorSections[2].Start = val;
 						m_barWidget.gaugeLinear.ColorSections[1].Stop = val;
 						break;
@@ -402,37 +402,37 @@ namespace Navigator6000
 				// low setpoint stays in force.
 				double val = double.Parse(str);
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						var temp_S = m_smallthermoWidget.Thermometer_S;
 						temp_S.LAlarmSP = val;
 						m_smallthermoWidget.Thermometer_S = temp_S;
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						var temp_S1 = m_thermoWidget.Thermometer_S;
 						temp_S1.LAlarmSP = val;
 						m_thermoWidget.Thermometer_S = temp_S1;
 						break;
-					case 2:
+					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						var temp_S2 = m_smalldigitalWidget.Digital_S;
 						temp_S2.LAlarmSP = val;
 						m_smalldigitalWidget.Digital_S = temp_S2;
 						break;
-					case 3:
+					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						var temp_S3 = m_digitalWidget.Digital_S;
 						temp_S3.LAlarmSP = val;
 						m_digitalWidget.Digital_S = temp_S3;
 						break;
-					case 4:
+					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						var temp_S4 = m_smalldoubleWidget.Digital_S;
 						temp_S4.LAlarmSP = val;
 						m_smalldoubleWidget.Digital_S = temp_S4;
 						break;
-					case 5:
+					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						var temp_S5 = m_doubleWidget.Digital_S;
 						temp_S5.LAlarmSP = val;
 						m_doubleWidget.Digital_S = temp_S5;
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						// Section 0 is re-anchored to the current ScaleRange.Min each time, so the
 						// bottom band always starts at the scale minimum even if the range changed
 						// after the bands were built.
@@ -440,7 +440,7 @@ namespace Navigator6000
 						m_smallbarWidget.gaugeLinear.ColorSections[0].Stop = val;
 						m_smallbarWidget.gaugeLinear.ColorSections[1].Start = val;
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						m_barWidget.gaugeLinear.ColorSections[0].Start = m_barWidget.gaugeLinear.ScaleRange.Min;
 						m_barWidget.gaugeLinear.ColorSections[0].Stop = val;
 						m_barWidget.gaugeLinear.ColorSections[1].Start = val;
@@ -454,7 +454,7 @@ namespace Navigator6000
 			try {
 				int index = ((ComboBox)sender).SelectedIndex;
 				switch (WidgetType) {
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						// The combo lists the bands from high to low, the reverse of the section
 						// order: entry 0 is section 2, entry 1 is section 1, and any other index
 						// is section 0. colorSectioncolorPicker_SelectedColorChanged uses the same
@@ -467,7 +467,7 @@ namespace Navigator6000
 							colorSectioncolorPicker.SelectedColor = m_smallbarWidget.gaugeLinear.ColorSections[0].Color;
 						}
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						if (index == 0) {
 							colorSectioncolorPicker.SelectedColor = m_barWidget.gaugeLinear.ColorSections[2].Color;
 						}else if (index == 1) {
@@ -485,7 +485,7 @@ namespace Navigator6000
 			try {
 				int index = valueColorcomboBox.SelectedIndex;
 				switch (WidgetType) {
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						// Writes the picked colour into the band chosen in valueColorcomboBox,
 						// using the same reversed index mapping as
 						// valueColorcomboBox_SelectedIndexChanged.
@@ -497,7 +497,7 @@ namespace Navigator6000
 							m_smallbarWidget.gaugeLinear.ColorSections[0].Color = colorSectioncolorPicker.SelectedColor;
 						}
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						if (index == 0) {
 							m_barWidget.gaugeLinear.ColorSections[2].Color = colorSectioncolorPicker.SelectedColor;
 						}else if (index == 1) {
@@ -523,28 +523,28 @@ namespace Navigator6000
 				strIndex = strIndex.Substring(5);
 				int index = System.UInt16.Parse(strIndex)-1;
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						m_smallthermoWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						m_thermoWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 2:
+					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						m_smalldigitalWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 3:
+					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						m_digitalWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 4:
+					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						m_smalldoubleWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 5:
+					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						m_doubleWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						m_smallbarWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						m_barWidget.Labels[index].m_Precision = (int)labelsPrecisionnumericUpDown.Value;
 						break;
 				}
@@ -565,42 +565,42 @@ namespace Navigator6000
 				string strIndex = (string)labelscomboBox.SelectedItem;
 				int index = int.Parse(strIndex.Substring(5)) - 1;
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						labelNametextBox.Text = "";
 						m_smallthermoWidget.Labels[index].m_Id = "";
 						m_smallthermoWidget.Labels[index].m_Name = "";
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						labelNametextBox.Text = "";
 						m_thermoWidget.Labels[index].m_Id = "";
 						m_thermoWidget.Labels[index].m_Name = "";
 						break;
-					case 2:
+					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						labelNametextBox.Text = "";
 						m_smalldigitalWidget.Labels[index].m_Id = "";
 						m_smalldigitalWidget.Labels[index].m_Name = "";
 						break;
-					case 3:
+					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						labelNametextBox.Text = "";
 						m_digitalWidget.Labels[index].m_Id = "";
 						m_digitalWidget.Labels[index].m_Name = "";
 						break;
-					case 4:
+					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						labelNametextBox.Text = "";
 						m_smalldoubleWidget.Labels[index].m_Id = "";
 						m_smalldoubleWidget.Labels[index].m_Name = "";
 						break;
-					case 5:
+					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						labelNametextBox.Text = "";
 						m_doubleWidget.Labels[index].m_Id = "";
 						m_doubleWidget.Labels[index].m_Name = "";
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						labelNametextBox.Text = "";
 						m_smallbarWidget.Labels[index].m_Id = "";
 						m_smallbarWidget.Labels[index].m_Name = "";
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						labelNametextBox.Text = "";
 						m_barWidget.Labels[index].m_Id = "";
 						m_barWidget.Labels[index].m_Name = "";
@@ -618,56 +618,56 @@ namespace Navigator6000
 		private void clearScaleIDBtn_Click(object sender, System.EventArgs e) {
 			try {
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						var temp_S = m_smallthermoWidget.Thermometer_S;
 						scaleIDtextBox.Text = "";
 						temp_S.id = "";
 						temp_S.name = "";
 						m_smallthermoWidget.Thermometer_S = temp_S;
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						scaleIDtextBox.Text = "";
 						var temp_S1 = m_thermoWidget.Thermometer_S;
 						temp_S1.id = "";
 						temp_S1.name = "";
 						m_thermoWidget.Thermometer_S = temp_S1;
 						break;
-					case 2:
+					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						scaleIDtextBox.Text = "";
 						var temp_S2 = m_smalldigitalWidget.Digital_S;
 						temp_S2.id = "";
 						temp_S2.name = "";
 						m_smalldigitalWidget.Digital_S = temp_S2;
 						break;
-					case 3:
+					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						scaleIDtextBox.Text = "";
 						var temp_S3 = m_digitalWidget.Digital_S;
 						temp_S3.id = "";
 						temp_S3.name = "";
 						m_digitalWidget.Digital_S = temp_S3;
 						break;
-					case 4:
+					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						scaleIDtextBox.Text = "";
 						var temp_S4 = m_smalldoubleWidget.Digital_S;
 						temp_S4.id = "";
 						temp_S4.name = "";
 						m_smalldoubleWidget.Digital_S = temp_S4;
 						break;
-					case 5:
+					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						scaleIDtextBox.Text = "";
 						var temp_S5 = m_doubleWidget.Digital_S;
 						temp_S5.id = "";
 						temp_S5.name = "";
 						m_doubleWidget.Digital_S = temp_S5;
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						scaleIDtextBox.Text = "";
 						var temp_S6 = m_smallbarWidget.Bar_S;
 						temp_S6.id = "";
 						temp_S6.name = "";
 						m_smallbarWidget.Bar_S = temp_S6;
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						scaleIDtextBox.Text = "";
 						var temp_S7 = m_barWidget.Bar_S;
 						temp_S7.id = "";
@@ -694,49 +694,49 @@ namespace Navigator6000
 				int index = int.Parse(strIndex.Substring(5)) - 1;
 
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						if (m_smallthermoWidget.Labels[index] != null) {
 							m_smallthermoWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_smallthermoWidget.Labels[index].Size = GetResonableSize(m_smallthermoWidget.Labels[index].label.Text, m_smallthermoWidget.Labels[index].label.Font);
 						}
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						if (m_thermoWidget.Labels[index] != null) {
 							m_thermoWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_thermoWidget.Labels[index].Size = GetResonableSize(m_thermoWidget.Labels[index].label.Text, m_thermoWidget.Labels[index].label.Font);
 						}
 						break;
-					case 2:
+					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						if (m_smalldigitalWidget.Labels[index] != null) {
 							m_smalldigitalWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_smalldigitalWidget.Labels[index].Size = GetResonableSize(m_smalldigitalWidget.Labels[index].label.Text, m_smalldigitalWidget.Labels[index].label.Font);
 						}
 						break;
-					case 3:
+					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						if (m_digitalWidget.Labels[index] != null) {
 							m_digitalWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_digitalWidget.Labels[index].Size = GetResonableSize(m_digitalWidget.Labels[index].label.Text, m_digitalWidget.Labels[index].label.Font);
 						}
 						break;
-					case 4:
+					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						if (m_smalldoubleWidget.Labels[index] != null) {
 							m_smalldoubleWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_smalldoubleWidget.Labels[index].Size = GetResonableSize(m_smalldoubleWidget.Labels[index].label.Text, m_smalldoubleWidget.Labels[index].label.Font);
 						}
 						break;
-					case 5:
+					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						if (m_doubleWidget.Labels[index] != null) {
 							m_doubleWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_doubleWidget.Labels[index].Size = GetResonableSize(m_doubleWidget.Labels[index].label.Text, m_doubleWidget.Labels[index].label.Font);
 						}
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						if (m_smallbarWidget.Labels[index] != null) {
 							m_smallbarWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_smallbarWidget.Labels[index].Size = GetResonableSize(m_smallbarWidget.Labels[index].label.Text, m_smallbarWidget.Labels[index].label.Font);
 						}
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						if (m_barWidget.Labels[index] != null) {
 							m_barWidget.Labels[index].label.Text = labeltextBox.Text;
 							m_barWidget.Labels[index].Size = GetResonableSize(m_barWidget.Labels[index].label.Text, m_barWidget.Labels[index].label.Font);
@@ -753,22 +753,22 @@ namespace Navigator6000
 		/// </summary>
 		private void minmaxcheckBox_CheckedChanged(object sender, System.EventArgs e) {
 			switch (WidgetType) {
-				case 0:
+				case (int)WidgetConfigDlg.Widget.SmallThermometer:
 					var temp_S = m_smallthermoWidget.Thermometer_S;
 					temp_S.useOPCItem = minmaxcheckBox.Checked;
 					m_smallthermoWidget.Thermometer_S = temp_S;
 					break;
-				case 1:
+				case (int)WidgetConfigDlg.Widget.LargeThermometer:
 					var temp_S1 = m_thermoWidget.Thermometer_S;
 					temp_S1.useOPCItem = minmaxcheckBox.Checked;
 					m_thermoWidget.Thermometer_S = temp_S1;
 					break;
-				case 6:
+				case (int)WidgetConfigDlg.Widget.SmallBar:
 					var temp_S6 = m_smallbarWidget.Bar_S;
 					temp_S6.useOPCItem = minmaxcheckBox.Checked;
 					m_smallbarWidget.Bar_S = temp_S6;
 					break;
-				case 7:
+				case (int)WidgetConfigDlg.Widget.LargeBar:
 					var temp_S7 = m_barWidget.Bar_S;
 					temp_S7.useOPCItem = minmaxcheckBox.Checked;
 					m_barWidget.Bar_S = temp_S7;
@@ -781,22 +781,22 @@ namespace Navigator6000
 
 			if (minmaxcheckBox.Checked) {
 				switch (WidgetType) {
-					case 0:
+					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						var temp_S = m_smallthermoWidget.Thermometer_S;
 						mintextBox.Text = temp_S.minName;
 						maxtextBox.Text = temp_S.maxName;
 						break;
-					case 1:
+					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						var temp_S1 = m_thermoWidget.Thermometer_S;
 						mintextBox.Text = temp_S1.minName;
 						maxtextBox.Text = temp_S1.maxName;
 						break;
-					case 6:
+					case (int)WidgetConfigDlg.Widget.SmallBar:
 						var temp_S6 = m_smallbarWidget.Bar_S;
 						mintextBox.Text = temp_S6.minName;
 						maxtextBox.Text = temp_S6.maxName;
 						break;
-					case 7:
+					case (int)WidgetConfigDlg.Widget.LargeBar:
 						var temp_S7 = m_barWidget.Bar_S;
 						mintextBox.Text = temp_S7.minName;
 						maxtextBox.Text = temp_S7.maxName;

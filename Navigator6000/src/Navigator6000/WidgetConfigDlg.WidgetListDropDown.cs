@@ -46,39 +46,39 @@ namespace Navigator6000
                     // Each case applies the same test; a WidgetType outside 0 to 8 lists no files.
                     switch (this.WidgetType)
                     {
-                        case 0:
+                        case (int)WidgetConfigDlg.Widget.SmallThermometer:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 1:
+                        case (int)WidgetConfigDlg.Widget.LargeThermometer:
                             if (wc4284WidgetType == WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 2:
+                        case (int)WidgetConfigDlg.Widget.SmallDigital:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 3:
+                        case (int)WidgetConfigDlg.Widget.LargeDigital:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 4:
+                        case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 5:
+                        case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 6:
+                        case (int)WidgetConfigDlg.Widget.SmallBar:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 7:
+                        case (int)WidgetConfigDlg.Widget.LargeBar:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
-                        case 8:
+                        case (int)WidgetConfigDlg.Widget.Trend:
                             if (wc4284WidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;

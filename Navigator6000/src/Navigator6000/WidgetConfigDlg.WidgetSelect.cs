@@ -95,7 +95,7 @@ namespace Navigator6000
                             // Children of SmallThermometer are read strictly by position, 0 to 19.
                             // Their order in the file must match the indices used below, whatever
                             // the child elements are named.
-                            case 0:
+                            case (int)WidgetConfigDlg.Widget.SmallThermometer:
                                 thermometer = m_smallthermoWidget.chanthermometer;
                                 // The settings struct is edited on this local copy. It only
                                 // reaches the widget when it is assigned back after the last field
@@ -368,7 +368,7 @@ namespace Navigator6000
                                 break;
                             // The large thermometer uses the same 20-field layout as the small
                             // one, read from the LargeThermometer element.
-                            case 1:
+                            case (int)WidgetConfigDlg.Widget.LargeThermometer:
                                 thermometer = m_thermoWidget.chanthermometer;
                                 // This is a local copy of the large thermometer's settings. It is
                                 // written back after field 19.
@@ -598,7 +598,7 @@ namespace Navigator6000
                             // The small seven-segment readout has no scale. Its 12 children, 0 to
                             // 11, are colours, ids, alarm settings, the activation flag and
                             // precision.
-                            case 2:
+                            case (int)WidgetConfigDlg.Widget.SmallDigital:
                                 sanalog = m_smalldigitalWidget.digitalAnalogWgt;
                                 // Settings are edited on a copy and stored back after the
                                 // precision is read.
@@ -773,7 +773,7 @@ namespace Navigator6000
                                 break;
                             // The large readout uses the same 12-child layout as the small one,
                             // read from LargeDigitalAnalog.
-                            case 3:
+                            case (int)WidgetConfigDlg.Widget.LargeDigital:
                                 sanalog = m_digitalWidget.digitalAnalogWgt;
                                 // This is a local copy of the large readout settings, stored back
                                 // after child 11.
@@ -940,7 +940,7 @@ namespace Navigator6000
                             // The small double display has 15 children, 0 to 14. It includes a
                             // font at 3 to 5, so every later index is three higher than on the
                             // readouts.
-                            case 4:
+                            case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
                                 display = m_smalldoubleWidget.displayDoubleCtl;
                                 // Settings are edited on a copy and stored back after the
                                 // precision is read.
@@ -1129,7 +1129,7 @@ namespace Navigator6000
                                 break;
                             // The large double display has the same 15-child layout, read from
                             // LargeDisplayDouble.
-                            case 5:
+                            case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
                                 display = m_doubleWidget.displayDoubleCtl;
                                 // This is a local copy, stored back after the precision.
                                 LargeDisplayDoubleWidget.Digital_Struct doubleS = m_doubleWidget.Digital_S;
@@ -1310,7 +1310,7 @@ namespace Navigator6000
                             // The small bar has 23 children, 0 to 22. It adds three section
                             // colours and two setpoints at 10 to 14. The tag fields move to 15 to
                             // 20, and activation and internal alarm come last, in that order.
-                            case 6:
+                            case (int)WidgetConfigDlg.Widget.SmallBar:
                                 gaugelinear = m_smallbarWidget.gaugeLinear;
                                 // This is a local copy of the bar settings, stored back after
                                 // child 22.
@@ -1559,7 +1559,7 @@ namespace Navigator6000
                                 }
                                 break;
                             // The large bar uses the same 23-child layout, read from LargeBar.
-                            case 7:
+                            case (int)WidgetConfigDlg.Widget.LargeBar:
                                 gaugelinear = m_barWidget.gaugeLinear;
                                 // This is a local copy of the large bar settings, written back
                                 // after child 22.
@@ -1795,7 +1795,7 @@ namespace Navigator6000
                             // A trend holds a variable list of channels under Trend/Channels. The
                             // plot channels and the Channel_S list are kept in the same order,
                             // index for index.
-                            case 8:
+                            case (int)WidgetConfigDlg.Widget.Trend:
                                 TrendWidget.Trend_Struct trendS = m_trendTabCtl.m_trendWidget.Trend_S;
                                 // Per-channel trace settings live on the plot. Tag and alarm
                                 // settings live in Trend_S.Channel_S.
