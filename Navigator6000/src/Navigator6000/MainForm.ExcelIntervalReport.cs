@@ -888,28 +888,28 @@ namespace Navigator6000
 			if(reportIntervalcomboBox.SelectedIndex == 0)
 			{
 				ts = ts.Add(new TimeSpan(0, 0, 1, 0, 0));
-				intervalType = 0;
+				intervalType = (int)ReportIntervalType.Minute;
 			}
 			else if(reportIntervalcomboBox.SelectedIndex == 1)
 			{
 				ts = ts.Add(new TimeSpan(0, 0, 15, 0, 0));
-				intervalType = 1;
+				intervalType = (int)ReportIntervalType.FifteenMinute;
 			}
 			else if(reportIntervalcomboBox.SelectedIndex == 2)
 			{
 				ts = ts.Add(new TimeSpan(0, 0, 30, 0, 0));
-				intervalType = 2;
+				intervalType = (int)ReportIntervalType.HalfHour;
 			}
 			else if(reportIntervalcomboBox.SelectedIndex == 3)
 			{
 				ts = ts.Add(new TimeSpan(0, 1, 0, 0, 0));
-				intervalType = 3;
+				intervalType = (int)ReportIntervalType.Hour;
 			}
 			else
 			{
 				// Any index above 3, or no selection (-1), means one day.
 				ts = ts.Add(new TimeSpan(1, 0, 0, 0, 0));
-				intervalType = 4;
+				intervalType = (int)ReportIntervalType.Day;
 			}
 			w1 = part1.Substring(0, part1.LastIndexOf(":"));
 			// This only checks that the last ':' field is an integer. The value itself is
@@ -952,19 +952,19 @@ namespace Navigator6000
 			return indexs;
 		}
 		/// <summary>
-		/// Truncates a time to the start of its interval unit: to the minute for types 0 to 2, to
-		/// the hour for 3, and to midnight for anything else. For example, 10:17:42 with type 1
-		/// becomes 10:17:00.
+		/// Truncates a time to the start of its interval unit: to the minute for Minute, FifteenMinute
+		/// and HalfHour, to the hour for Hour, and to midnight for anything else. For example, 10:17:42
+		/// with FifteenMinute becomes 10:17:00.
 		/// </summary>
 		public DateTime GetCorrectTimeWithIntervalType(DateTime dt, int intervalType)
 		{
 			string dateS = "";
 			DateTime resultDT = new DateTime(0);
-			if(intervalType == 0 || intervalType == 1 || intervalType == 2)
+			if(intervalType == (int)ReportIntervalType.Minute || intervalType == (int)ReportIntervalType.FifteenMinute || intervalType == (int)ReportIntervalType.HalfHour)
 			{
 				dateS = dt.Month.ToString("D2") + '/' + dt.Day.ToString("D2") + '/' + dt.Year.ToString() + ' ' + dt.Hour.ToString("D2") + ':' + dt.Minute.ToString("D2") + ":00";
 			}
-			else if(intervalType == 3)
+			else if(intervalType == (int)ReportIntervalType.Hour)
 			{
 				dateS = dt.Month.ToString("D2") + '/' + dt.Day.ToString("D2") + '/' + dt.Year.ToString() + ' ' + dt.Hour.ToString("D2") + ":00:00";
 			}
