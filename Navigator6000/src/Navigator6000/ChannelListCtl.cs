@@ -18,7 +18,7 @@ namespace Navigator6000
 		{
 			availableChannelsList = new ListBox();
 			availableChannelsList.Dock = DockStyle.Fill;
-			for (int i = 1; i <= 18; i++)
+			for (int i = 1; i <= MainForm.MaxChannels; i++)
 				availableChannelsList.Items.Add("Channel " + i.ToString());
 			availableChannelsList.Click += new EventHandler(availableChannelsList_Click);
 			this.Controls.Add(availableChannelsList);

@@ -752,10 +752,10 @@ namespace Navigator6000
                 // indexes these rows by channel number up to maxTotalChannels.
                 if (DoMemory)
                 {
-                    MainForm.DataChart.Record.RecordChannel = new bool[18];
-                    MainForm.DataChart.Record.ChanAlarms = new bool[18, 5];
-                    MainForm.OriginalDataChart.Record.RecordChannel = new bool[18];
-                    MainForm.OriginalDataChart.Record.ChanAlarms = new bool[18, 5];
+                    MainForm.DataChart.Record.RecordChannel = new bool[MainForm.MaxChannels];
+                    MainForm.DataChart.Record.ChanAlarms = new bool[MainForm.MaxChannels, 5];
+                    MainForm.OriginalDataChart.Record.RecordChannel = new bool[MainForm.MaxChannels];
+                    MainForm.OriginalDataChart.Record.ChanAlarms = new bool[MainForm.MaxChannels, 5];
                 }
                 
                 // All five alarm flags per channel are cleared for both copies, so no channel is

@@ -39,7 +39,7 @@ namespace Navigator6000
             bool loadStopped = false;
             try
             {
-                PlotChannelTrace[] traces = new PlotChannelTrace[18];
+                PlotChannelTrace[] traces = new PlotChannelTrace[MaxChannels];
                 for (i = 0; i < MaxChannels; i++)
                 {
                     traces[i] = dataChartPlot.Channels.Trace[i];

@@ -32,7 +32,7 @@ namespace Navigator6000
                 }
                 this.statisticsTabControl.Visible = true;
                 // get the active channels and update the data grid
-                for (i = 0; i < 18; i++)
+                for (i = 0; i < MaxChannels; i++)
                 {
                     // Only channels that have points and pass ChannelHasValidData get a tab, so
                     // tab order skips empty channels and tab indices do not match channel numbers.

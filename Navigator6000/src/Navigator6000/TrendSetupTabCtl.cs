@@ -2168,7 +2168,7 @@ namespace Navigator6000
 				// The Add button is disabled before the limit check, so it also stays off at 18
 				// channels. deleteChanBtn_Click and channelstabPage_Click turn it back on.
 				addChanBtn.Enabled = false;
-				if(ChanneklistBox.Items.Count == 18)
+				if(ChanneklistBox.Items.Count == MainForm.MaxChannels)
 				{
 					MessageBox.Show("Can only add 18 channels at most.");
 					return;

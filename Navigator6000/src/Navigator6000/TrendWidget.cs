@@ -253,8 +253,8 @@ public class TrendWidget : System.Windows.Forms.UserControl {
 			trendplot.Channels.Add(new PlotChannelTrace());		// Channels[15]
 			trendplot.Channels.Add(new PlotChannelTrace());		// Channels[16]
 			trendplot.Channels.Add(new PlotChannelTrace());		// Channels[17]
-			// The bound of 18 must match the number of traces added above.
-			for(int i=0; i<18; i++){
+			// The bound must match the number of traces added above.
+			for(int i=0; i<MainForm.MaxChannels; i++){
 				trendplot.Channels[i].TitleText = "Channel " + (i+1).ToString();
 				trendplot.Channels[i].Name = "Channel " + (i+1).ToString();
 				trendplot.Channels[i].UserCanEdit = false;
