@@ -172,8 +172,8 @@ namespace Navigator6000
 							string time = (string)drDbMemoTable.Rows[i][2];
 							int maInd = time.LastIndexOf(':');
 							string memoStamp = time.Substring(0,maInd);
-							string substr12 = time.Substring(maInd + 1);
-							int msec = Convert.ToInt16(substr12);
+							string msecText = time.Substring(maInd + 1);
+							int msec = Convert.ToInt16(msecText);
 
 							string memoDate = memoStamp.Substring(0,memoStamp.LastIndexOf(' '));
 							int memoDay,memoMonth,memoYear;
@@ -314,23 +314,23 @@ namespace Navigator6000
 
 				// Rows[0] throws when the Point table is empty. The outer catch then skips the
 				// date pickers, ResumeLayout and the sample rate.
-				string substr11 = (string)MyDB.MyDataSet.Tables["Point"].Rows[0][2];
-				substr11 = substr11.Substring(0,substr11.LastIndexOf(':'));
-				string substr21 = substr11.Substring(0,substr11.LastIndexOf(' '));
+				string pointStamp = (string)MyDB.MyDataSet.Tables["Point"].Rows[0][2];
+				pointStamp = pointStamp.Substring(0,pointStamp.LastIndexOf(':'));
+				string pointDate = pointStamp.Substring(0,pointStamp.LastIndexOf(' '));
 				int dd,mm,yy;
-				GetCorrectDateFormat(substr21, out dd, out mm, out yy);
+				GetCorrectDateFormat(pointDate, out dd, out mm, out yy);
 				// The same dd/MM/yyyy rebuild as for memos, with the millisecond part cut off at
 				// the last colon.
-				string substr25 = dd.ToString("D2") + "/" + mm.ToString("D2") + "/" + yy.ToString() + " " + substr11.Substring(substr11.LastIndexOf(' ') + 1);
-				DateTime dt = DateTime.Parse(substr25, DefaultCulture);
+				string pointDateTime = dd.ToString("D2") + "/" + mm.ToString("D2") + "/" + yy.ToString() + " " + pointStamp.Substring(pointStamp.LastIndexOf(' ') + 1);
+				DateTime dt = DateTime.Parse(pointDateTime, DefaultCulture);
 				fromDateTimePicker.Value = dt;
 
-				substr11 = (string)MyDB.MyDataSet.Tables["Point"].Rows[MyDB.MyDataSet.Tables["Point"].Rows.Count - 1][2];
-				substr11 = substr11.Substring(0,substr11.LastIndexOf(':'));
-				substr21 = substr11.Substring(0,substr11.LastIndexOf(' '));
-				GetCorrectDateFormat(substr21, out dd, out mm, out yy);
-				substr25 = dd.ToString("D2") + "/" + mm.ToString("D2") + "/" + yy.ToString() + " " + substr11.Substring(substr11.LastIndexOf(' ') + 1);
-				dt = DateTime.Parse(substr25, DefaultCulture);
+				pointStamp = (string)MyDB.MyDataSet.Tables["Point"].Rows[MyDB.MyDataSet.Tables["Point"].Rows.Count - 1][2];
+				pointStamp = pointStamp.Substring(0,pointStamp.LastIndexOf(':'));
+				pointDate = pointStamp.Substring(0,pointStamp.LastIndexOf(' '));
+				GetCorrectDateFormat(pointDate, out dd, out mm, out yy);
+				pointDateTime = dd.ToString("D2") + "/" + mm.ToString("D2") + "/" + yy.ToString() + " " + pointStamp.Substring(pointStamp.LastIndexOf(' ') + 1);
+				dt = DateTime.Parse(pointDateTime, DefaultCulture);
 				endDateTimePicker.Value = dt;
 
 				dataGrid.ResumeLayout();

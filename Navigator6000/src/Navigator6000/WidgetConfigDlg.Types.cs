@@ -47,7 +47,7 @@ namespace Navigator6000
 				// the gauge unchanged.
 				int index = int.Parse(txt.Substring(5)) - 1;
 				// The message is trimmed, so whitespace-only input is stored as an empty string.
-				string xx = this.labelOverrangetextBox.Text.Trim();
+				string overrangeMsg = this.labelOverrangetextBox.Text.Trim();
 
 				// Trend has no case here, so over-range text typed while a trend is chosen is not
 				// stored.
@@ -55,35 +55,35 @@ namespace Navigator6000
 				{
 					case (int)WidgetConfigDlg.Widget.SmallThermometer:
 						if (m_smallthermoWidget.Labels[index] != null)
-							m_smallthermoWidget.Labels[index].overangeMsg = xx;
+							m_smallthermoWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.LargeThermometer:
 						if (m_thermoWidget.Labels[index] != null)
-							m_thermoWidget.Labels[index].overangeMsg = xx;
+							m_thermoWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.SmallDigital:
 						if (m_smalldigitalWidget.Labels[index] != null)
-							m_smalldigitalWidget.Labels[index].overangeMsg = xx;
+							m_smalldigitalWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.LargeDigital:
 						if (m_digitalWidget.Labels[index] != null)
-							m_digitalWidget.Labels[index].overangeMsg = xx;
+							m_digitalWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
 						if (m_smalldoubleWidget.Labels[index] != null)
-							m_smalldoubleWidget.Labels[index].overangeMsg = xx;
+							m_smalldoubleWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
 						if (m_doubleWidget.Labels[index] != null)
-							m_doubleWidget.Labels[index].overangeMsg = xx;
+							m_doubleWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.SmallBar:
 						if (m_smallbarWidget.Labels[index] != null)
-							m_smallbarWidget.Labels[index].overangeMsg = xx;
+							m_smallbarWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 					case (int)WidgetConfigDlg.Widget.LargeBar:
 						if (m_barWidget.Labels[index] != null)
-							m_barWidget.Labels[index].overangeMsg = xx;
+							m_barWidget.Labels[index].overangeMsg = overrangeMsg;
 						break;
 				}
 			}

@@ -41,45 +41,45 @@ namespace Navigator6000
                     // Load replaces the previous document, so one XmlDocument serves every file.
                     XmlNode node = xDoc.SelectSingleNode("/Widget/WidgetType");
                     string widgetTypeString = node.InnerText;
-                    int wc4284WidgetType = int.Parse(widgetTypeString);
+                    int fileWidgetType = int.Parse(widgetTypeString);
 
                     // Each case applies the same test; a WidgetType outside 0 to 8 lists no files.
                     switch (this.WidgetType)
                     {
                         case (int)WidgetConfigDlg.Widget.SmallThermometer:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.LargeThermometer:
-                            if (wc4284WidgetType == WidgetType)
+                            if (fileWidgetType == WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.SmallDigital:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.LargeDigital:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.SmallDisplayDouble:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.LargeDisplayDouble:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.SmallBar:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.LargeBar:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                         case (int)WidgetConfigDlg.Widget.Trend:
-                            if (wc4284WidgetType == this.WidgetType)
+                            if (fileWidgetType == this.WidgetType)
                                 widgetscomboBox.Items.Add(widgetNames[nX]);
                             break;
                     }
