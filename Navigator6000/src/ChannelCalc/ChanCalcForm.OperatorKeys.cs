@@ -115,7 +115,7 @@ namespace ChannelCalc
 
 				for(int i=0;i<ChannelTextBox.Text.Length;i++)
 				{
-					if(((string)ChannelTextBox.Text)[i]=='-')  //only one negative
+					if(ChannelTextBox.Text[i]=='-')  //only one negative
 						return;
 				}
 

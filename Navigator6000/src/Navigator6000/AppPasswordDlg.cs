@@ -616,7 +616,7 @@ namespace Navigator6000
 					}
 					bw.Write((byte)this.levelcomboBox.SelectedIndex);
 					bw.Write(this.expiredateTimePicker.Value.ToOADate());
-					bw.Write((int)0);
+					bw.Write(0);
 					bw.Write(retriescomboBox.SelectedIndex+1);
 
 					double logout = 0;
@@ -776,7 +776,7 @@ namespace Navigator6000
 						}
 						bw.Write((byte)this.levelcomboBox.SelectedIndex);
 						bw.Write(this.expiredateTimePicker.Value.ToOADate());
-						bw.Write((int)0);
+						bw.Write(0);
 						bw.Write(encoding.GetBytes(">>>>"));
 
 						bw.Write(DataArray, endpositon, num-endpositon);
@@ -1273,7 +1273,7 @@ namespace Navigator6000
 					}
 					bw.Write(((S_Password)MainForm.PasswordList[j]).Level);
 					bw.Write(((S_Password)MainForm.PasswordList[j]).ExpDate.ToOADate());
-					bw.Write((int)0);
+					bw.Write(0);
 					bw.Write(((S_Password)MainForm.PasswordList[j]).Retries);
 					bytes = BitConverter.GetBytes(((S_Password)MainForm.PasswordList[j]).AutoLogoutTime);
 					bw.Write(bytes);

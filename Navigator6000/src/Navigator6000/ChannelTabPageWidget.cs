@@ -1503,10 +1503,10 @@ namespace Navigator6000
 								string timestamp = (string)dataPointTable.Rows[hitTest.Row][0];
 								
 								//find the x data
-								string filedtime = (string)timestamp.Substring(0,timestamp.LastIndexOf(':'));
+								string filedtime = timestamp.Substring(0,timestamp.LastIndexOf(':'));
 								string strmili = timestamp.Substring(timestamp.LastIndexOf(':') + 1);
 								int mili = Convert.ToInt16(strmili);
-								string strTime = (string)filedtime.Substring(0, filedtime.LastIndexOf(' '));
+								string strTime = filedtime.Substring(0, filedtime.LastIndexOf(' '));
 								int iMonth, iDay, iYear;
 								// The date part is rebuilt as MM/dd/yyyy so it parses the same way
 								// under the fixed en-US culture, whatever order the stored text
@@ -1770,7 +1770,7 @@ namespace Navigator6000
 								else
 								{
 									string timestamp = (string)AlarmTable.Rows[hitTest.Row][0];
-									string filedtime = (string)timestamp.Substring(0,timestamp.LastIndexOf(':'));
+									string filedtime = timestamp.Substring(0,timestamp.LastIndexOf(':'));
 									string strmili = timestamp.Substring(timestamp.LastIndexOf(':') + 1);
 									// The alarm time text is parsed directly with en-US rules and
 									// is not passed through GetCorrectDateFormat.

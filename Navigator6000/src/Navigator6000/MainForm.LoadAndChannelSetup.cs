@@ -751,7 +751,7 @@ namespace Navigator6000
                         writer.Write((byte)1);
                         writer.Write(m_AdminUser.Level);
                         writer.Write(m_AdminUser.ExpDate.ToOADate());
-                        writer.Write((int)0);
+                        writer.Write(0);
                         writer.Write(m_AdminUser.Retries);
                         byData = BitConverter.GetBytes(m_AdminUser.AutoLogoutTime);
                         writer.Write(byData);

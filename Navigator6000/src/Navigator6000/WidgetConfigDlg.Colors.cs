@@ -29,7 +29,7 @@ namespace Navigator6000
                 // The label number starts after the first five characters of the item text. For
                 // example, an item whose sixth character onward is "3" gives index 2, because
                 // label numbers start at 1 and the index is zero-based.
-                str = (string)str.Substring(5);
+                str = str.Substring(5);
                 // Parsing through ushort rejects negative or non-numeric suffixes with an
                 // exception, which the empty catch swallows. A number of 0 gives index -1, and too
                 // large a number falls outside Labels. Both throw and are ignored the same way.
