@@ -465,29 +465,24 @@ namespace Navigator6000
                     
                   
             
-					// set button
-					if (serverTV.Nodes.Count > 0)
-					{
-						// The label is also set in the catch below, because devices are started
-						// after a failure too.
-						runBtn.Text = "Stop";
-						runBtn.BackColor = Color.Red;
-                        runwidgetbtn.Text = "Stop";
-                        runwidgetbtn.BackColor = Color.Red;
-                    }
-
-					
                 }//end check
 				catch(Exception exception)
 				{
 					// Any failure while building the grids ends up here, and the device start
 					// below still runs.
 					MessageBox.Show("Can not add server to the grid");
+				}
+
+				// set button
+				if (serverTV.Nodes.Count > 0)
+				{
+					// The label is set after the catch, because devices are started after a
+					// failure too.
 					runBtn.Text = "Stop";
 					runBtn.BackColor = Color.Red;
-					runwidgetbtn.Text = "Stop";
-					runwidgetbtn.BackColor = Color.Red;
-				}
+                    runwidgetbtn.Text = "Stop";
+                    runwidgetbtn.BackColor = Color.Red;
+                }
 // ============================================================= Grid body ends
 
 				
