@@ -505,18 +505,7 @@ namespace Navigator6000
 
 				// The dialog is closed here even when it came from an earlier step, so
 				// ProgressBarDlg is null between steps.
-				if(ProgressBarDlg!=null)
-				{
-					ProgressBarDlg.Close();
-					ProgressBarDlg.Dispose();
-					ProgressBarDlg = null;
-				}
-
-				dataGrid.ResumeLayout();
-				dataChartPlot.ResumeLayout();
-				alarmGrid.ResumeLayout();
-				eventGrid.ResumeLayout();
-				memoGrid.ResumeLayout();
+				EndStepWait();
 				TimeSpan ts = GetSampleRate();
 				sampleratevaluelabel.Text = ts.Hours.ToString("D2") 
 					+ ":" + ts.Minutes.ToString("D2") 
@@ -545,17 +534,7 @@ namespace Navigator6000
 			}
 			catch (Exception ex)
 			{
-				if(ProgressBarDlg!=null)
-				{
-					ProgressBarDlg.Close();
-					ProgressBarDlg.Dispose();
-					ProgressBarDlg = null;
-				}
-				dataGrid.ResumeLayout();
-				dataChartPlot.ResumeLayout();
-				alarmGrid.ResumeLayout();
-				eventGrid.ResumeLayout();
-				memoGrid.ResumeLayout();
+				EndStepWait();
 				// A chunk with no rows, e.g. after a cancelled password, ends the step quietly.
 				if(MyDB.MyDataSet.Tables["Point"].Rows.Count>0)
 					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -572,6 +551,26 @@ namespace Navigator6000
 			else
 				savebtn.Enabled = false;
 			Cursor = Cursors.Default;
+		}
+
+		/// <summary>
+		/// Ends a Forward step's wait: closes the progress dialog and resumes the grids' and the
+		/// plot's layout, whether the step succeeded or failed.
+		/// </summary>
+		private void EndStepWait()
+		{
+			if(ProgressBarDlg!=null)
+			{
+				ProgressBarDlg.Close();
+				ProgressBarDlg.Dispose();
+				ProgressBarDlg = null;
+			}
+
+			dataGrid.ResumeLayout();
+			dataChartPlot.ResumeLayout();
+			alarmGrid.ResumeLayout();
+			eventGrid.ResumeLayout();
+			memoGrid.ResumeLayout();
 		}
 
 		/// <summary>
