@@ -61,8 +61,7 @@ namespace Tests.Navigator6000
 		static MainForm ShowingChannel(int chan, int typeIndex, Action<DCconfig.Config> fill)
 		{
 			var form = new MainForm();
-			for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
-				if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
+			ConfigTests.NameLanguageTable();
 			MainForm.DataChart.Channels.Channel[chan].Type = MainForm.DC6000LangCVT[typeIndex];
 			fill(MainForm.DataChart);
 			Ui.Call(form, "LoadConfig");

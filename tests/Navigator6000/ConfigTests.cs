@@ -63,12 +63,17 @@ namespace Tests.Navigator6000
 			MainForm.DataChart.Displays.Display[0].Control[0].Type = "Chart";
 		}
 
+		/// <summary>The recorder's language table names the channel types and user levels.</summary>
+		internal static void NameLanguageTable()
+		{
+			for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
+				if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
+		}
+
 		[Fact]
 		public void ConfigShownInTheTabsIsEditedAndSavedAs()
 		{
-			// the recorder's language table names the channel types and user levels
-			for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
-				if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
+			NameLanguageTable();
 			FillSample();
 			// an input type: the tabs number a channel of type DC6000LangCVT[9] ("UnAssigned") 0, and 0 isn't saved
 			MainForm.DataChart.Channels.Channel[0].Type = MainForm.DC6000LangCVT[1];
@@ -103,8 +108,7 @@ namespace Tests.Navigator6000
 		[Fact]
 		public void RecorderUserAddedAgainNeedsItsOldPasswordAndDeleteNeedsAChosenUser()
 		{
-			for (int i = 0; i < MainForm.DC6000LangCVT.Length; i++)
-				if (MainForm.DC6000LangCVT[i] == null) MainForm.DC6000LangCVT[i] = "DC6000LangCVT" + i;
+			NameLanguageTable();
 			using (var form = new MainForm())
 			{
 				MainForm.DataChart.Passwords.Password[1].UserId = "oper";

@@ -24,7 +24,6 @@ namespace Tests.Navigator6000
 			// the last hour of 5 March and the first of 6 March, a row a minute
 			string first = Recorded.Record("daily.dat-2024-03-05-23.dat", new DateTime(2024, 3, 5, 23, 0, 0), TimeSpan.FromMinutes(1), 60, 1, (c, k) => k);
 			Recorded.Record("daily.dat-2024-03-06-00.dat", new DateTime(2024, 3, 6, 0, 0, 0), TimeSpan.FromMinutes(1), 60, 1, (c, k) => 100 + k);
-			string F(float v) => v.ToString("F" + MainForm.Decimals);
 			Assert.Equal(new[]
 			{
 				"Date,Chan,Start Time,Min,Max,Average,End Time",
@@ -39,9 +38,10 @@ namespace Tests.Navigator6000
 		{
 			// 0 to 9 with no value (NaN) at 5: the sum 40 over 9 readings
 			string file = Recorded.Record("nan.dat-2024-03-07-10.dat", new DateTime(2024, 3, 7, 10, 0, 0), TimeSpan.FromMinutes(1), 10, 1, (c, k) => k == 5 ? float.NaN : k);
-			string F(float v) => v.ToString("F" + MainForm.Decimals);
 			Assert.Equal($"03/07/2024,1,10:00:00:00,{F(0)},{F(9)},{F(40f / 9)},10:09:00:00,", Report(file)[1]);
 		}
+
+		static string F(float v) => v.ToString("F" + MainForm.Decimals);
 
 		string[] Report(string first)
 		{
