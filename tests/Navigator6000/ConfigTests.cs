@@ -169,6 +169,7 @@ namespace Tests.Navigator6000
 			File.Copy(end, session + "1030-END-config.xml");
 			File.Copy(Path.Combine(dir, "end_Displays.xml"), session + "1030-END-display.xml");
 			File.Copy(bobEnd, Path.Combine(act, "bob-01051100-END-config.xml"));
+			File.Copy(end, Path.Combine(act, "al-01040800-END-config.xml")); // another user's END without its START
 			string oldAppPath = MainForm.AppPath;
 			using (var form = new MainForm())
 			{

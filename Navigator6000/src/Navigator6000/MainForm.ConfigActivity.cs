@@ -441,10 +441,9 @@ namespace Navigator6000
                     act.EndConfigName = "";
                     item.isAdded = true;
 
-                    // The scan starts from the top of the list each time, but claimed entries and
-                    // the start file itself are skipped. Only unclaimed files after the earlier
-                    // sessions are left to match.
-                    for(j=0; j<m_DeviceLogInfoList.Count; j++)
+                    // The scan starts after the start file (the list is sorted by user, then time),
+                    // and claimed entries are skipped.
+                    for(j=i+1; j<m_DeviceLogInfoList.Count; j++)
                     {
                         item2 = (DeviceLogInfoClass)m_DeviceLogInfoList[j];
                         if ((item2.isAdded == false) && (item2.fileName != item.fileName))
@@ -461,8 +460,7 @@ namespace Navigator6000
                                 if (item2.fileName.Contains(m_EndConfigS))
                                 {
                                     // Only the first end-config file found is kept. A later
-                                    // duplicate stays unclaimed and can end up stopping a
-                                    // following scan.
+                                    // duplicate stays unclaimed.
                                     if (act.EndConfigName == "")
                                     {
                                         act.EndConfigDT = item2.logDT;
