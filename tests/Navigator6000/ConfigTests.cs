@@ -138,8 +138,10 @@ namespace Tests.Navigator6000
 		public void SavedConfigReadsBackEqualAndSavesAgainUnchanged()
 		{
 			FillSample();
+			MainForm.DataChart.Displays.Display[1].Name = "Spare"; // a display with no controls yet
 			string first = Save("first");
 			Open("first");
+			Assert.Equal("Spare", MainForm.DataChart.Displays.Display[1].Name);
 			Assert.Equal("Boiler", MainForm.DataChart.Channels.Channel[0].Tag);
 			Assert.Equal("C02*2", MainForm.DataChart.Channels.Channel[0].Point.Equation);
 			Assert.Equal(80f, MainForm.DataChart.Alarms.Alarm[0].SetPoint);

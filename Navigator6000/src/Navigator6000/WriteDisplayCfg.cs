@@ -260,11 +260,11 @@ namespace Navigator6000
 								}
 							}
 							displayElement.AppendChild(LVLvl1Element);
-
-							// Add Display to Data Chart
-							element2.AppendChild(displayElement);
 						}
 					}
+
+					// Add Display to Data Chart
+					element2.AppendChild(displayElement);
 				}
 			}
 			root.AppendChild(element2);
