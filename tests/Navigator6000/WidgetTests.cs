@@ -71,6 +71,7 @@ namespace Tests.Navigator6000
 				setup.ChanneklistBox.SelectedIndex = 0;
 				Ui.Call(setup, "deleteChanBtn_Click", null, EventArgs.Empty);
 				Assert.Equal(17, plot.Channels.Count);
+				Assert.Equal(plot.Channels[0].Name, plot.YAxes[0].Name); // the Y axis follows the channel now first
 
 				Ui.Call(setup, "addChanBtn_Click", null, EventArgs.Empty);
 				var pick = setup.channelstabPage.Controls.OfType<ChannelListCtl>().Single();

@@ -2253,16 +2253,15 @@ namespace Navigator6000
 				// another channel's settings.
 				ChanneklistBox.Items.RemoveAt(nIdex);
 				ChannelscomboBox.Items.RemoveAt(nIdex);
-                // Setting SelectedIndex runs ChannelscomboBox_SelectedIndexChanged, which rescales
-                // the Y axis from the widget's current Trend_S. That happens before
-                // trendplot.Channels and Channel_S drop the entry below.
-                if( ChannelscomboBox.Items.Count > 0)
-				    ChannelscomboBox.SelectedIndex = 0;
-                
 				m_trendWidget.trendplot.Channels.RemoveAt(nIdex);
 				trend_S.Channel_S.RemoveAt(nIdex);
 
 				m_trendWidget.Trend_S = trend_S;
+                // Setting SelectedIndex runs ChannelscomboBox_SelectedIndexChanged, which rescales
+                // the Y axis from the widget's current Trend_S. That happens after
+                // trendplot.Channels and Channel_S dropped the entry above.
+                if( ChannelscomboBox.Items.Count > 0)
+				    ChannelscomboBox.SelectedIndex = 0;
 				// A slot is free again after a delete, so Add is re-enabled.
 				addChanBtn.Enabled = true;
 
