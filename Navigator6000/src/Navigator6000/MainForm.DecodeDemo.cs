@@ -24,13 +24,12 @@ namespace Navigator6000
 		///////// END NEW /////////////////////////////////////////////////////////
 		private void DecodeDemo(string fString)
 		{
-			// Every step below sits in this try with an empty catch. Any failure, such as a
-			// missing file, a bad timestamp or an empty Point table, silently skips all the steps
-			// after it.
+			// Every step below sits in this try. Any failure, such as a missing file, a bad
+			// timestamp or an empty Point table, skips all the steps after it; the catch resumes
+			// the layout and shows the error.
 			try
 			{
-				// Layout stays suspended until the ResumeLayout calls near the end. An exception
-				// before then skips those calls.
+				// Layout stays suspended until the ResumeLayout calls near the end, or the catch.
 				dataGrid.SuspendLayout();   // no need to update grid yet
 				dataChartPlot.SuspendLayout();   // no need to update chart yet
 				Application.DoEvents();
@@ -313,7 +312,7 @@ namespace Navigator6000
 				}
 
 				// Rows[0] throws when the Point table is empty. The outer catch then skips the
-				// date pickers, ResumeLayout and the sample rate.
+				// date pickers and the sample rate.
 				string pointStamp = (string)MyDB.MyDataSet.Tables["Point"].Rows[0][2];
 				pointStamp = pointStamp.Substring(0,pointStamp.LastIndexOf(':'));
 				string pointDate = pointStamp.Substring(0,pointStamp.LastIndexOf(' '));
@@ -370,8 +369,13 @@ namespace Navigator6000
 				if (viewTabControl.SelectedTab != null)
 					PreviouseTagPage = viewTabControl.SelectedTab;
 			} // try
-			catch
+			catch (Exception ex)
 			{
+				dataGrid.ResumeLayout();
+				dataChartPlot.ResumeLayout();
+				// An empty Point table, e.g. after a refused password, ends the read quietly.
+				if (MyDB.MyDataSet.Tables["Point"].Rows.Count > 0)
+					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}//DecodeDemo
 
