@@ -133,10 +133,12 @@ namespace Tests.Navigator6000
 				var dlg = (ChannelDialogBox)f;
 				dlg.channelComboBox.SelectedIndex = 1;
 				dlg.TraceLineThickness = 2;	// index of thickness 3
+				dlg.TraceLineType = 1;	// Dash
 				dlg.TraceColor = System.Drawing.Color.Lime;
 				dlg.applyButton.PerformClick();
 			}));
 			Assert.Equal(3, plot.Channels.Trace[1].Trace.Thickness);
+			Assert.Equal(Iocomp.Types.PlotPenStyle.Dash, plot.Channels.Trace[1].Trace.Style);
 			Assert.Equal(System.Drawing.Color.Lime.ToArgb(), plot.Channels.Trace[1].Color.ToArgb());
 			Assert.Equal(System.Drawing.Color.Lime.ToArgb(), plot.YAxes[1].Color.ToArgb());
 		}
