@@ -192,24 +192,34 @@ namespace Tests.Navigator6000
 			}
 		}
 
+		/// <summary>A record panel for address recording channels 1 and 2 every 2 s to file, started by
+		/// hand or armed for the hour from now.</summary>
+		static void AddRecordPanel(MainForm form, string address, string file, bool armed)
+		{
+			Ui.WithDialog<RecordWidget>(() => Ui.Call(form, "recordwgtBtn_Click", form, EventArgs.Empty), d =>
+			{
+				string[] ip = address.Split('.');
+				d.iptextbox1.Text = ip[0]; d.iptextbox2.Text = ip[1]; d.iptextBox3.Text = ip[2]; d.iptextBox4.Text = ip[3];
+				d.descriptionTextBox.Text = "rec";
+				d.filenametextBox.Text = file;
+				d.recordRatetextBox.Text = "2";
+				d.manualradioBtn.Checked = !armed;
+				d.armradiobtn.Checked = armed;
+				d.recordStartdateTimePicker.Value = DateTime.Now;
+				d.stoprecorddateTimePicker.Value = DateTime.Now.AddHours(1);
+				d.chan1checkBox.Checked = true;
+				d.chan2checkBox.Checked = true;
+				Ui.Call(d, "okbtn_Click", d, EventArgs.Empty);
+			});
+		}
+
 		[Fact]
 		public void RecordToPcWritesAFileThatOpensWithTheRecordedValues()
 		{
 			MainForm form = ModbusForm();
 			{
 				string file = Path.Combine(dir, "rec.dat");
-				Ui.WithDialog<RecordWidget>(() => Ui.Call(form, "recordwgtBtn_Click", form, EventArgs.Empty), d =>
-				{
-					string[] ip = Device.Ip.Split('.');
-					d.iptextbox1.Text = ip[0]; d.iptextbox2.Text = ip[1]; d.iptextBox3.Text = ip[2]; d.iptextBox4.Text = ip[3];
-					d.descriptionTextBox.Text = "rec";
-					d.filenametextBox.Text = file;
-					d.recordRatetextBox.Text = "2";
-					d.manualradioBtn.Checked = true;
-					d.chan1checkBox.Checked = true;
-					d.chan2checkBox.Checked = true;
-					Ui.Call(d, "okbtn_Click", d, EventArgs.Empty);
-				});
+				AddRecordPanel(form, Device.Ip, file, false);
 				RecordInfoCtl record = MainForm.m_RecordDataCharts[0];
 				int slot = Array.FindIndex(MainForm.m_ModbusDeviceMgrServer, m => m.IP == Device.Ip);
 				Assert.True(MainForm.m_ModbusDeviceMgrServer[slot].IsRecording);
@@ -235,6 +245,29 @@ namespace Tests.Navigator6000
 
 				Ui.Driving(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
 				Assert.Null(MainForm.m_RecordDataCharts[0]);
+			}
+		}
+
+		[Fact]
+		public void ArmedRecordStartsItsOwnDevice()
+		{
+			MainForm form = ModbusForm();
+			{
+				// The device manager holds another device in slot 0, so the panel's device takes
+				// slot 1 while the panel is chart 0.
+				MainForm.m_ModbusDeviceMgrServer[0].IP = "127.0.0.2";
+				MainForm.m_ModbusDeviceMgrServer[0].UpdateRate = 2000;
+				MainForm.m_ModbusDeviceMgrServer[0].IsDeviceManager = true;
+				AddRecordPanel(form, Device.Ip, Path.Combine(dir, "rec.dat"), true);
+				RecordInfoCtl record = MainForm.m_RecordDataCharts[0];
+				Assert.Equal(Device.Ip, MainForm.m_ModbusDeviceMgrServer[1].IP);
+				Assert.Empty(Ui.Driving(() =>
+				{
+					Ui.Until(() => record.m_RecordPointIndex > 2, 20);
+					Ui.Call(record, "stopbtn_Click", record.stopbtn, EventArgs.Empty);
+				}));
+				Assert.True(record.m_RecordPointIndex > 2);
+				Assert.Equal(0, MainForm.m_ModbusDeviceMgrServer[0].RunningType);
 			}
 		}
 

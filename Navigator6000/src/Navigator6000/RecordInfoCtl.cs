@@ -1465,18 +1465,18 @@ namespace Navigator6000
 											{
 												MainForm.m_ModbusDeviceMgrServer[k].DeviceTime = m_GlobalDateTime;
 												MainForm.m_ModbusDeviceMgrServer[k].UpdateRate = MainForm.m_RecordDataCharts[j].m_recordWgt.m_RecordRate;
-												if(MainForm.m_ModbusDeviceMgrServer[j].RunningType == 0) // modbus is not running
+												if(MainForm.m_ModbusDeviceMgrServer[k].RunningType == 0) // modbus is not running
 												{
-													if(MainForm.m_ModbusDeviceMgrServer[j].IsDeviceManager)
+													if(MainForm.m_ModbusDeviceMgrServer[k].IsDeviceManager)
 													{
-														MainForm.m_ModbusDeviceMgrServer[j].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[j], j, MainForm.ModbusForDeviceManager);
+														MainForm.m_ModbusDeviceMgrServer[k].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[k], k, MainForm.ModbusForDeviceManager);
 													}
 													else
 													{
-														MainForm.m_ModbusDeviceMgrServer[j].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[j], j, MainForm.ModbusForRecord);
+														MainForm.m_ModbusDeviceMgrServer[k].myModbus.ModbusInit(MainForm.m_ModbusDeviceMgrServer[k], k, MainForm.ModbusForRecord);
 													}
 												}
-												MainForm.m_ModbusDeviceMgrServer[j].RunningType = (byte)(MainForm.m_ModbusDeviceMgrServer[j].RunningType|MainForm.ModbusRunningRecord);
+												MainForm.m_ModbusDeviceMgrServer[k].RunningType = (byte)(MainForm.m_ModbusDeviceMgrServer[k].RunningType|MainForm.ModbusRunningRecord);
 												break;
 											}
 										}
