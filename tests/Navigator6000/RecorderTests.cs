@@ -249,7 +249,7 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
-		public void ArmedRecordStartsItsOwnDevice()
+		public void ArmedRecordStartsItsOwnDeviceAndDeletingItKeepsTheNextDeviceRecording()
 		{
 			MainForm form = ModbusForm();
 			{
@@ -268,6 +268,13 @@ namespace Tests.Navigator6000
 				}));
 				Assert.True(record.m_RecordPointIndex > 2);
 				Assert.Equal(0, MainForm.m_ModbusDeviceMgrServer[0].RunningType);
+
+				// A second panel records a third device in slot 2. Deleting the first panel frees
+				// slot 1, and the third device moves into it still recording.
+				AddRecordPanel(form, "127.0.0.3", Path.Combine(dir, "rec3.dat"), false);
+				Ui.Driving(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
+				Assert.Equal("127.0.0.3", MainForm.m_ModbusDeviceMgrServer[1].IP);
+				Assert.True(MainForm.m_ModbusDeviceMgrServer[1].IsRecording);
 			}
 		}
 

@@ -1247,14 +1247,14 @@ namespace Navigator6000
 						MainForm.m_ModbusDeviceMgrServer[k].myModbus.Modbus_ReceiveStop();
 						System.Threading.Thread.Sleep(100);
 					}
+					MainForm.m_ModbusDeviceMgrServer[k].IsRecording = false;
+
+					MainForm.m_ModbusDeviceMgrServer[k].RunningType = (byte)(MainForm.m_ModbusDeviceMgrServer[k].RunningType&(~MainForm.ModbusRunningRecord));
 					if(MainForm.m_ModbusDeviceMgrServer[k].IsRealTimeView==false && MainForm.m_ModbusDeviceMgrServer[k].IsDeviceManager == false)
 					{
 						MainForm.ReinitializeModbusServer(MainForm.m_ModbusDeviceMgrServer, k, false, false, false);
 						MainForm.ShiftModebusServer(MainForm.m_ModbusDeviceMgrServer);
 					}
-					MainForm.m_ModbusDeviceMgrServer[k].IsRecording = false;
-
-					MainForm.m_ModbusDeviceMgrServer[k].RunningType = (byte)(MainForm.m_ModbusDeviceMgrServer[k].RunningType&(~MainForm.ModbusRunningRecord));
 				}
 			}
 
