@@ -242,6 +242,9 @@ namespace Tests.Navigator6000
 				var trace = Ui.Get<Iocomp.Instrumentation.Plotting.Plot>(form, "dataChartPlot").Channels.Trace[0];
 				Assert.True(trace.Count >= 2);
 				Assert.InRange(trace[0].Y, 10, 90);
+				// The channels' scales are saved as the recorder gives them: low 0, mid 50, high 100.
+				DataRow config = Ui.Get<DB>(form, "MyDB").MyDataSet.Tables["Config"].Rows[0];
+				Assert.Equal(new object[] { 0f, 50f, 100f }, new[] { "Low", "Mid", "High" }.Select(c => config[c]));
 
 				Ui.Driving(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
 				Assert.Null(MainForm.m_RecordDataCharts[0]);

@@ -449,7 +449,7 @@ namespace Navigator6000
                             m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].val = (float)m_ModbusDeviceMgrServer[index].channels[id - 1].value;
                             m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].statue = (byte)m_ModbusDeviceMgrServer[index].channels[id - 1].status;
                             m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].low = m_ModbusDeviceMgrServer[index].channels[id - 1].low;
-                            m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].mid = m_ModbusDeviceMgrServer[index].channels[id - 1].high;
+                            m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].mid = m_ModbusDeviceMgrServer[index].channels[id - 1].mid;
                             m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].high = m_ModbusDeviceMgrServer[index].channels[id - 1].high;
                             m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].alarm1SP = m_ModbusDeviceMgrServer[index].channels[id - 1].alarm1SP;
                             m_RecordDataCharts[i].m_recordWgt.m_RecordChannelVals[id - 1].alarm2SP = m_ModbusDeviceMgrServer[index].channels[id - 1].alarm2SP;
