@@ -95,6 +95,29 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void ClockReadBeforeRecordingGivesUpOnAShortReply()
+		{
+			// A recorder (on its own loopback address, port 502) that sends 5 of the 17 bytes, the rest only after 8 s.
+			var listener = new TcpListener(IPAddress.Parse("127.0.0.2"), 502);
+			listener.Start();
+			var device = new Thread(() =>
+			{
+				using (Socket s = listener.AcceptSocket())
+				{
+					s.Send(new byte[5]);
+					Thread.Sleep(8000);
+					try { s.Send(new byte[12]); } catch (SocketException) { }
+				}
+			});
+			device.Start();
+			var record = new RecordInfoCtl();
+			record.m_recordWgt.m_DevicePath = "127.0.0.2";
+			Assert.Equal(-1, Ui.Call(record, "GetSyncTimeForDeviceAndPC"));
+			device.Join();
+			listener.Stop();
+		}
+
+		[Fact]
 		public void RecordBlocksHoldOnlyTheColumnsTheirMaskNames()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "blocks" + Guid.NewGuid().ToString("N") + ".dat");

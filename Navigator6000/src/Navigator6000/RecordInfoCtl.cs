@@ -2908,13 +2908,19 @@ namespace Navigator6000
 						return retval;
 					}
 					networkStream.Flush();
-					// Pumps messages until the 17-byte reply is available.
+					// Pumps messages until the 17-byte reply is available. A reply still short after
+					// 6 s, as long as the poller waits, leaves the clock unread: -1.
 					while(true)
 					{
 						System.Windows.Forms.Application.DoEvents();
 						DataLength = newClient.Available;
 						if(DataLength < requiredDataLength)
 						{
+							if((System.DateTime.Now - StatrtTime).TotalSeconds > 6)
+							{
+								newClient.Close();
+								return retval;
+							}
 							Thread.Sleep(1);
 							continue;
 						}
