@@ -147,6 +147,13 @@ namespace Tests.Navigator6000
 					Assert.True(float.IsNaN((float)read["Chan1"]));   // no reading yet for a channel left out
 					Assert.Contains("03:04:05", (string)read["Time"]);
 				}
+				// A periodic save to a file that can't be opened (a folder) says so, and the swap to
+				// the next buffer completes.
+				var record = new RecordInfoCtl();
+				record.m_recordWgt.m_RecordFile = Path.GetTempPath();
+				Assert.Single(Ui.Driving(() => Ui.Call(record, "savetimer_Tick", record, EventArgs.Empty)));
+				Assert.Null(record.ADOdb1);
+				Assert.Same(record.ADOdb2, record.ADOdb);
 			}
 			finally { File.Delete(file); }
 		}

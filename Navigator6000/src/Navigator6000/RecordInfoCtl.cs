@@ -1836,7 +1836,8 @@ namespace Navigator6000
 		/// <summary>
 		/// Appends one block for mDs to file Fn in the order Header, Config, Point, Alarm, Event,
 		/// Memo, Trailer. A failing table ends the chain, so a failed block can be left partly
-		/// written. dbID is raised even when a table write fails.
+		/// written. dbID is raised even when a table write fails. A file that can't be opened is
+		/// shown and gets nothing.
 		/// </summary>
 		public bool SaveDB(string Fn, System.Data.DataSet mDs)
 		{
@@ -1848,7 +1849,16 @@ namespace Navigator6000
 			m_activityCounter++;
 			countlabel.Text = m_activityCounter.ToString();
 
-			System.IO.FileStream Fs = new System.IO.FileStream(Fn, System.IO.FileMode.Append);
+			System.IO.FileStream Fs;
+			try
+			{
+				Fs = new System.IO.FileStream(Fn, System.IO.FileMode.Append);
+			}
+			catch(Exception fail)
+			{
+				MessageBox.Show(fail.Message);
+				return false;
+			}
 			System.IO.BinaryWriter Bw = new BinaryWriter(Fs);
 
 			mDs.Tables["Point"].BeginLoadData();
