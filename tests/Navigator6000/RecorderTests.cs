@@ -282,6 +282,25 @@ namespace Tests.Navigator6000
 		}
 
 		[Fact]
+		public void APanelLeftBehindADeletedOneStartsAndRecords()
+		{
+			MainForm form = ModbusForm();
+			{
+				AddRecordPanel(form, "127.0.0.3", Path.Combine(dir, "gone.dat"), false);
+				AddRecordPanel(form, Device.Ip, Path.Combine(dir, "rec.dat"), false);
+				RecordInfoCtl first = MainForm.m_RecordDataCharts[0], record = MainForm.m_RecordDataCharts[1];
+				Ui.Driving(() => Ui.Call(first, "deletebtn_Click", first.deletebtn, EventArgs.Empty), DialogResult.Yes);
+				Assert.Empty(Ui.Driving(() =>
+				{
+					Ui.Call(record, "startbtn_Click", record.startbtn, EventArgs.Empty);
+					Ui.Until(() => record.m_RecordPointIndex > 2, 20);
+					Ui.Call(record, "stopbtn_Click", record.stopbtn, EventArgs.Empty);
+				}));
+				Assert.True(record.m_RecordPointIndex > 2);
+			}
+		}
+
+		[Fact]
 		public void AuditLogListsTheRecordersConfigChangesAndShowsAndSavesItsLog()
 		{
 			MainForm form = ModbusForm();

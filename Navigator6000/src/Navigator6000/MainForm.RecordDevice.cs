@@ -406,10 +406,10 @@ namespace Navigator6000
                 UInt64 casttimepattner = 0;
                 for (i = 0; i < m_RecordDataCharts.Length; i++)
                 {
-                    // Charts fill from the front, so the first null slot ends the scan.
+                    // A deleted chart leaves its slot null; the charts after it still record.
                     if (m_RecordDataCharts[i] == null)
                     {
-                        break;
+                        continue;
                     }
                     for (index = 0; index < m_ModbusDeviceMgrServer.Length; index++)
                     {

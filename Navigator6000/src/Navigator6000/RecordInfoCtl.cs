@@ -927,7 +927,7 @@ namespace Navigator6000
 						}
 						else
 						{
-							break;
+							continue;
 						}
 					}
 				}
@@ -1486,7 +1486,7 @@ namespace Navigator6000
 								}
 								else
 								{
-									break;
+									continue;
 								}
 							}
 						}
