@@ -278,6 +278,7 @@ namespace Tests.Navigator6000
 				Ui.Driving(() => Ui.Call(record, "deletebtn_Click", record.deletebtn, EventArgs.Empty), DialogResult.Yes);
 				Assert.Equal("127.0.0.3", MainForm.m_ModbusDeviceMgrServer[1].IP);
 				Assert.True(MainForm.m_ModbusDeviceMgrServer[1].IsRecording);
+				Assert.Equal(1, MainForm.m_ModbusDeviceMgrServer[1].myModbus.ModbusIndex); // its poller writes the clock there
 			}
 		}
 

@@ -328,8 +328,8 @@ namespace Navigator6000
 
          /// <summary>
          /// Packs the occupied Modbus slots, those with a non-empty IP, toward the front while
-         /// keeping their order. Unlike the OPC pass, there is no ID to renumber. It returns as
-         /// soon as no occupied slot remains above a free one.
+         /// keeping their order. A moved slot's poller is told its new slot, as the OPC pass
+         /// renumbers its IDs. It returns as soon as no occupied slot remains above a free one.
          /// </summary>
          public static void ShiftModebusServer(NavigatorStructClass.S_ModbusServre[] modebusServer)
         {
@@ -342,6 +342,7 @@ namespace Navigator6000
                         NavigatorStructClass.S_ModbusServre S_ServerTemp = modebusServer[j];
                         modebusServer[j] = modebusServer[j + 1];
                         modebusServer[j + 1] = S_ServerTemp;
+                        modebusServer[j].myModbus.ModbusIndex = j;
                     }
                     else
                     {
@@ -362,6 +363,7 @@ namespace Navigator6000
                         NavigatorStructClass.S_ModbusServre S_ServerTemp = modebusServer[j];
                         modebusServer[j] = modebusServer[z];
                         modebusServer[z] = S_ServerTemp;
+                        modebusServer[j].myModbus.ModbusIndex = j;
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace Navigator6000
         public bool m_MdbusTerminate = false;
         private NavigatorStructClass.S_ModbusServre myModbus;
         private String ModbusUsedFor = "";
-        private int ModbusIndex = 0;
+        public int ModbusIndex = 0;
 
         private System.Windows.Forms.Timer UpdateTimer;
         /// <summary>
