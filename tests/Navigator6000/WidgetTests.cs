@@ -110,6 +110,13 @@ namespace Tests.Navigator6000
 
 				Ui.Call(dlg, "deleteConfigBtn_Click", null, EventArgs.Empty);
 				Assert.False(File.Exists(path));
+
+				// A file that cannot be written is reported, not taken as saved.
+				using (new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None))
+				{
+					var boxes = Ui.Driving(() => Ui.Call(dlg, "saveBtn_Click", null, EventArgs.Empty), DialogResult.Yes, Ui.FileDialogAnswer(path));
+					Assert.Contains(boxes, b => b.StartsWith("Save File"));
+				}
 			}
 		}
 

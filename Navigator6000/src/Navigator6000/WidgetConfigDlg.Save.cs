@@ -39,7 +39,7 @@ namespace Navigator6000
             // Cancelling the dialog writes nothing and leaves the combo box unchanged.
             if (saveFileDlg1.ShowDialog() == DialogResult.OK)
             {
-                // Any exception from here on is swallowed by the empty catch. The combo-box update
+                // Any exception from here on is shown in a message box. The combo-box update
                 // comes after the write in every branch, so a failed save never adds a name to the
                 // list.
                 try
@@ -1146,9 +1146,10 @@ namespace Navigator6000
                             break;
                     }
                 }
-                catch 
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, "Save File", MessageBoxButtons.OK,
+                                MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
             }
 		}
