@@ -52,8 +52,13 @@ namespace Tests.Navigator6000
 			var doc = Ui.Get<PrintDocument>(viewer, "printPictureBox");
 			doc.PrinterSettings.PrintToFile = true;
 			doc.PrinterSettings.PrintFileName = ps;
+			string log = MainForm.APPLICATIONDATAFOLDER + "\\Log.dat";
+			long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
+			Assert.Single(Ui.Driving(() => viewer.printBtn.PerformClick(), DialogResult.Cancel));	// the print dialog, cancelled
+			Assert.Equal(logged, File.Exists(log) ? new FileInfo(log).Length : 0);
 			Assert.Single(Ui.Driving(() => viewer.printBtn.PerformClick(), DialogResult.OK));	// the print dialog
 			Assert.True(File.Exists(ps));
+			Assert.True(new FileInfo(log).Length > logged);
 		}
 	}
 }

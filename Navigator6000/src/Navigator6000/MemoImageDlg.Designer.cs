@@ -203,13 +203,12 @@ namespace Navigator6000
                 if (printDlg.ShowDialog() == DialogResult.OK)
                 {
                     printPictureBox.Print();
+                    string tmp = m_FileName + " printed - Memo Bitmap";
+                    WriteToLogFile(tmp);
                 }
 
                 printDlg.Dispose();
                 printDlg = null;
-
-                string tmp = m_FileName + " printed - Memo Bitmap";
-                WriteToLogFile(tmp);
             }
             catch
             {
