@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -193,9 +194,10 @@ namespace Tests.Navigator6000
 		}
 
 		/// <summary>A record panel for address recording channels 1 and 2 every 2 s to file, started by
-		/// hand or armed for the hour from now.</summary>
-		static void AddRecordPanel(MainForm form, string address, string file, bool armed)
+		/// hand or armed for the hour from now. A refusedRate is tried first: the boxes it shows are returned.</summary>
+		static List<string> AddRecordPanel(MainForm form, string address, string file, bool armed, string refusedRate = null)
 		{
+			List<string> refused = null;
 			Ui.WithDialog<RecordWidget>(() => Ui.Call(form, "recordwgtBtn_Click", form, EventArgs.Empty), d =>
 			{
 				string[] ip = address.Split('.');
@@ -209,8 +211,15 @@ namespace Tests.Navigator6000
 				d.stoprecorddateTimePicker.Value = DateTime.Now.AddHours(1);
 				d.chan1checkBox.Checked = true;
 				d.chan2checkBox.Checked = true;
+				if (refusedRate != null)
+				{
+					d.recordRatetextBox.Text = refusedRate;
+					refused = Ui.Driving(() => Ui.Call(d, "okbtn_Click", d, EventArgs.Empty));
+					d.recordRatetextBox.Text = "2";
+				}
 				Ui.Call(d, "okbtn_Click", d, EventArgs.Empty);
 			});
+			return refused;
 		}
 
 		[Fact]
@@ -219,7 +228,8 @@ namespace Tests.Navigator6000
 			MainForm form = ModbusForm();
 			{
 				string file = Path.Combine(dir, "rec.dat");
-				AddRecordPanel(form, Device.Ip, file, false);
+				// An empty rate is refused with the rate message and the dialog stays open.
+				Assert.Contains("can only be 2 or 4", Assert.Single(AddRecordPanel(form, Device.Ip, file, false, "")));
 				RecordInfoCtl record = MainForm.m_RecordDataCharts[0];
 				int slot = Array.FindIndex(MainForm.m_ModbusDeviceMgrServer, m => m.IP == Device.Ip);
 				Assert.True(MainForm.m_ModbusDeviceMgrServer[slot].IsRecording);

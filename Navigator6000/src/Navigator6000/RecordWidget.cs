@@ -1131,8 +1131,7 @@ namespace Navigator6000
         /// Checks run in a fixed order: address or chart, description, time window, file name,
         /// rate, device in use, then file in use. A failed check returns with the dialog still open
         /// and DialogResult unchanged. The one exception is the device-manager conflict, which
-        /// cancels and closes. Any exception, such as a rate text that is not a number, sets Cancel
-        /// and closes.
+        /// cancels and closes. Any exception sets Cancel and closes.
         /// </summary>
         private void okbtn_Click(object sender, System.EventArgs e)
         {
@@ -1201,10 +1200,12 @@ namespace Navigator6000
                 }
 
                 // The text is in seconds and is converted to milliseconds. "2" gives 2000 and "4"
-                // gives 4000; "2.5" gives 2500, which is then rejected. Convert.ToSingle uses the
-                // current culture's decimal separator, and empty or non-numeric text throws into
-                // the catch below.
-                rate = (int)((Convert.ToSingle(recordRatetextBox.Text.Trim())) * 1000);
+                // gives 4000; "2.5" gives 2500, which is then rejected. The parse uses the
+                // current culture's decimal separator, and empty or non-numeric text gives 0,
+                // which is rejected the same way.
+                float seconds;
+                float.TryParse(recordRatetextBox.Text.Trim(), out seconds);
+                rate = (int)(seconds * 1000);
 
                 if (!IsUpdateRateOK(devicePath, rate))
                     return;
