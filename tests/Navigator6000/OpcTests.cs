@@ -48,6 +48,7 @@ namespace Tests.Navigator6000
 			using (MainForm form = FormWithLocalServer())
 			{
 				AddItems(form, "Channel.CombA_01", "Channel.CombA_02");
+				MainForm.OpcServers[0].OpcItem[0].Alliance = "A <1> & 2";
 				string path = Path.Combine(MainForm.AppPath, "opc-test.dev");
 				try
 				{
@@ -64,7 +65,7 @@ namespace Tests.Navigator6000
 					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02", "" }, MainForm.OpcServers[0].OpcItem.Take(3).Select(i => i.TagName));
 					Assert.Equal(3, MainForm.OpcServers[0].OpcItem[1].ChildrenItems.Count);
 					TreeNode server = Ui.Get<TreeView>(form, "serverTV").Nodes.Cast<TreeNode>().Single();
-					Assert.Equal(new[] { "Channel.CombA_01", "Channel.CombA_02" }, server.Nodes.Cast<TreeNode>().Select(n => n.Text));
+					Assert.Equal(new[] { "A <1> & 2", "Channel.CombA_02" }, server.Nodes.Cast<TreeNode>().Select(n => n.Text));
 				}
 				finally { File.Delete(path); }
 			}

@@ -77,6 +77,7 @@ namespace Tests.Navigator6000
 			{
 				AddRecorder(form);
 				PickItems(form, "Channel.Value_03");
+				MainForm.m_ModbusDeviceMgrServer[0].channels[2].value_alliance = "V <3> & 4_03";
 				string file = Path.Combine(dir, "rectest.dev");
 				Ui.Driving(() => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(file));
 				Assert.Contains("Channel.Value_03", File.ReadAllText(file));
@@ -89,6 +90,7 @@ namespace Tests.Navigator6000
 				files.SelectedItem = "rectest.dev";
 				Assert.Equal(Device.Ip, MainForm.m_ModbusDeviceMgrServer[0].IP);
 				Assert.True(MainForm.m_ModbusDeviceMgrServer[0].channels[2].value_needed);
+				Assert.Equal("V <3> & 4_03", MainForm.m_ModbusDeviceMgrServer[0].channels[2].value_alliance);
 
 				TreeView servers = Ui.Get<TreeView>(form, "serverTV");
 				servers.SelectedNode = servers.Nodes[0];

@@ -226,7 +226,7 @@ namespace Navigator6000
 							text3 += "<Path>";
 							text3 = text3 + MainForm.OpcServers[j].Path + "</Path>";
 							text3 = text3 + "<appID>" + MainForm.OpcServers[j].appID + "</appID>";
-							text3 = text3 + "<Description>" + MainForm.OpcServers[j].Description + "</Description>";
+							text3 = text3 + "<Description>" + System.Security.SecurityElement.Escape(MainForm.OpcServers[j].Description) + "</Description>";
 							text3 = text3 + "<ServerID>" + MainForm.OpcServers[j].ServerID.ToString() + "</ServerID>";
 							text3 = text3 + "<UpdateRate>" + MainForm.OpcServers[j].UpdateRate.ToString() + "</UpdateRate>";
 							text3 += "<OPC_Items>";
@@ -237,8 +237,8 @@ namespace Navigator6000
 								if (!(MainForm.OpcServers[j].OpcItem[k].TagName == ""))
 								{
 									text3 += "<Itm>";
-									text3 = text3 + "<TagName>" + MainForm.OpcServers[j].OpcItem[k].TagName + "</TagName>";
-									text3 = text3 + "<Alliance>" + MainForm.OpcServers[j].OpcItem[k].Alliance + "</Alliance>";
+									text3 = text3 + "<TagName>" + System.Security.SecurityElement.Escape(MainForm.OpcServers[j].OpcItem[k].TagName) + "</TagName>";
+									text3 = text3 + "<Alliance>" + System.Security.SecurityElement.Escape(MainForm.OpcServers[j].OpcItem[k].Alliance) + "</Alliance>";
 									text3 = text3 + "<Enabled>" + MainForm.OpcServers[j].OpcItem[k].Enabled + "</Enabled>";
 									// A null Value is written as the literal text "null", so a
 									// reader must treat that string as no value.
@@ -264,8 +264,8 @@ namespace Navigator6000
 										text3 += "<ChildItm>";
 										// ChildrenItems is an untyped list, so each entry is cast
 										// to OPC_ChildItem.ChildItm before its fields are read.
-										text3 = text3 + "<TagName>" + ((OPC_ChildItem.ChildItm)MainForm.OpcServers[j].OpcItem[k].ChildrenItems[l]).TagName + "</TagName>";
-										text3 = text3 + "<Alliance>" + ((OPC_ChildItem.ChildItm)MainForm.OpcServers[j].OpcItem[k].ChildrenItems[l]).Alliance + "</Alliance>";
+										text3 = text3 + "<TagName>" + System.Security.SecurityElement.Escape(((OPC_ChildItem.ChildItm)MainForm.OpcServers[j].OpcItem[k].ChildrenItems[l]).TagName) + "</TagName>";
+										text3 = text3 + "<Alliance>" + System.Security.SecurityElement.Escape(((OPC_ChildItem.ChildItm)MainForm.OpcServers[j].OpcItem[k].ChildrenItems[l]).Alliance) + "</Alliance>";
 										if (((OPC_ChildItem.ChildItm)MainForm.OpcServers[j].OpcItem[k].ChildrenItems[l]).Value == null)
 										{
 											text3 += "<Value>null</Value>";
@@ -370,7 +370,7 @@ namespace Navigator6000
 				text3 += "<S_erver>";
 				text3 += "<IP>";
 				text3 = text3 + MainForm.m_ModbusDeviceMgrServer[j].IP + "</IP>";
-				text3 = text3 + "<Description>" + MainForm.m_ModbusDeviceMgrServer[j].Description + "</Description>";
+				text3 = text3 + "<Description>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].Description) + "</Description>";
 				text3 = text3 + "<UpdateRate>" + MainForm.m_ModbusDeviceMgrServer[j].UpdateRate.ToString() + "</UpdateRate>";
 				text3 += "<Channels>";
 				// Every channel is written, including those whose _needed flags are false, so
@@ -382,71 +382,71 @@ namespace Navigator6000
 					// Booleans are written with ToString, which gives "True" or "False".
 					text3 = text3 + "<Value_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].value_needed.ToString() + "</Value_needed>";
 					text3 = text3 + "<value_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].value_tagName + "</value_tagName>";
-					text3 = text3 + "<value_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].value_alliance + "</value_alliance>";
+					text3 = text3 + "<value_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].value_alliance) + "</value_alliance>";
 					text3 = text3 + "<status>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].status.ToString() + "</status>";
 					text3 = text3 + "<status_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].status_needed.ToString() + "</status_needed>";
 					text3 = text3 + "<status_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].status_tagName + "</status_tagName>";
-					text3 = text3 + "<status_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].status_alliance + "</status_alliance>";
+					text3 = text3 + "<status_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].status_alliance) + "</status_alliance>";
 					text3 = text3 + "<low>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].low.ToString() + "</low>";
 					text3 = text3 + "<low_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].low_needed.ToString() + "</low_needed>";
 					text3 = text3 + "<low_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].low_tagName + "</low_tagName>";
-					text3 = text3 + "<low_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].low_alliance + "</low_alliance>";
+					text3 = text3 + "<low_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].low_alliance) + "</low_alliance>";
 					text3 = text3 + "<mid>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].mid.ToString() + "</mid>";
 					text3 = text3 + "<mid_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].mid_needed.ToString() + "</mid_needed>";
 					text3 = text3 + "<mid_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].mid_tagName + "</mid_tagName>";
-					text3 = text3 + "<mid_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].mid_alliance + "</mid_alliance>";
+					text3 = text3 + "<mid_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].mid_alliance) + "</mid_alliance>";
 					text3 = text3 + "<high>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].high.ToString() + "</high>";
 					text3 = text3 + "<high_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].high_needed.ToString() + "</high_needed>";
 					text3 = text3 + "<high_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].high_tagName + "</high_tagName>";
-					text3 = text3 + "<high_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].high_alliance + "</high_alliance>";
+					text3 = text3 + "<high_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].high_alliance) + "</high_alliance>";
 					text3 = text3 + "<alarm1SP>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1SP.ToString() + "</alarm1SP>";
 					text3 = text3 + "<alarm1SP_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1SP_needed.ToString() + "</alarm1SP_needed>";
 					text3 = text3 + "<alarm1SP_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1SP_tagName + "</alarm1SP_tagName>";
-					text3 = text3 + "<alarm1SP_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1SP_alliance + "</alarm1SP_alliance>";
+					text3 = text3 + "<alarm1SP_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1SP_alliance) + "</alarm1SP_alliance>";
 					text3 = text3 + "<alarm2SP>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2SP.ToString() + "</alarm2SP>";
 					text3 = text3 + "<alarm2SP_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2SP_needed.ToString() + "</alarm2SP_needed>";
 					text3 = text3 + "<alarm2SP_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2SP_tagName + "</alarm2SP_tagName>";
-					text3 = text3 + "<alarm2SP_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2SP_alliance + "</alarm2SP_alliance>";
+					text3 = text3 + "<alarm2SP_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2SP_alliance) + "</alarm2SP_alliance>";
 					text3 = text3 + "<alarm3SP>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3SP.ToString() + "</alarm3SP>";
 					text3 = text3 + "<alarm3SP_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3SP_needed.ToString() + "</alarm3SP_needed>";
 					text3 = text3 + "<alarm3SP_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3SP_tagName + "</alarm3SP_tagName>";
-					text3 = text3 + "<alarm3SP_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3SP_alliance + "</alarm3SP_alliance>";
+					text3 = text3 + "<alarm3SP_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3SP_alliance) + "</alarm3SP_alliance>";
 					text3 = text3 + "<alarm4SP>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4SP.ToString() + "</alarm4SP>";
 					text3 = text3 + "<alarm4SP_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4SP_needed.ToString() + "</alarm4SP_needed>";
 					text3 = text3 + "<alarm4SP_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4SP_tagName + "</alarm4SP_tagName>";
-					text3 = text3 + "<alarm4SP_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4SP_alliance + "</alarm4SP_alliance>";
+					text3 = text3 + "<alarm4SP_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4SP_alliance) + "</alarm4SP_alliance>";
 					text3 = text3 + "<alarm5SP>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5SP.ToString() + "</alarm5SP>";
 					text3 = text3 + "<alarm5SP_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5SP_needed.ToString() + "</alarm5SP_needed>";
 					text3 = text3 + "<alarm5SP_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5SP_tagName + "</alarm5SP_tagName>";
-					text3 = text3 + "<alarm5SP_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5SP_alliance + "</alarm5SP_alliance>";
+					text3 = text3 + "<alarm5SP_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5SP_alliance) + "</alarm5SP_alliance>";
 					text3 = text3 + "<alarm1Type>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1Type.ToString() + "</alarm1Type>";
 					text3 = text3 + "<alarm1Type_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1Type_needed.ToString() + "</alarm1Type_needed>";
 					text3 = text3 + "<alarm1Type_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1Type_tagName + "</alarm1Type_tagName>";
-					text3 = text3 + "<alarm1Type_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1Type_alliance + "</alarm1Type_alliance>";
+					text3 = text3 + "<alarm1Type_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm1Type_alliance) + "</alarm1Type_alliance>";
 					text3 = text3 + "<alarm2Type>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2Type.ToString() + "</alarm2Type>";
 					text3 = text3 + "<alarm2Type_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2Type_needed.ToString() + "</alarm2Type_needed>";
 					text3 = text3 + "<alarm2Type_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2Type_tagName + "</alarm2Type_tagName>";
-					text3 = text3 + "<alarm2Type_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2Type_alliance + "</alarm2Type_alliance>";
+					text3 = text3 + "<alarm2Type_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm2Type_alliance) + "</alarm2Type_alliance>";
 					text3 = text3 + "<alarm3Type>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3Type.ToString() + "</alarm3Type>";
 					text3 = text3 + "<alarm3Type_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3Type_needed.ToString() + "</alarm3Type_needed>";
 					text3 = text3 + "<alarm3Type_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3Type_tagName + "</alarm3Type_tagName>";
-					text3 = text3 + "<alarm3Type_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3Type_alliance + "</alarm3Type_alliance>";
+					text3 = text3 + "<alarm3Type_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm3Type_alliance) + "</alarm3Type_alliance>";
 					text3 = text3 + "<alarm4Type>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4Type.ToString() + "</alarm4Type>";
 					text3 = text3 + "<alarm4Type_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4Type_needed.ToString() + "</alarm4Type_needed>";
 					text3 = text3 + "<alarm4Type_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4Type_tagName + "</alarm4Type_tagName>";
-					text3 = text3 + "<alarm4Type_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4Type_alliance + "</alarm4Type_alliance>";
+					text3 = text3 + "<alarm4Type_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm4Type_alliance) + "</alarm4Type_alliance>";
 					text3 = text3 + "<alarm5Type>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5Type.ToString() + "</alarm5Type>";
 					text3 = text3 + "<alarm5Type_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5Type_needed.ToString() + "</alarm5Type_needed>";
 					text3 = text3 + "<alarm5Type_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5Type_tagName + "</alarm5Type_tagName>";
-					text3 = text3 + "<alarm5Type_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5Type_alliance + "</alarm5Type_alliance>";
+					text3 = text3 + "<alarm5Type_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].alarm5Type_alliance) + "</alarm5Type_alliance>";
 					text3 = text3 + "<engUnit>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].engUnit.ToString() + "</engUnit>";
 					text3 = text3 + "<engUnit_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].engUnit_needed.ToString() + "</engUnit_needed>";
 					text3 = text3 + "<engUnit_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].engUnit_tagName + "</engUnit_tagName>";
-					text3 = text3 + "<engUnit_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].engUnit_alliance + "</engUnit_alliance>";
+					text3 = text3 + "<engUnit_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].engUnit_alliance) + "</engUnit_alliance>";
 					text3 = text3 + "<pointTag>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].pointTag.ToString() + "</pointTag>";
 					text3 = text3 + "<pointTag_needed>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].pointTag_needed.ToString() + "</pointTag_needed>";
 					text3 = text3 + "<pointTag_tagName>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].pointTag_tagName + "</pointTag_tagName>";
-					text3 = text3 + "<pointTag_alliance>" + MainForm.m_ModbusDeviceMgrServer[j].channels[k].pointTag_alliance + "</pointTag_alliance>";
+					text3 = text3 + "<pointTag_alliance>" + System.Security.SecurityElement.Escape(MainForm.m_ModbusDeviceMgrServer[j].channels[k].pointTag_alliance) + "</pointTag_alliance>";
 					text3 += "</Channel>";
 				}
 				text3 += "</Channels>";
