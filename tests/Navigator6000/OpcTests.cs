@@ -66,6 +66,10 @@ namespace Tests.Navigator6000
 					Assert.Equal(3, MainForm.OpcServers[0].OpcItem[1].ChildrenItems.Count);
 					TreeNode server = Ui.Get<TreeView>(form, "serverTV").Nodes.Cast<TreeNode>().Single();
 					Assert.Equal(new[] { "A <1> & 2", "Channel.CombA_02" }, server.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+					// A file that cannot be written is reported, not taken as saved.
+					using (new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.None))
+						Assert.Contains(Ui.Driving(() => Ui.Call(form, "saveDeviceFileBtn_Click", form, EventArgs.Empty), DialogResult.Yes, Ui.FileDialogAnswer(path)), b => b.StartsWith("Save File"));
 				}
 				finally { File.Delete(path); }
 			}

@@ -318,12 +318,14 @@ namespace Navigator6000
 					// already listed.
 					this.filesComboBox.SelectedItem = text5;
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
 					if (streamWriter != null)
 					{
 						streamWriter.Close();
 					}
+					MessageBox.Show(ex.Message, "Save File", MessageBoxButtons.OK,
+								MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
 			}
 			// The dialog is disposed whether or not the user confirmed and whether or not saving
