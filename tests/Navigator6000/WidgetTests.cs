@@ -98,6 +98,9 @@ namespace Tests.Navigator6000
 				dlg.Show();
 				var highAlarm = Ui.Get<TextBox>(dlg, "hAlarmSPtextBox");
 				highAlarm.Text = "75";
+				var bound = dlg.m_doubleWidget.Digital_S;
+				bound.name = "S1 [A & B]\\T<1>";
+				dlg.m_doubleWidget.Digital_S = bound;
 				Ui.Driving(() => Ui.Call(dlg, "saveBtn_Click", null, EventArgs.Empty), DialogResult.OK, Ui.FileDialogAnswer(path));
 				Assert.True(File.Exists(path));
 
@@ -107,6 +110,7 @@ namespace Tests.Navigator6000
 				Assert.Equal(new[] { "(Select A Control)", "tank.wgt" }, templates.Items.Cast<object>().Select(o => o.ToString()));
 				templates.SelectedIndex = 1;
 				Assert.Equal(75, dlg.m_doubleWidget.Digital_S.HAlarmSP);
+				Assert.Equal("S1 [A & B]\\T<1>", dlg.m_doubleWidget.Digital_S.name);
 
 				Ui.Call(dlg, "deleteConfigBtn_Click", null, EventArgs.Empty);
 				Assert.False(File.Exists(path));

@@ -111,15 +111,15 @@ namespace Navigator6000
                             // MinName, MaxID and MaxName below bind the scale limits the same way.
                             xmldata += "<ID>" + smallThermoAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + smallThermoAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(smallThermoAttri.name) + "</Name>";
 
                             xmldata += "<MinID>" + smallThermoAttri.minId + "</MinID>";
 
-                            xmldata += "<MinName>" + smallThermoAttri.minName + "</MinName>";
+                            xmldata += "<MinName>" + System.Security.SecurityElement.Escape(smallThermoAttri.minName) + "</MinName>";
 
                             xmldata += "<MaxID>" + smallThermoAttri.maxId + "</MaxID>";
 
-                            xmldata += "<MaxName>" + smallThermoAttri.maxName + "</MaxName>";
+                            xmldata += "<MaxName>" + System.Security.SecurityElement.Escape(smallThermoAttri.maxName) + "</MaxName>";
 
                             // Boolean members are concatenated directly and so appear as "True" or
                             // "False".
@@ -165,7 +165,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_smallthermoWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_smallthermoWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_smallthermoWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_smallthermoWidget.Labels[i].m_Id + "</ID>";
 
@@ -248,15 +248,15 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + largeThermoAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + largeThermoAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(largeThermoAttri.name) + "</Name>";
 
                             xmldata += "<MinID>" + largeThermoAttri.minId + "</MinID>";
 
-                            xmldata += "<MinName>" + largeThermoAttri.minName + "</MinName>";
+                            xmldata += "<MinName>" + System.Security.SecurityElement.Escape(largeThermoAttri.minName) + "</MinName>";
 
                             xmldata += "<MaxID>" + largeThermoAttri.maxId + "</MaxID>";
 
-                            xmldata += "<MaxName>" + largeThermoAttri.maxName + "</MaxName>";
+                            xmldata += "<MaxName>" + System.Security.SecurityElement.Escape(largeThermoAttri.maxName) + "</MaxName>";
 
                             xmldata += "<UseInternalAlarm>" + largeThermoAttri.useInternalAlarm + "</UseInternalAlarm>";
 
@@ -292,7 +292,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_thermoWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_thermoWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_thermoWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_thermoWidget.Labels[i].m_Id + "</ID>";
 
@@ -350,7 +350,7 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + smallDigitalAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + smallDigitalAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(smallDigitalAttri.name) + "</Name>";
 
                             xmldata += "<UseInternalAlarm>" + smallDigitalAttri.useInternalAlarm.ToString() + "</UseInternalAlarm>";
 
@@ -395,7 +395,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_smalldigitalWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_smalldigitalWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_smalldigitalWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_smalldigitalWidget.Labels[i].m_Id + "</ID>";
 
@@ -452,7 +452,7 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + largDigitalAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + largDigitalAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(largDigitalAttri.name) + "</Name>";
 
                             xmldata += "<UseInternalAlarm>" + largDigitalAttri.useInternalAlarm.ToString() + "</UseInternalAlarm>";
 
@@ -493,7 +493,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_digitalWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_digitalWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_digitalWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_digitalWidget.Labels[i].m_Id + "</ID>";
 
@@ -559,7 +559,7 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + smallDoubleDigitalAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + smallDoubleDigitalAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(smallDoubleDigitalAttri.name) + "</Name>";
 
                             xmldata += "<UseInternalAlarm>" + smallDoubleDigitalAttri.useInternalAlarm.ToString() + "</UseInternalAlarm>";
 
@@ -601,7 +601,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_smalldoubleWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_smalldoubleWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_smalldoubleWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_smalldoubleWidget.Labels[i].m_Id + "</ID>";
 
@@ -663,7 +663,7 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + largeDoubleDigitalAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + largeDoubleDigitalAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(largeDoubleDigitalAttri.name) + "</Name>";
 
                             xmldata += "<UseInternalAlarm>" + largeDoubleDigitalAttri.useInternalAlarm.ToString() + "</UseInternalAlarm>";
 
@@ -702,7 +702,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_doubleWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_doubleWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_doubleWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_doubleWidget.Labels[i].m_Id + "</ID>";
 
@@ -789,15 +789,15 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + smallBarAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + smallBarAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(smallBarAttri.name) + "</Name>";
 
                             xmldata += "<MinID>" + smallBarAttri.minId + "</MinID>";
 
-                            xmldata += "<MinName>" + smallBarAttri.minName + "</MinName>";
+                            xmldata += "<MinName>" + System.Security.SecurityElement.Escape(smallBarAttri.minName) + "</MinName>";
 
                             xmldata += "<MaxID>" + smallBarAttri.maxId + "</MaxID>";
 
-                            xmldata += "<MaxName>" + smallBarAttri.maxName + "</MaxName>";
+                            xmldata += "<MaxName>" + System.Security.SecurityElement.Escape(smallBarAttri.maxName) + "</MaxName>";
 
                             // Here Activate comes before UseInternalAlarm, which is the reverse of
                             // the thermometer order. An order-sensitive reader must follow each
@@ -830,7 +830,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_smallbarWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_smallbarWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_smallbarWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_smallbarWidget.Labels[i].m_Id + "</ID>";
 
@@ -910,15 +910,15 @@ namespace Navigator6000
 
                             xmldata += "<ID>" + largeBarAttri.id + "</ID>";
 
-                            xmldata += "<Name>" + largeBarAttri.name + "</Name>";
+                            xmldata += "<Name>" + System.Security.SecurityElement.Escape(largeBarAttri.name) + "</Name>";
 
                             xmldata += "<MinID>" + largeBarAttri.minId + "</MinID>";
 
-                            xmldata += "<MinName>" + largeBarAttri.minName + "</MinName>";
+                            xmldata += "<MinName>" + System.Security.SecurityElement.Escape(largeBarAttri.minName) + "</MinName>";
 
                             xmldata += "<MaxID>" + largeBarAttri.maxId + "</MaxID>";
 
-                            xmldata += "<MaxName>" + largeBarAttri.maxName + "</MaxName>";
+                            xmldata += "<MaxName>" + System.Security.SecurityElement.Escape(largeBarAttri.maxName) + "</MaxName>";
 
                             xmldata += "<Activate>" + m_barWidget.IsActivated + "</Activate>";
 
@@ -948,7 +948,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_barWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_barWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_barWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_barWidget.Labels[i].m_Id + "</ID>";
 
@@ -1024,7 +1024,7 @@ namespace Navigator6000
                             for (i = 0; i < m_trendTabCtl.m_trendWidget.trendplot.Channels.Count; i++)
                             {
                                 xmldata += "<Channel>";
-                                xmldata += "<Name>" + m_trendTabCtl.m_trendWidget.trendplot.Channels[i].Name + "</Name>";
+                                xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_trendTabCtl.m_trendWidget.trendplot.Channels[i].Name) + "</Name>";
 
                                 // A hidden marker is saved as "None" whatever its style, so a
                                 // loader can treat "None" as invisible. MarkerSize is still
@@ -1048,7 +1048,7 @@ namespace Navigator6000
                                 // fresh copy, and no write-back happens here.
                                 xmldata += "<TagID>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).id + "</TagID>";
 
-                                xmldata += "<TagName>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).name + "</TagName>";
+                                xmldata += "<TagName>" + System.Security.SecurityElement.Escape(((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).name) + "</TagName>";
 
                                 // Alarm set points and the Y range use "F", two decimals, unlike
                                 // the gauge set points above, which use a plain ToString.
@@ -1068,11 +1068,11 @@ namespace Navigator6000
 
                                 xmldata += "<MinID>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).minId + "</MinID>";
 
-                                xmldata += "<MinName>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).minName + "</MinName>";
+                                xmldata += "<MinName>" + System.Security.SecurityElement.Escape(((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).minName) + "</MinName>";
 
                                 xmldata += "<MaxID>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).maxId + "</MaxID>";
 
-                                xmldata += "<MaxName>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).maxName + "</MaxName>";
+                                xmldata += "<MaxName>" + System.Security.SecurityElement.Escape(((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).maxName) + "</MaxName>";
 
                                 xmldata += "<UseInternalAlarm>" + ((TrendWidget.Channel_Struct)TrendAttri.Channel_S[i]).useInternalAlarm + "</UseInternalAlarm>";
 
@@ -1105,7 +1105,7 @@ namespace Navigator6000
 
                                     xmldata += "<FontStyle>" + m_trendTabCtl.m_trendWidget.Labels[i].label.Font.Style + "</FontStyle>";
 
-                                    xmldata += "<Name>" + m_trendTabCtl.m_trendWidget.Labels[i].m_Name + "</Name>";
+                                    xmldata += "<Name>" + System.Security.SecurityElement.Escape(m_trendTabCtl.m_trendWidget.Labels[i].m_Name) + "</Name>";
 
                                     xmldata += "<ID>" + m_trendTabCtl.m_trendWidget.Labels[i].m_Id + "</ID>";
 
