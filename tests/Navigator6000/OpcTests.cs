@@ -82,6 +82,7 @@ namespace Tests.Navigator6000
 			{
 				// The CombC items hold the channels' alarm set points (the stand-in's: high 90, low 10).
 				AddItems(form, "Channel.CombA_01", "Channel.CombA_02", "Channel.CombC_01", "Channel.CombC_02");
+				MainForm.OpcServers[0].Description = "local & <1>";
 				Ui.Call(form, "ViewAllServers");
 				// Two displays, each bound to the Value of one item (as the widget setup binds it),
 				// with the internal alarm that the OPC client's dialog offers in place of set points.
@@ -102,7 +103,7 @@ namespace Tests.Navigator6000
 					var display = (SmallDisplayDoubleWidget)MainForm.TheSmallDoubleWidgets[w];
 					var d = display.Digital_S;
 					d.id = "0." + w + ".0";
-					d.name = MainForm.OpcServers[0].appID + " [local]\\Channel.CombA_0" + (w + 1) + "\\Value";
+					d.name = MainForm.OpcServers[0].appID + " [local & <1>]\\Channel.CombA_0" + (w + 1) + "\\Value";
 					display.Digital_S = d;
 					display.IsActivated = true;
 				}

@@ -199,7 +199,7 @@ namespace Navigator6000
                             strContainer += "<S_erver>";
                             strContainer += "<Path>"; strContainer += OpcServers[index].Path; strContainer += "</Path>";
                             strContainer += "<appID>"; strContainer += OpcServers[index].appID; strContainer += "</appID>";
-                            strContainer += "<Description>"; strContainer += OpcServers[index].Description; strContainer += "</Description>";
+                            strContainer += "<Description>"; strContainer += System.Security.SecurityElement.Escape(OpcServers[index].Description); strContainer += "</Description>";
                             strContainer += "<ServerID>"; strContainer += OpcServers[index].ServerID.ToString(); strContainer += "</ServerID>";
                             strContainer += "<UpdateRate>"; strContainer += OpcServers[index].UpdateRate.ToString(); strContainer += "</UpdateRate>";
 
@@ -214,8 +214,8 @@ namespace Navigator6000
                                 }
 
                                 strContainer += "<Itm>";
-                                strContainer += "<TagName>"; strContainer += OpcServers[index].OpcItem[idx].TagName; strContainer += "</TagName>";
-                                strContainer += "<Alliance>"; strContainer += OpcServers[index].OpcItem[idx].Alliance; strContainer += "</Alliance>";
+                                strContainer += "<TagName>"; strContainer += System.Security.SecurityElement.Escape(OpcServers[index].OpcItem[idx].TagName); strContainer += "</TagName>";
+                                strContainer += "<Alliance>"; strContainer += System.Security.SecurityElement.Escape(OpcServers[index].OpcItem[idx].Alliance); strContainer += "</Alliance>";
                                 strContainer += "<Enabled>"; strContainer += OpcServers[index].OpcItem[idx].Enabled; strContainer += "</Enabled>";
 
                                 // A missing value is written as the literal text "null", so the
@@ -243,8 +243,8 @@ namespace Navigator6000
                                 for (j = 0; j < OpcServers[index].OpcItem[idx].ChildrenItems.Count; ++j)
                                 {
                                     strContainer += "<ChildItm>";
-                                    strContainer += "<TagName>"; strContainer += ((OPC_ChildItem.ChildItm)OpcServers[index].OpcItem[idx].ChildrenItems[j]).TagName; strContainer += "</TagName>";
-                                    strContainer += "<Alliance>"; strContainer += ((OPC_ChildItem.ChildItm)OpcServers[index].OpcItem[idx].ChildrenItems[j]).Alliance; strContainer += "</Alliance>";
+                                    strContainer += "<TagName>"; strContainer += System.Security.SecurityElement.Escape(((OPC_ChildItem.ChildItm)OpcServers[index].OpcItem[idx].ChildrenItems[j]).TagName); strContainer += "</TagName>";
+                                    strContainer += "<Alliance>"; strContainer += System.Security.SecurityElement.Escape(((OPC_ChildItem.ChildItm)OpcServers[index].OpcItem[idx].ChildrenItems[j]).Alliance); strContainer += "</Alliance>";
                                     if (((OPC_ChildItem.ChildItm)OpcServers[index].OpcItem[idx].ChildrenItems[j]).Value == null)
                                     {
                                         strContainer += "<Value>null</Value>";
@@ -315,11 +315,11 @@ namespace Navigator6000
                         // Italic".
                         strContainer += "<FontStyle>"; strContainer += it.chanthermometer.Font.Style; strContainer += "</FontStyle>";
                         strContainer += "<ID>"; strContainer += thermometer_s.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += thermometer_s.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(thermometer_s.name); strContainer += "</Name>";
                         strContainer += "<MinID>"; strContainer += thermometer_s.minId; strContainer += "</MinID>";
-                        strContainer += "<MinName>"; strContainer += thermometer_s.minName; strContainer += "</MinName>";
+                        strContainer += "<MinName>"; strContainer += System.Security.SecurityElement.Escape(thermometer_s.minName); strContainer += "</MinName>";
                         strContainer += "<MaxID>"; strContainer += thermometer_s.maxId; strContainer += "</MaxID>";
-                        strContainer += "<MaxName>"; strContainer += thermometer_s.maxName; strContainer += "</MaxName>";
+                        strContainer += "<MaxName>"; strContainer += System.Security.SecurityElement.Escape(thermometer_s.maxName); strContainer += "</MaxName>";
                         strContainer += "<UseInternalAlarm>"; strContainer += thermometer_s.useInternalAlarm.ToString(); strContainer += "</UseInternalAlarm>";
                         strContainer += "<HAlarmSP>"; strContainer += thermometer_s.HAlarmSP.ToString(); strContainer += "</HAlarmSP>";
                         strContainer += "<LAlarmSP>"; strContainer += thermometer_s.LAlarmSP.ToString(); strContainer += "</LAlarmSP>";
@@ -347,7 +347,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -388,11 +388,11 @@ namespace Navigator6000
                         strContainer += "<FontSize>"; strContainer += it.chanthermometer.Font.Size.ToString(); strContainer += "</FontSize>";
                         strContainer += "<FontStyle>"; strContainer += it.chanthermometer.Font.Style; strContainer += "</FontStyle>";
                         strContainer += "<ID>"; strContainer += thermometer_s.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += thermometer_s.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(thermometer_s.name); strContainer += "</Name>";
                         strContainer += "<MinID>"; strContainer += thermometer_s.minId; strContainer += "</MinID>";
-                        strContainer += "<MinName>"; strContainer += thermometer_s.minName; strContainer += "</MinName>";
+                        strContainer += "<MinName>"; strContainer += System.Security.SecurityElement.Escape(thermometer_s.minName); strContainer += "</MinName>";
                         strContainer += "<MaxID>"; strContainer += thermometer_s.maxId; strContainer += "</MaxID>";
-                        strContainer += "<MaxName>"; strContainer += thermometer_s.maxName; strContainer += "</MaxName>";
+                        strContainer += "<MaxName>"; strContainer += System.Security.SecurityElement.Escape(thermometer_s.maxName); strContainer += "</MaxName>";
                         strContainer += "<UseInternalAlarm>"; strContainer += thermometer_s.useInternalAlarm.ToString(); strContainer += "</UseInternalAlarm>";
                         strContainer += "<HAlarmSP>"; strContainer += thermometer_s.HAlarmSP.ToString(); strContainer += "</HAlarmSP>";
                         strContainer += "<LAlarmSP>"; strContainer += thermometer_s.LAlarmSP.ToString(); strContainer += "</LAlarmSP>";
@@ -415,7 +415,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -448,7 +448,7 @@ namespace Navigator6000
                         strContainer += "<BorderColor>"; strContainer += it.digitalAnalogWgt.Border.Color.ToArgb().ToString("X"); strContainer += "</BorderColor>";
                         strContainer += "<ScaleColor>"; strContainer += it.digitalAnalogWgt.Segment.ColorOn.ToArgb().ToString("X"); strContainer += "</ScaleColor>";
                         strContainer += "<ID>"; strContainer += digital_S.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += digital_S.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(digital_S.name); strContainer += "</Name>";
                         strContainer += "<UseInternalAlarm>"; strContainer += digital_S.useInternalAlarm.ToString(); strContainer += "</UseInternalAlarm>";
                         strContainer += "<HAlarmSP>"; strContainer += digital_S.HAlarmSP.ToString(); strContainer += "</HAlarmSP>";
                         strContainer += "<LAlarmSP>"; strContainer += digital_S.LAlarmSP.ToString(); strContainer += "</LAlarmSP>";
@@ -474,7 +474,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -508,7 +508,7 @@ namespace Navigator6000
                         strContainer += "<BorderColor>"; strContainer += it.digitalAnalogWgt.Border.Color.ToArgb().ToString("X"); strContainer += "</BorderColor>";
                         strContainer += "<ScaleColor>"; strContainer += it.digitalAnalogWgt.Segment.ColorOn.ToArgb().ToString("X"); strContainer += "</ScaleColor>";
                         strContainer += "<ID>"; strContainer += digital_S.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += digital_S.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(digital_S.name); strContainer += "</Name>";
                         strContainer += "<UseInternalAlarm>"; strContainer += digital_S.useInternalAlarm.ToString(); strContainer += "</UseInternalAlarm>";
                         strContainer += "<HAlarmSP>"; strContainer += digital_S.HAlarmSP.ToString(); strContainer += "</HAlarmSP>";
                         strContainer += "<LAlarmSP>"; strContainer += digital_S.LAlarmSP.ToString(); strContainer += "</LAlarmSP>";
@@ -534,7 +534,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -573,7 +573,7 @@ namespace Navigator6000
                         strContainer += "<FontSize>"; strContainer += it.displayDoubleCtl.Font.Size.ToString(); strContainer += "</FontSize>";
                         strContainer += "<FontStyle>"; strContainer += it.displayDoubleCtl.Font.Style; strContainer += "</FontStyle>";
                         strContainer += "<ID>"; strContainer += digital_S.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += digital_S.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(digital_S.name); strContainer += "</Name>";
                         strContainer += "<UseInternalAlarm>"; strContainer += digital_S.useInternalAlarm.ToString(); strContainer += "</UseInternalAlarm>";
                         strContainer += "<HAlarmSP>"; strContainer += digital_S.HAlarmSP.ToString(); strContainer += "</HAlarmSP>";
                         strContainer += "<LAlarmSP>"; strContainer += digital_S.LAlarmSP.ToString(); strContainer += "</LAlarmSP>";
@@ -601,7 +601,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -638,7 +638,7 @@ namespace Navigator6000
                         strContainer += "<FontSize>"; strContainer += it.displayDoubleCtl.Font.Size.ToString(); strContainer += "</FontSize>";
                         strContainer += "<FontStyle>"; strContainer += it.displayDoubleCtl.Font.Style; strContainer += "</FontStyle>";
                         strContainer += "<ID>"; strContainer += digital_S.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += digital_S.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(digital_S.name); strContainer += "</Name>";
                         strContainer += "<UseInternalAlarm>"; strContainer += digital_S.useInternalAlarm.ToString(); strContainer += "</UseInternalAlarm>";
                         strContainer += "<HAlarmSP>"; strContainer += digital_S.HAlarmSP.ToString(); strContainer += "</HAlarmSP>";
                         strContainer += "<LAlarmSP>"; strContainer += digital_S.LAlarmSP.ToString(); strContainer += "</LAlarmSP>";
@@ -664,7 +664,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -715,11 +715,11 @@ namespace Navigator6000
                         strContainer += "<HighAlarmSP>"; strContainer += it.gaugeLinear.ColorSections[2].Start; strContainer += "</HighAlarmSP>";				
                         strContainer += "<LowAlarmSP>"; strContainer += it.gaugeLinear.ColorSections[0].Stop; strContainer += "</LowAlarmSP>";									
                         strContainer += "<ID>"; strContainer += bar_S.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += bar_S.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(bar_S.name); strContainer += "</Name>";
                         strContainer += "<MinID>"; strContainer += bar_S.minId; strContainer += "</MinID>";
-                        strContainer += "<MinName>"; strContainer += bar_S.minName; strContainer += "</MinName>";
+                        strContainer += "<MinName>"; strContainer += System.Security.SecurityElement.Escape(bar_S.minName); strContainer += "</MinName>";
                         strContainer += "<MaxID>"; strContainer += bar_S.maxId; strContainer += "</MaxID>";
-                        strContainer += "<MaxName>"; strContainer += bar_S.maxName; strContainer += "</MaxName>";
+                        strContainer += "<MaxName>"; strContainer += System.Security.SecurityElement.Escape(bar_S.maxName); strContainer += "</MaxName>";
                         strContainer += "<Activate>"; strContainer += it.IsActivated; strContainer += "</Activate>";
                         strContainer += "<BarWidth>"; strContainer += it.gaugeLinear.Width.ToString(); strContainer += "</BarWidth>";
                         strContainer += "<BarHeight>"; strContainer += it.gaugeLinear.Height.ToString(); strContainer += "</BarHeight>";
@@ -740,7 +740,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -790,11 +790,11 @@ namespace Navigator6000
                         strContainer += "<HighAlarmSP>"; strContainer += it.gaugeLinear.ColorSections[2].Start; strContainer += "</HighAlarmSP>";				
                         strContainer += "<LowAlarmSP>"; strContainer += it.gaugeLinear.ColorSections[0].Stop; strContainer += "</LowAlarmSP>";									
                         strContainer += "<ID>"; strContainer += bar_S.id; strContainer += "</ID>";
-                        strContainer += "<Name>"; strContainer += bar_S.name; strContainer += "</Name>";
+                        strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(bar_S.name); strContainer += "</Name>";
                         strContainer += "<MinID>"; strContainer += bar_S.minId; strContainer += "</MinID>";
-                        strContainer += "<MinName>"; strContainer += bar_S.minName; strContainer += "</MinName>";
+                        strContainer += "<MinName>"; strContainer += System.Security.SecurityElement.Escape(bar_S.minName); strContainer += "</MinName>";
                         strContainer += "<MaxID>"; strContainer += bar_S.maxId; strContainer += "</MaxID>";
-                        strContainer += "<MaxName>"; strContainer += bar_S.maxName; strContainer += "</MaxName>";
+                        strContainer += "<MaxName>"; strContainer += System.Security.SecurityElement.Escape(bar_S.maxName); strContainer += "</MaxName>";
                         strContainer += "<Activate>"; strContainer += it.IsActivated; strContainer += "</Activate>";
                         strContainer += "<BarWidth>"; strContainer += it.gaugeLinear.Width.ToString(); strContainer += "</BarWidth>";
                         strContainer += "<BarHeight>"; strContainer += it.gaugeLinear.Height.ToString(); strContainer += "</BarHeight>";
@@ -815,7 +815,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
@@ -859,7 +859,7 @@ namespace Navigator6000
                         for (j = 0; j < it.trendplot.Channels.Count; ++j)
                         {
                             strContainer += "<Channel>";
-                            strContainer += "<Name>"; strContainer += it.trendplot.Channels[j].Name; strContainer += "</Name>";
+                            strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.trendplot.Channels[j].Name); strContainer += "</Name>";
                             // A hidden marker is saved as "None" and not as its style, so the
                             // loader can tell a hidden marker from a visible one.
                             if (it.trendplot.Channels.Trace[j].Markers.Visible)
@@ -873,7 +873,7 @@ namespace Navigator6000
                             // Channel_S is read with the same j as the plot channels, so the two
                             // lists must stay the same length and in the same order.
                             strContainer += "<TagID>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).id; strContainer += "</TagID>";
-                            strContainer += "<TagName>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).name; strContainer += "</TagName>";
+                            strContainer += "<TagName>"; strContainer += System.Security.SecurityElement.Escape(((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).name); strContainer += "</TagName>";
                             strContainer += "<HAlarmSP>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).HAlarmSP.ToString("F"); strContainer += "</HAlarmSP>";
                             strContainer += "<LAlarmSP>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).LAlarmSP.ToString("F"); strContainer += "</LAlarmSP>";
                             strContainer += "<AlarmColor>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).AlarmColor.ToArgb().ToString("X"); strContainer += "</AlarmColor>";
@@ -882,9 +882,9 @@ namespace Navigator6000
                             strContainer += "<YMin>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).YMin.ToString("F"); strContainer += "</YMin>";
                             strContainer += "<YMax>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).YMax.ToString("F"); strContainer += "</YMax>";
                             strContainer += "<MinID>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).minId; strContainer += "</MinID>";
-                            strContainer += "<MinName>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).minName; strContainer += "</MinName>";
+                            strContainer += "<MinName>"; strContainer += System.Security.SecurityElement.Escape(((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).minName); strContainer += "</MinName>";
                             strContainer += "<MaxID>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).maxId; strContainer += "</MaxID>";
-                            strContainer += "<MaxName>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).maxName; strContainer += "</MaxName>";
+                            strContainer += "<MaxName>"; strContainer += System.Security.SecurityElement.Escape(((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).maxName); strContainer += "</MaxName>";
                             strContainer += "<UseInternalAlarm>"; strContainer += ((TrendWidget.Channel_Struct)trend_S.Channel_S[j]).useInternalAlarm; strContainer += "</UseInternalAlarm>";
                             strContainer += "</Channel>";
                         }
@@ -906,7 +906,7 @@ namespace Navigator6000
                                 strContainer += "<FontName>"; strContainer += it.Labels[idx].label.Font.Name; strContainer += "</FontName>";
                                 strContainer += "<FontSize>"; strContainer += it.Labels[idx].label.Font.Size.ToString(); strContainer += "</FontSize>";
                                 strContainer += "<FontStyle>"; strContainer += it.Labels[idx].label.Font.Style; strContainer += "</FontStyle>";
-                                strContainer += "<Name>"; strContainer += it.Labels[idx].m_Name; strContainer += "</Name>";
+                                strContainer += "<Name>"; strContainer += System.Security.SecurityElement.Escape(it.Labels[idx].m_Name); strContainer += "</Name>";
                                 strContainer += "<ID>"; strContainer += it.Labels[idx].m_Id; strContainer += "</ID>";
                                 index = it.Labels[idx].m_Precision;
                                 strContainer += "<Precision>" + index.ToString() + "</Precision>";
